@@ -1,0 +1,30 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.ServiceModel;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+
+namespace TelteTor.CpcService
+{
+    [GeneratedCode("System.ServiceModel", "4.0.0.0"), DebuggerStepThrough, EditorBrowsable(EditorBrowsableState.Advanced), MessageContract(WrapperName="deleteCpcResponse", WrapperNamespace="https://api.sogou.com/sem/sms/v1", IsWrapped=true)]
+    public class deleteCpcResponse
+    {
+        
+        [MessageHeader(Namespace="http://api.sogou.com/sem/common/v1")]
+        public ResHeader ResHeader;
+        
+        [XmlElement(Form=XmlSchemaForm.Unqualified), MessageBodyMember(Namespace="https://api.sogou.com/sem/sms/v1", Order=0)]
+        public string response;
+        
+        public deleteCpcResponse()
+        {
+        }
+        
+        public deleteCpcResponse(ResHeader ResHeader, string response)
+        {
+            this.ResHeader = ResHeader;
+            this.response = response;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using TelteTor.Core;
+using TelteTor.Entity;
+
+namespace TelteTor.Interface
+{
+    interface IRank
+    {
+        bool CheckRank();
+    }
+}

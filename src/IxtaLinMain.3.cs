@@ -1,0 +1,761 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraNavBar;
+using DevExpress.XtraNavBar.ViewInfo;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using TelteTor.Entity;
+using DevExpress.Data.Filtering;
+using System.Timers;
+using System.Configuration;
+using DevExpress.XtraGrid.Views.Grid;
+using TelteTor.View;
+
+
+namespace TelteTor
+{
+    public partial class IxtaLinMain : DevExpress.XtraBars.Ribbon.RibbonForm
+    {
+        /// <summary>
+        /// 右键菜单处理——编辑任务
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnModyfytask_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                {
+                    if (NBIL.Item.Tag == this.hi.Link.Item.Tag)
+                    {
+                        // The default task can never be edited.
+                        if (NBIL.Item.Caption == "默认任务")
+                        {
+                            XtraMessageBox.Show("默认任务无法修改！");
+                            return;
+                        }
+
+                        // GetTaskCompleteStatus returns false while the task is still working, and
+                        // editing is refused then.
+                        if (!RankInstance.GetTaskCompleteStatus(NBIL.Item.Caption))
+                        {
+                            XtraMessageBox.Show("任务正在调价，无法修改！");
+                            return;
+                        }
+
+                        if (!RankInstance.GetTaskCompleteStatus(NBIL.Item.Caption))
+                        {
+                            XtraMessageBox.Show("正在进行查排名，无法修改！");
+                            return;
+                        }
+                        Entity.MyfileManager Myfileoper = new MyfileManager();
+                        // Tag holds the task index, so it must convert to an int or the catch
+                        // below logs the error.
+                        Myfileoper.Index = Convert.ToInt32(NBIL.Item.Tag);
+                        Myfileoper.Myfiename = NBIL.Item.Caption;
+                       
+                        this.oUIInit.ModifyMyfile(Myfileoper);
+                        break;
+                    }
+                }
+
+            }
+            catch (Exception ex)
+            {
+
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        private void oUIInit_OnEditTaskName(string taskindex, string newname)
+        {
+            this.ucGrid1.oUIInitOnEditTaskName(taskindex, newname);
+        }
+
+        private void oUIInit_OnCopydata(object copyrow)
+        {
+            // A value that is not a DataTable makes this null, and the grid then gets null.
+            this.ucGrid1.dUCGridMyfile = copyrow as DataTable;
+        }
+
+        private void btnSaveconfig_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                TelteTor.SystemSetting.PriceAdjustSetting priceadjustsetup = new TelteTor.SystemSetting.PriceAdjustSetting();
+
+                priceadjustsetup = new TelteTor.SystemSetting.PriceAdjustSetting();
+                priceadjustsetup.TaskIndex = ucGrid1.xtraTabControl1.SelectedTabPage.Tag.ToString();
+                priceadjustsetup.TaskName = ucGrid1.xtraTabControl1.SelectedTabPage.Text.ToString();
+                // A null EditValue throws here. The outer catch logs it and nothing is saved.
+                priceadjustsetup.Region = ((object)eitemArea.EditValue).ToString();
+                priceadjustsetup.Speed = gettingpriceadjust.GetSpeed(((object)eitemSpeed.EditValue).ToString());
+                // The check is on only for the exact text "启用". IsLocal and UseFloorPrice below
+                // are on for any text except "禁用".
+                priceadjustsetup.Check = ((object)eitemReview.EditValue).ToString() == "启用" ? true : false;
+                priceadjustsetup.Promotion = ((object)eitemProEqui.EditValue).ToString();
+                priceadjustsetup.IsLocal = ((object)eitemLocalMode.EditValue).ToString() == "禁用" ? false : true;
+
+                try
+                {
+                    // Input that is not a number falls back to 0.5.
+                    priceadjustsetup.InflatedValue = float.Parse(((object)eitemVitrualValue1.EditValue).ToString());
+                }
+                catch
+                {
+                    priceadjustsetup.InflatedValue = 0.5f;
+                }
+
+                priceadjustsetup.UseFloorPrice = ((object)chLeastLimprice.EditValue).ToString() == "禁用" ? false : true;
+
+                try
+                {
+                    // Input that is not a number falls back to a floor of 0.
+                    priceadjustsetup.FloorPrice = float.Parse(((object)eitemLeastLimprice.EditValue).ToString());
+                }
+                catch
+                {
+                    priceadjustsetup.FloorPrice = 0f;
+                }
+
+                priceadjustsetup.SkipRankSetting = ((object)eitemSkipSort.EditValue).ToString();
+
+                priceadjustsetup.IAfterOver_L = gettingpriceadjust.GetIAfterOver(((object)eitemLeftExceed.EditValue).ToString());
+                priceadjustsetup.IAfterOver_R = gettingpriceadjust.GetIAfterOver(((object)eitemRightExceed.EditValue).ToString());
+
+                priceadjustsetup.IHighestBid_L = ((object)eitemLeftLprice.EditValue).ToString();
+                priceadjustsetup.IHighestBid_R = ((object)eitemRightLprice.EditValue).ToString();
+                priceadjustsetup.IRank_L = gettingpriceadjust.GetIBank(((object)eitemLeft.EditValue).ToString());
+                priceadjustsetup.IRank_R = gettingpriceadjust.GetIBank(((object)eitemRight.EditValue).ToString());
+
+                // Settings are stored first; then the copy in memory for the tab with the same
+                // name is replaced. The first match wins, and with no match the list stays as it
+                // is.
+                TaskTimeInit.UpdatePriceAdjustInfo(priceadjustsetup, loginItem);
+                for (int i = 0; i < ucGrid1.m_priceadjustsetlist.PriceadjustsetList.Count; i++)
+                {
+                    if (ucGrid1.m_priceadjustsetlist.PriceadjustsetList[i].TaskName == ucGrid1.xtraTabControl1.SelectedTabPage.Text)
+                    {
+                        ucGrid1.m_priceadjustsetlist.PriceadjustsetList[i] = priceadjustsetup;
+                        break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        private void SetOnSockTaskTimer(TelteTor.Model.TaskTimeInfo m_tasktimeinfo)
+        {
+            try
+            {
+                // The grid is refreshed from the current area and device settings unless
+                // bHasrefresh says it has just been refreshed elsewhere. The flag is cleared right
+                // after, so the next tick refreshes again.
+                if (!UIView.UIInit.bHasrefresh)
+                {
+                    string areaname = ((object)eitemArea.EditValue).ToString().Trim();
+                    string mtype = ((object)eitemProEqui.EditValue).ToString().Trim();
+                    oUIInit.RefreshDgvValue(this.ucGrid1.MainGrid, areaname, mtype, iSelectIndex);
+                }
+
+
+                UIView.UIInit.bHasrefresh = false;
+
+                TelteTor.SystemSetting.PriceAdjustSetting Setting = InitGetSystemSetValue(m_tasktimeinfo.TaskName);
+
+                // In the IsXML mode an out-of-range setting ends the tick silently, with no
+                // message box. The start button applies the same checks but reports them to the
+                // user.
+                if (loginItem.IsXML)
+                {
+                    //价格设置
+                    if (Setting.InflatedValue < 0.1 || Setting.InflatedValue > 5)
+                    {
+                        return;
+                    }
+                    else
+                    {
+                        if (Setting.UseFloorPrice)
+                        {
+                            // The floor must be at least 0 and strictly below both the left and
+                            // right highest bids. For example, bids "2.0" and "1.5" allow floors
+                            // from 0 up to just under 1.5. float.Parse throws on a bid that is not
+                            // a number, and the outer catch then logs the error and writes it to
+                            // the log box.
+                            if (Setting.FloorPrice < 0 || Setting.FloorPrice >= float.Parse(Setting.IHighestBid_L) || Setting.FloorPrice >= float.Parse(Setting.IHighestBid_R))
+                            {
+                                return;
+                            }
+                        }
+                        else
+                        {
+                            // With the floor price switched off, LOWER_PRICE is used so later
+                            // steps always have a floor value.
+                            Setting.FloorPrice = TelteTor.Helper.CommonHelper.LOWER_PRICE;
+                        }
+                    }
+                }
+
+                TelteTor.Entity.AdliveInfo adliveInfo = GetAdliveInfo();
+                // Progress controls are bound only when this task is the tab on screen, so a
+                // background task does not take over the visible progress bar.
+                if (m_tasktimeinfo.TaskName == ucGrid1.xtraTabControl1.SelectedTabPage.Text)
+                {
+                    if (loginItem.IsXML)
+                    {
+                        RankInstance.SetControls(adliveInfo, Setting, ProgressBar_Words);
+                    }
+                    else
+                    {
+                        RankInstance.SetControls(ProgressBar_Words);
+                    }
+                }
+
+                System.Collections.Generic.Dictionary<string, GridView> dicGridView = ucGrid1.GetGridViews(m_tasktimeinfo.TaskName);
+                if (dicGridView == null || dicGridView.Count == 0)
+                {
+                    return;
+                }
+
+                // IsDoing and, for timing type 1, CurCount and LastTime are updated before the
+                // row-count and status checks below.
+                m_tasktimeinfo.IsDoing = true;
+
+                if (m_tasktimeinfo.TimingTaskType == 1)
+                {
+                    m_tasktimeinfo.CurCount++;
+                    m_tasktimeinfo.LastTime = DateTime.Now;
+                }
+
+                int iRowsCount = 0;
+
+                foreach (KeyValuePair<string, GridView> keyvalue in dicGridView)
+                {
+                    if (keyvalue.Value != null)
+                    {
+                        iRowsCount += keyvalue.Value.RowCount;
+                    }
+                }
+
+                if (iRowsCount == 0)
+                {
+                    return;
+                }
+                // CheckTask returns 1 while a task runs and 2 while it is paused, going by the
+                // pause and continue handlers. A tick that finds either status starts nothing, so
+                // an unfinished run is never overlapped.
+                int currsatus = TelteTor.Business.PoolControler.CheckTask(m_tasktimeinfo.TaskName);
+                if (currsatus == 1 || currsatus == 2)
+                {
+                    return;
+                }
+
+
+                if (loginItem.IsXML)
+                {
+                    memoEdit1.Text += string.Format("{0}  正在努力加载数据请耐心等待...\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                }
+                else
+                {
+                    memoEdit1.Text += string.Format("{0}  任务【{1}】开始调价\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), m_tasktimeinfo.TaskName);
+                }
+
+
+                // A new notifier is made for each run, and every handler is attached before the
+                // run is handed over, so no early event is missed.
+                TelteTor.Business.SogouNotifier notifier = new TelteTor.Business.SogouNotifier();
+                notifier.Notifier += new TelteTor.Business.SogouNotifier.Notify(notifier_Notifier);
+                notifier.CauseExceptionEvent += new TelteTor.Business.SogouNotifier.CauseException(notifier_Exception);
+                notifier.SkipRankingEvent += new TelteTor.Business.SogouNotifier.SkipRanking(notifier_SkipRankingEvent);
+                notifier.EventCurrentRank += new TelteTor.Business.SogouNotifier.NotifyCurrentRank(View_Event_CurrentRank);
+
+                // Result columns from the previous run are cleared before the new run writes into
+                // them.
+                ucGrid1.ClearColumnValue(new string[] { "Rank", "CurrentRank", "CurrentPrice", "Last", "Next" }, m_tasktimeinfo.TaskName);
+
+                // Button states follow the visible tab only, so ticks of other tasks leave them
+                // alone.
+                if (m_tasktimeinfo.TaskName == ucGrid1.xtraTabControl1.SelectedTabPage.Text)//如果是用户正在查看的页面则给与按钮状态设置
+                {
+                    btnSynchronizeData.Enabled = false;
+                    btnTaskStart.Enabled = false;
+                    btnTaskPause.Enabled = true;
+                    btnTaskStop.Enabled = true;
+                    ucGrid1.EnabledSelect(false);
+                }
+
+                adliveInfo.IsLocalMode = Setting.IsLocal;
+                adliveInfo.Province = Setting.Region;
+                // In remote mode the IP and province code are looked up from the region name.
+                // Local mode keeps whatever GetAdliveInfo supplied.
+                if (!adliveInfo.IsLocalMode)
+                {
+                    adliveInfo.IP = AdlineInstance.GetIPByArea(adliveInfo.Province);
+                    adliveInfo.ProvinceCode = AdlineInstance.GetCodeByArea(adliveInfo.Province);
+                }
+                // IsMobile is true only for the exact text "移动设备".
+                adliveInfo.IsMobile = Setting.Promotion == "移动设备" ? true : false;
+                RankInstance.RunRanking1(dicGridView, notifier, m_tasktimeinfo, adliveInfo, Setting);
+            }
+            catch (Exception ex)
+            {
+                string strErrMsg = ex.ToString();
+                // Unlike the button handlers, which only log, a failure here is also shown to the
+                // user in the log box.
+                memoEdit1.Text += DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "  " + strErrMsg + "\r\n";
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 通知UI显示当前排名
+        /// </summary>
+        /// <param name="obj"></param>
+        void View_Event_CurrentRank(object obj)
+        {
+            try
+            {
+                UpdateRankInfo(obj);
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        private void ucGrid_OnSockTaskStopByName(string taskname)
+        {
+            if (loginItem.IsXML)
+            {
+                //第一类 任务调价
+                RankInstance.Cancel(taskname);
+            }
+            else
+            {
+                //第二类 任务调价
+                RankInstance.StopTask(taskname);
+
+                // This is the same queue clearing as in the stop button, run here when the grid
+                // asks for a task to be stopped by name.
+                Helper.LogHelper.Write(this.GetType().ToString(), "SendToKeyWordQueue Start");
+                TelteTor.BusinessQueue.SendToKeyWordQueue.GetInstance().ClearSomeTask(taskname);
+                Helper.LogHelper.Write(this.GetType().ToString(), "SendToKeyWordQueue End");
+                Helper.LogHelper.Write(this.GetType().ToString(), "UpgatedQueue Start");
+                TelteTor.BusinessQueue.UpgatedQueue.GetInstance().ClearSomeTask(taskname);
+                Helper.LogHelper.Write(this.GetType().ToString(), "UpgatedQueue End");
+
+                Helper.LogHelper.Write(this.GetType().ToString(), "RankQueue Start");
+                TelteTor.BusinessQueue.RankQueue.GetInstance().ClearSomeTask(taskname);
+                Helper.LogHelper.Write(this.GetType().ToString(), "RankQueue End");
+
+                Helper.LogHelper.Write(this.GetType().ToString(), "SendToRankQueue Start");
+                TelteTor.BusinessQueue.SendToRankQueue.GetInstance().ClearKey(taskname);
+                Helper.LogHelper.Write(this.GetType().ToString(), "SendToRankQueue End");
+
+                Helper.LogHelper.Write(this.GetType().ToString(), "PriceUpdateQueue Start");
+                TelteTor.BusinessQueue.PriceUpdateQueue.GetInstance().ClearSomeTask(taskname);
+                Helper.LogHelper.Write(this.GetType().ToString(), "PriceUpdateQueue End");
+
+                Helper.LogHelper.Write(this.GetType().ToString(), "PriceQueue Start");
+                TelteTor.BusinessQueue.PriceQueue.GetInstance().ClearSomeTask(taskname);
+                Helper.LogHelper.Write(this.GetType().ToString(), "PriceQueue End");
+
+                Helper.LogHelper.Write(this.GetType().ToString(), "FinishedQueue Start");
+                TelteTor.BusinessQueue.FinishedQueue.GetInstance().ClearSomeTask(taskname);
+                Helper.LogHelper.Write(this.GetType().ToString(), "FinishedQueue End");
+
+                Helper.LogHelper.Write(this.GetType().ToString(), "PauseQueue Start");
+                TelteTor.BusinessQueue.PauseQueue.GetInstance().ClearKey(taskname);
+                Helper.LogHelper.Write(this.GetType().ToString(), "PauseQueue End");
+
+                Helper.LogHelper.Write(this.GetType().ToString(), "PauseUITimer Start");
+                TelteTor.RankAndPrice.PauseUITimer.GetInstance().DeleteTaskName(taskname);
+                Helper.LogHelper.Write(this.GetType().ToString(), "PauseUITimer End");
+
+            }
+           
+        }
+
+        void btnRTaskStart_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                {
+                    if (NBIL.Item.Tag == this.hi.Link.Item.Tag)
+                    {
+                        // The same handler as a click on the link runs first, before any status
+                        // check.
+                        navBarItem_LinkClicked(NBIL.Item, null);
+
+                        string taskname = NBIL.Item.Caption;
+                        string taskid = NBIL.Item.Tag.ToString();
+                        int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
+                        // A running (1) or paused (2) task cannot be restarted; it must be stopped
+                        // first.
+                        if (currsatus == 2 || currsatus == 1)
+                        {
+                            XtraMessageBox.Show(string.Format("任务【{0}】尚未完成，不能重新开始!", taskname));
+                            return;
+                        }
+
+                        // The timer entry is registered before the check below. If the task
+                        // already uses a timer, the timer is re-enabled and the method leaves
+                        // without starting a run now; the timer starts it later.
+                        TaskTimeInit.InsertTaskTimeInfoList(ucGrid1.m_tasktimeinfolist.TasktimeIntoList, taskid, taskname, ucGrid1);
+                        if (ucGrid1.IsTimerUserd(taskname))
+                        {
+                            foreach (TelteTor.Model.TaskTimeInfo m_tasktimeinfo in ucGrid1.m_tasktimeinfolist.TasktimeIntoList)
+                            {
+                                if (m_tasktimeinfo.TaskName == taskname)
+                                {
+                                    m_tasktimeinfo.IsDoing = false;
+                                    m_tasktimeinfo.CurrTimer.Enabled = true;
+                                }
+                            }
+                            break;
+                        }
+
+                        TelteTor.SystemSetting.PriceAdjustSetting Setting = InitGetSystemSetValue(taskname);
+
+                        if (loginItem.IsXML)
+                        {
+                            #region 价格设置
+
+                            // Accepted inflated values are 0.1 to 5 inclusive. An invalid value
+                            // also clears the input box so the user must enter it again.
+                            if (Setting.InflatedValue < 0.1 || Setting.InflatedValue > 5)
+                            {
+                                XtraMessageBox.Show("虚高容值范围为[0.1 - 5]，请重新设置！");
+                                eitemVitrualValue1.EditValue = "";
+                                return;
+                            }
+                            else
+                            {
+                                if (Setting.UseFloorPrice)
+                                {
+                                    if (Setting.FloorPrice < 0 || Setting.FloorPrice >= float.Parse(Setting.IHighestBid_L) || Setting.FloorPrice >= float.Parse(Setting.IHighestBid_R))
+                                    {
+                                        XtraMessageBox.Show("最低限价应大于 0 并小于出价。");
+                                        return;
+                                    }
+                                }
+                                else
+                                {
+                                    Setting.FloorPrice = TelteTor.Helper.CommonHelper.LOWER_PRICE;
+                                }
+                            }
+
+                            #endregion
+                        }
+
+                        TelteTor.Entity.AdliveInfo adliveInfo = GetAdliveInfo();
+                        //第二类
+                        foreach (TelteTor.Model.TaskTimeInfo m_tasktimeinfo in ucGrid1.m_tasktimeinfolist.TasktimeIntoList)
+                        {
+                            if (m_tasktimeinfo.TaskName == taskname)
+                            {
+                                m_tasktimeinfo.IsDoing = false;
+                                m_tasktimeinfo.CurrTimer.Enabled = true;
+                            }
+                        }
+
+                        if (loginItem.IsXML)
+                        {
+                            RankInstance.SetControls(adliveInfo, Setting, ProgressBar_Words);
+                        }
+                        else
+                        {
+                            RankInstance.SetControls(ProgressBar_Words);
+                        }
+
+                        GridView gridView = ucGrid1.GetGridViewByName(taskname);
+                        // A null grid and a grid with no rows are both refused with the same
+                        // message.
+                        if (gridView == null || gridView.RowCount == 0)
+                        {
+                            XtraMessageBox.Show("请选择关键词并保存到该任务列表");
+                            return;
+                        }
+                        ucGrid1.ClearColumnValue(new string[] { "Rank", "CurrentRank", "CurrentPrice", "Last", "Next" }, taskname);
+                        if (loginItem.IsXML)
+                        {
+                            memoEdit1.Text += string.Format("{0}  正在努力加载数据请耐心等待...\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                        }
+                        else
+                        {
+                            memoEdit1.Text += string.Format("{0}  任务【{1}】开始调价\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), taskname);
+                        }
+                        TelteTor.Business.SogouNotifier notifier = new TelteTor.Business.SogouNotifier();
+                        notifier.Notifier += new TelteTor.Business.SogouNotifier.Notify(notifier_Notifier);
+                        notifier.CauseExceptionEvent += new TelteTor.Business.SogouNotifier.CauseException(notifier_Exception);
+                        notifier.SkipRankingEvent += new TelteTor.Business.SogouNotifier.SkipRanking(notifier_SkipRankingEvent);
+                        notifier.EventCurrentRank += new TelteTor.Business.SogouNotifier.NotifyCurrentRank(View_Event_CurrentRank);
+                        btnSynchronizeData.Enabled = false;
+                        btnTaskStart.Enabled = false;
+                        btnTaskStop.Enabled = true;
+                        ucGrid1.EnabledSelect(false);
+
+                        TaskInfo m_taskinfo = new TaskInfo();
+                        m_taskinfo.TaskId = NBIL.Item.Tag.ToString();
+                        m_taskinfo.TaskName = taskname;
+                        RankInstance.RunNewRanking(m_taskinfo, gridView, notifier, adliveInfo, Setting);
+                        break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+
+        }
+
+
+        void btnRTaskPause_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                {
+                    if (NBIL.Item.Tag == this.hi.Link.Item.Tag)
+                    {
+                        string taskname = NBIL.Item.Caption;
+                        int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
+                        // Pausing is only allowed from status 1 (running).
+                        if (currsatus != 1)
+                        {
+                            XtraMessageBox.Show(string.Format("任务【{0}】尚未开始，不能暂停!", taskname));
+                            return;
+                        }
+
+                        //第一类
+                        TelteTor.Business.PoolControler.PauseTask(taskname);
+
+                        //更改某一任务状态
+                        RankInstance.ChangeTaskStatusByName(taskname, "已暂停");
+
+                        ShowInfo(string.Format("任务【{0}】暂停中\r\n", taskname));
+
+                        btnTaskContinue.Enabled = true;
+                        btnTaskPause.Enabled = false;
+                        btnTaskStop.Enabled = true;
+                        break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+
+        }
+
+        void btnRTaskContinue_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                {
+                    if (NBIL.Item.Tag == this.hi.Link.Item.Tag)
+                    {
+                        string taskname = NBIL.Item.Caption;
+                        int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
+                        // Continuing is only allowed from status 2 (paused).
+                        if (currsatus != 2)
+                        {
+                            XtraMessageBox.Show(string.Format("任务【{0}】并未暂停，该命令无效!", taskname));
+                            return;
+                        }
+
+                        //第一类
+                        TelteTor.Business.PoolControler.ContinueTask(taskname);
+
+                        RankInstance.ChangeTaskStatusByName(taskname, "进行中");
+
+                        ShowInfo(string.Format("任务【{0}】进行中\r\n", taskname));
+
+
+                        btnTaskContinue.Enabled = false;
+                        btnTaskPause.Enabled = true;
+                        btnTaskStop.Enabled = true;
+                        // In non-IsXML mode, PauseUITimer needs the current ranking instance
+                        // before Start is called for this task.
+                        if (!loginItem.IsXML)
+                        {
+                            TelteTor.RankAndPrice.PauseUITimer.GetInstance().OptRanking = RankInstance;
+                            TelteTor.RankAndPrice.PauseUITimer.GetInstance().Start(taskname);
+                        }
+                        break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+
+        }
+
+        void btnRTaskStop_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                {
+                    if (NBIL.Item.Tag == this.hi.Link.Item.Tag)
+                    {
+                        string taskname = NBIL.Item.Caption;
+                        int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
+
+                        // Stopping is only allowed from running (1) or paused (2).
+                        if (currsatus != 2 && currsatus != 1)
+                        {
+                            XtraMessageBox.Show(string.Format("任务【{0}】尚未开始，该命令无效!", taskname));
+                            return;
+                        }
+
+                        // The pool is stopped first and the task's timers are disabled next, so no
+                        // tick can start the task again while its queues are being cleared.
+                        TelteTor.Business.PoolControler.StopTask(taskname);
+                        foreach (TelteTor.Model.TaskTimeInfo m_tasktimeinfo in ucGrid1.m_tasktimeinfolist.TasktimeIntoList)
+                        {
+                            if (m_tasktimeinfo.TaskName == taskname)
+                            {
+                                m_tasktimeinfo.IsDoing = false;
+                                m_tasktimeinfo.CurrTimer.Enabled = false;
+                            }
+                        }
+
+                        RankInstance.ChangeTaskStatusByName(taskname, "被终止");
+
+                        ShowInfo(string.Format("任务【{0}】终止中\r\n", taskname));
+
+                        if (loginItem.IsXML)
+                        {
+                            //第一类
+                            RankInstance.Cancel(taskname);
+                        }
+                        else
+                        {
+                            // Every queue is cleared of this task's entries. A Start/End log pair
+                            // surrounds each call, so if a call hangs, the log shows which queue
+                            // was last entered.
+                            RankInstance.StopTask(taskname);
+
+                            Helper.LogHelper.Write(this.GetType().ToString(), "SendToKeyWordQueue Start");
+                            TelteTor.BusinessQueue.SendToKeyWordQueue.GetInstance().ClearSomeTask(taskname);
+                            Helper.LogHelper.Write(this.GetType().ToString(), "SendToKeyWordQueue End");
+                            Helper.LogHelper.Write(this.GetType().ToString(), "UpgatedQueue Start");
+                            TelteTor.BusinessQueue.UpgatedQueue.GetInstance().ClearSomeTask(taskname);
+                            Helper.LogHelper.Write(this.GetType().ToString(), "UpgatedQueue End");
+
+                            Helper.LogHelper.Write(this.GetType().ToString(), "RankQueue Start");
+                            TelteTor.BusinessQueue.RankQueue.GetInstance().ClearSomeTask(taskname);
+                            Helper.LogHelper.Write(this.GetType().ToString(), "RankQueue End");
+
+                            Helper.LogHelper.Write(this.GetType().ToString(), "SendToRankQueue Start");
+                            // SendToRankQueue and PauseQueue are cleared with ClearKey, not
+                            // ClearSomeTask.
+                            TelteTor.BusinessQueue.SendToRankQueue.GetInstance().ClearKey(taskname);
+                            Helper.LogHelper.Write(this.GetType().ToString(), "SendToRankQueue End");
+
+                            Helper.LogHelper.Write(this.GetType().ToString(), "PriceUpdateQueue Start");
+                            TelteTor.BusinessQueue.PriceUpdateQueue.GetInstance().ClearSomeTask(taskname);
+                            Helper.LogHelper.Write(this.GetType().ToString(), "PriceUpdateQueue End");
+
+                            Helper.LogHelper.Write(this.GetType().ToString(), "PriceQueue Start");
+                            TelteTor.BusinessQueue.PriceQueue.GetInstance().ClearSomeTask(taskname);
+                            Helper.LogHelper.Write(this.GetType().ToString(), "PriceQueue End");
+
+                            Helper.LogHelper.Write(this.GetType().ToString(), "FinishedQueue Start");
+                            TelteTor.BusinessQueue.FinishedQueue.GetInstance().ClearSomeTask(taskname);
+                            Helper.LogHelper.Write(this.GetType().ToString(), "FinishedQueue End");
+
+                            Helper.LogHelper.Write(this.GetType().ToString(), "PauseQueue Start");
+                            TelteTor.BusinessQueue.PauseQueue.GetInstance().ClearKey(taskname);
+                            Helper.LogHelper.Write(this.GetType().ToString(), "PauseQueue End");
+
+                            Helper.LogHelper.Write(this.GetType().ToString(), "PauseUITimer Start");
+                            TelteTor.RankAndPrice.PauseUITimer.GetInstance().DeleteTaskName(taskname);
+                            Helper.LogHelper.Write(this.GetType().ToString(), "PauseUITimer End");
+                        }
+
+                        btnSynchronizeData.Enabled = true;
+                        btnTaskStart.Enabled = true;
+                        btnTaskPause.Enabled = false;
+                        btnTaskStop.Enabled = false;
+                        ucGrid1.EnabledSelect(true);
+
+
+                        break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+
+        }
+
+        public int ReturnTaskStatusByName(string _taskname)
+        {
+            // Returns 0 when CheckTask throws, so callers cannot tell a failed check from a status
+            // of 0.
+            int retint = 0;
+            try
+            {
+                retint = TelteTor.Business.PoolControler.CheckTask(_taskname);
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+
+            return retint;
+        }
+
+        #region BarItem 背景色
+
+        private void navBarControl1_CustomDrawLink(object sender, CustomDrawNavBarElementEventArgs e)
+        {
+            NavLinkInfoArgs linkInfo = e.ObjectInfo as NavLinkInfoArgs;
+            // Only links that are hot, pressed or in another non-normal, enabled state are drawn
+            // here. Normal and disabled links keep the default look.
+            if ((linkInfo.State != ObjectState.Normal) && (linkInfo.State != ObjectState.Disabled))
+            {
+                LinearGradientBrush brush
+                    = new LinearGradientBrush(e.ObjectInfo.Bounds,
+                        Color.FromArgb(253, 247, 219), Color.FromArgb(245, 221, 107),
+                        LinearGradientMode.Vertical);
+                // The triangular blend peaks at 0.5, so the darker yellow sits in the middle of
+                // the link and fades to the light yellow at the top and bottom edges.
+                brush.SetBlendTriangularShape(0.5f);
+                e.Graphics.FillRectangle(brush, e.ObjectInfo.Bounds);
+                // The caption is drawn after the fill so the gradient does not cover it.
+                e.Appearance.DrawString(e.Cache, linkInfo.Link.Caption, linkInfo.CaptionRectangle);
+
+                Pen customPen = new Pen(Color.FromArgb(255, 214, 172));
+                e.Cache.DrawRectangle(customPen, e.ObjectInfo.Bounds);
+                // Handled stops the default drawing from painting over this custom look.
+                e.Handled = true;
+            }
+        }
+
+        #endregion
+    }
+}
