@@ -26,7 +26,7 @@ namespace TelteTor
         {
             SyrerexServerLogin ksl = new SyrerexServerLogin(loginitem);
             ksl.OnReadDataFinished += new TelteTor.Login.SyrerexServerLogin.ReadSocketDataFinished(MessageRecvHandler);
-            ksl.LinkToServer("203.0.113.10", 7799);
+            ksl.LinkToServer(MessageType.IP_ADDRESS, MessageType.TCP_PORT);
             ksl.SendLoginMessage("5");
             m_threadPool.QueueWorkItem(
                new SmartThreadPool.WorkItemCallback(ksl.SogouQueryInterface),

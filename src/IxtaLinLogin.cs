@@ -161,7 +161,7 @@ namespace TelteTor
                 dotcpClient = null;
                 dotcpClient = new SyrerexServerLogin(loginItem);
                 this.labMessage.Text = "正在连接验证服务器...";
-                this.dotcpClient.LinkToServer("203.0.113.10", 7799);
+                this.dotcpClient.LinkToServer(MessageType.IP_ADDRESS, MessageType.TCP_PORT);
 
                 // Message "1" opens the licence check. Message "3" is sent later, only after the
                 // account itself has been verified.

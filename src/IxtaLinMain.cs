@@ -332,7 +332,7 @@ namespace TelteTor
 
         private void InitAjaxThreadPool()
         {
-            XmlHelper.GetInstance().LoadConfig();
+            XmlConfigHelper.GetInstance().LoadConfig();
             this.mainPool = XmlConfigHelper.GetInstance().CreateMainPool();
             this.rankPool = XmlConfigHelper.GetInstance().CreateRankPool();
             this.pricePool = XmlConfigHelper.GetInstance().CreatePricePool();

@@ -7,7 +7,6 @@ using TelteTor.Business.Http;
 using TelteTor.Database;
 using TelteTor.Login;
 using DevExpress.XtraEditors;
-using TelteTor.PubInterface;
 
 namespace TelteTor
 {

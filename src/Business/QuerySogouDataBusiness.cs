@@ -5,7 +5,6 @@ using SmartThreadPool;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using TelteTor.Manage;
 using TelteTor.Login;
 using TelteTor.Business.Http;
 

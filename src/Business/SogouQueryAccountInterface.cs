@@ -79,7 +79,7 @@ namespace TelteTor.Business
             {
                 this.ThreadExecEvent("开始入库");
             }
-            string strsqlite = AbstractSogouQueryInterface.CONN_STRING;
+            string strsqlite = this.CONN_STRING;
             SG_ACCOUNT sgEntity = new SG_ACCOUNT();
 
             //存入搜狗API返回值

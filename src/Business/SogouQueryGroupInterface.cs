@@ -230,11 +230,12 @@ namespace TelteTor.Business
                             if (j != 0)
                             {
                                 planIDs = new long[j];
+                                j = 0;
                                 for (int i = 0; i < planGrpId.cpcGrpIds.Length; i++)
                                 {
                                     if (curGroupIds.Contains(planGrpId.cpcGrpIds[i].ToString()))
                                     {
-                                        planIDs[i] = planGrpId.cpcGrpIds[i];
+                                        planIDs[j++] = planGrpId.cpcGrpIds[i];
                                     }
                                 }
                             }

@@ -52,7 +52,7 @@ namespace TelteTor.BusinessQueue
         {
             // The limit is read before taking the lock, so a setting change applies from the next
             // poll.
-            int OnceSendNumber = TelteTor.Helper.XmlHelper.GetInstance().IXmlKeyWordUpdateNumber;
+            int OnceSendNumber = TelteTor.Helper.XmlConfigHelper.GetInstance().IXmlKeyWordUpdateNumber;
             lock (m_obj)
             {
                 ArrayList arrList = new ArrayList();

@@ -70,7 +70,7 @@ namespace TelteTor.BusinessQueue
 		{
 			// Round-robin across tasks for rank × rate rounds, taking at most one keyword per task
 			// each round. For example, rank 2 and rate 3 give 6 rounds, so up to 6 words per task.
-			int sendToRankRate = XmlHelper.GetInstance().ISendToRankRate;
+			int sendToRankRate = XmlConfigHelper.GetInstance().ISendToRankRate;
 			lock (m_obj)
 			{
 				ArrayList arrayList = new ArrayList();
@@ -78,7 +78,7 @@ namespace TelteTor.BusinessQueue
 				//group 轮询队列, 按指定的比率，一次读出指定数量的词
 				// 一次读取的关键词，包含排名集合依据的multiple倍数
 
-				int rank = XmlHelper.GetInstance().IRank;
+				int rank = XmlConfigHelper.GetInstance().IRank;
 				int group = 0;
 				for (group = 0; group < rank * sendToRankRate; group++)
 				{

@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using TelteTor.Business;
 using TelteTor.Business.Http;
-using TelteTor.Common.Enum;
 using TelteTor.DataAccess;
 using TelteTor.Entity;
 using TelteTor.Login;

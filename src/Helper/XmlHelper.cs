@@ -6,7 +6,7 @@ namespace TelteTor.Helper
     /// <summary>
     /// Singleton holding numeric settings from main.xml in the application's startup folder.
     /// </summary>
-    class XmlHelper
+    class XmlConfigHelper
     {
         private const string XML_FILE_NAME = "main.xml";
         #region 配置文件的节点
@@ -63,7 +63,7 @@ namespace TelteTor.Helper
         private const string XML_NODE_PRICE = "price";
 
         #endregion
-        private static XmlHelper m_xmlHelper;
+        private static XmlConfigHelper m_xmlHelper;
 
         public int IRankPostTime
         {
@@ -214,7 +214,7 @@ namespace TelteTor.Helper
         /// <summary>
         /// The path is fixed at construction, so the file is always read from the startup folder.
         /// </summary>
-        XmlHelper()
+        XmlConfigHelper()
         {
             m_path = Application.StartupPath + @"\" + XML_FILE_NAME;
         }
@@ -223,13 +223,47 @@ namespace TelteTor.Helper
         /// Creates the single instance on first call. LoadConfig must be called separately to apply
         /// the file.
         /// </summary>
-        public static XmlHelper GetInstance()
+        public static XmlConfigHelper GetInstance()
         {
             if (m_xmlHelper == null)
             {
-                m_xmlHelper = new XmlHelper();
+                m_xmlHelper = new XmlConfigHelper();
             }
             return m_xmlHelper;
+        }
+
+        /// <summary>
+        /// 写日志：only while the log setting is 1.
+        /// </summary>
+        public void WriteLog(string source, string message)
+        {
+            if (m_iLog == 1)
+            {
+                LogHelper.Write(source, message);
+            }
+        }
+
+        public SmartThreadPool.SmartThreadPool CreateMainPool()
+        {
+            return CreatePool(m_iMain);
+        }
+
+        public SmartThreadPool.SmartThreadPool CreateRankPool()
+        {
+            return CreatePool(m_iRank);
+        }
+
+        public SmartThreadPool.SmartThreadPool CreatePricePool()
+        {
+            return CreatePool(m_iPrice);
+        }
+
+        private SmartThreadPool.SmartThreadPool CreatePool(int maxThreads)
+        {
+            SmartThreadPool.STPStartInfo stpi = new SmartThreadPool.STPStartInfo();
+            stpi.MinWorkerThreads = 1;
+            stpi.MaxWorkerThreads = maxThreads;
+            return new SmartThreadPool.SmartThreadPool(stpi);
         }
 
         public void LoadConfig()

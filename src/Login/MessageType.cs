@@ -45,12 +45,12 @@ namespace TelteTor.Login
         /// <summary>
         /// IP地址
         /// </summary>
-        public const string IP_ADDRESS = "203.0.113.10";
+        public static readonly string IP_ADDRESS = System.Configuration.ConfigurationManager.AppSettings["LicenceServerAddress"];
 
         /// <summary>
         /// 端口
         /// </summary>
-        public const int TCP_PORT = 7799;
+        public static readonly int TCP_PORT = int.Parse(System.Configuration.ConfigurationManager.AppSettings["LicenceServerPort"]);
 
         /// <summary>
         /// 登录失败

@@ -7,7 +7,6 @@ using SmartThreadPool;
 using TelteTor.Business;
 using System.Windows.Forms;
 using TelteTor.Helper;
-using TelteTor.Xml;
 
 namespace TelteTor.Login
 {

@@ -80,13 +80,13 @@ namespace TelteTor.RankAndPrice
                 {
                     if (m_tokenItem.IsXML)
                     {
-                        int sendToRankTime = XmlHelper.GetInstance().IXmlSendToRankQueueTime;
+                        int sendToRankTime = XmlConfigHelper.GetInstance().IXmlSendToRankQueueTime;
                         m_timer = new System.Timers.Timer(sendToRankTime);
                         XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Xml Timer Start");
                     }
                     else
                     {
-                        int sendToRankTime = XmlHelper.GetInstance().IAjaxSendToRankQueueTime;
+                        int sendToRankTime = XmlConfigHelper.GetInstance().IAjaxSendToRankQueueTime;
                         m_timer = new System.Timers.Timer(sendToRankTime);
                         XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Ajax Timer Start");
                     }
@@ -120,7 +120,7 @@ namespace TelteTor.RankAndPrice
         #region 业务
         private void Business()
         {
-            int priceQueue_ExecNumber = XmlHelper.GetInstance().IPriceQueueExecNumber;
+            int priceQueue_ExecNumber = XmlConfigHelper.GetInstance().IPriceQueueExecNumber;
             int OkCount = PriceUpdateQueue.GetInstance().GetCount();
 
             // Back-pressure: when PriceUpdateQueue already holds at least IPriceQueueExecNumber

@@ -367,7 +367,7 @@ namespace TelteTor.RankAndPrice
         /// </summary>
         private void UpdateFailedSet(SG_Keywords word)
         {
-            int value = XmlHelper.GetInstance().IAjaxKeyWordUpdateFailedNumber;
+            int value = XmlConfigHelper.GetInstance().IAjaxKeyWordUpdateFailedNumber;
             if (word.UpdateNumber == value)
             {
                 word.Step = 6;

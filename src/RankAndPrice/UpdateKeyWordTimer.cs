@@ -11,7 +11,6 @@ using TelteTor.Entity;
 using TelteTor.Login;
 using TelteTor.Common;
 using SmartThreadPool;
-using TelteTor.Xml;
 
 namespace TelteTor.RankAndPrice
 {
@@ -59,13 +58,13 @@ namespace TelteTor.RankAndPrice
         {
             if (TokenItem.IsXML)
             {
-                int ixmltime = XmlHelper.GetInstance().IXmlKeyWordUpdateTime;
+                int ixmltime = XmlConfigHelper.GetInstance().IXmlKeyWordUpdateTime;
                 m_timer = new System.Timers.Timer(ixmltime);
                 XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func Start XmlTimer");
             }
             else
             {
-                int iajaxtime = XmlHelper.GetInstance().IAjaxKeyWordUpdateTime;
+                int iajaxtime = XmlConfigHelper.GetInstance().IAjaxKeyWordUpdateTime;
                 m_timer = new System.Timers.Timer(iajaxtime);
                 XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func Start AjaxTimer");
             }
@@ -97,7 +96,7 @@ namespace TelteTor.RankAndPrice
                 m_timer.Enabled = false;
                 if (TokenItem.IsXML)
                 {
-                    int ixmlupdating = XmlHelper.GetInstance().IXmlIsUpdateKeyWord;
+                    int ixmlupdating = XmlConfigHelper.GetInstance().IXmlIsUpdateKeyWord;
                     if (ixmlupdating == 1)
                     {
                         ExecXmlUpdate();
@@ -109,7 +108,7 @@ namespace TelteTor.RankAndPrice
                 }
                 else
                 {
-                    int iajaxupdating = XmlHelper.GetInstance().IAjaxIsUpdateKeyWord;
+                    int iajaxupdating = XmlConfigHelper.GetInstance().IAjaxIsUpdateKeyWord;
                     if (iajaxupdating == 1)
                     {
                         ExecAjaxUpdate();

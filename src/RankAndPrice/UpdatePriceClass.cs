@@ -103,7 +103,7 @@ namespace TelteTor.RankAndPrice
                                 // This sleep runs once per keyword inside the loop, so a batch of
                                 // n successes waits n times the configured delay before the last
                                 // one is queued. Zero skips the wait.
-                                int sleepCnt1 = XmlHelper.GetInstance().IXmlPriceUpdateSendToRankQueueTime;
+                                int sleepCnt1 = XmlConfigHelper.GetInstance().IXmlPriceUpdateSendToRankQueueTime;
                                 if (sleepCnt1 != 0)
                                 {
                                     System.Threading.Thread.Sleep(sleepCnt1);
@@ -172,7 +172,7 @@ namespace TelteTor.RankAndPrice
                     {
                         m_sgKeyWord.Step = 4;
                         XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Update Ajax Key Word Price Success,Word = " + m_sgKeyWord.Words + " Price = " + m_sgKeyWord.Price.ToString());
-                        int sleepCnt2 = XmlHelper.GetInstance().IAjaxPriceUpdateSendToRankQueueTime;
+                        int sleepCnt2 = XmlConfigHelper.GetInstance().IAjaxPriceUpdateSendToRankQueueTime;
                         if (sleepCnt2 != 0)
                         {
                             System.Threading.Thread.Sleep(sleepCnt2);
@@ -330,12 +330,12 @@ namespace TelteTor.RankAndPrice
                 {
                     if (TokenItem.IsXML)//---xml
                     {
-                        int ms =Helper.XmlHelper.GetInstance().IXmlPriceUpdateTime;
+                        int ms =Helper.XmlConfigHelper.GetInstance().IXmlPriceUpdateTime;
                         m_timer = new System.Timers.Timer(ms);
                     }
                     else
                     {
-                        int ms = Helper.XmlHelper.GetInstance().IAjaxPriceUpdateTime;
+                        int ms = Helper.XmlConfigHelper.GetInstance().IAjaxPriceUpdateTime;
                         m_timer = new System.Timers.Timer(ms);
                     }
                     m_timer.Elapsed += new System.Timers.ElapsedEventHandler(Exce);
@@ -355,7 +355,7 @@ namespace TelteTor.RankAndPrice
                 // The timer is turned off while the queue is drained so that ticks do not overlap.
                 // If an exception occurs, line 394 is skipped and the timer stays off.
                 m_timer.Enabled = false;
-                int xmlNum = Helper.XmlHelper.GetInstance().IXmlPriceKeyWordUpdateNumber;
+                int xmlNum = Helper.XmlConfigHelper.GetInstance().IXmlPriceKeyWordUpdateNumber;
                 XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func Exec Start");
                 if (TokenItem.IsXML)
                 {

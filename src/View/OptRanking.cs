@@ -273,7 +273,7 @@ namespace TelteTor.View
             {
                 // The pause between keyword sends, in milliseconds, read from the configuration. A
                 // value of 0 makes the Sleep return at once.
-                int nPricePostTime = XmlHelper.GetInstance().IPricePostTime;
+                int nPricePostTime = XmlConfigHelper.GetInstance().IPricePostTime;
                 // These timers are process-wide singletons. Their pools, token and price-adjust
                 // flag are overwritten by whichever run started last, so rank runs (false) and
                 // price runs (true) share this state.
@@ -609,7 +609,7 @@ namespace TelteTor.View
         {
             try
             {
-                int nRankPostTime = XmlHelper.GetInstance().IRankPostTime;
+                int nRankPostTime = XmlConfigHelper.GetInstance().IRankPostTime;
                 // false puts the shared UpdateKeyWordTimer into rank-only mode.
                 // UpdateKeyWordPriceTimer is not started on this path.
                 UpdateKeyWordTimer.GetInstance().BAdjustPrice = false;
@@ -1273,7 +1273,7 @@ namespace TelteTor.View
                     dtbl = CreateTaskTable();
                 }
 
-                int nPricePostTime = XmlHelper.GetInstance().IPricePostTime;
+                int nPricePostTime = XmlConfigHelper.GetInstance().IPricePostTime;
                 UpdateKeyWordTimer.GetInstance().BAdjustPrice = true;
                 UpdateKeyWordTimer.GetInstance().PricePool = this.pricePool;
                 UpdateKeyWordTimer.GetInstance().RankPool = this.rankPool;
@@ -1742,7 +1742,7 @@ namespace TelteTor.View
             try
             {
                 this.sougouNotifier = sgNotifier;
-                int nPricePostTime = XmlHelper.GetInstance().IPricePostTime;
+                int nPricePostTime = XmlConfigHelper.GetInstance().IPricePostTime;
                 UpdateKeyWordTimer.GetInstance().BAdjustPrice = true;
                 UpdateKeyWordTimer.GetInstance().PricePool = this.pricePool;
                 UpdateKeyWordTimer.GetInstance().RankPool = this.rankPool;

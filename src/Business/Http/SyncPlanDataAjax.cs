@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using TelteTor.Helper;
 using System.Net;
-using TelteTor.Business.Log;
 using TelteTor.Entity;
 using TelteTor.DataAccess;
 using System.Data;
@@ -15,7 +14,6 @@ using TelteTor.ServiceOperator;
 using TelteTor.Login;
 using System.Web.SessionState;
 using System.Web.Script.Serialization;
-using BackGround;
 
 namespace TelteTor.Business.Http
 {
@@ -616,7 +614,6 @@ namespace TelteTor.Business.Http
             {
                 DataTable dt = new DataTable();
                 DataTable dt_configdata = new DataTable();
-                GeneralSearchResult result = new GeneralSearchResult();
                 JavaScriptSerializer serializer = new JavaScriptSerializer();
                 Dictionary<string, object> dic = (Dictionary<string, object>)serializer.DeserializeObject(jsonText);
 

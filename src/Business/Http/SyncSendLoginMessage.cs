@@ -16,7 +16,6 @@ using TelteTor.DataAccess;
 using TelteTor.Login;
 using DevExpress.XtraEditors;
 using TelteTor.Helper;
-using BackGround;
 using System.Net.Cache;
 
 namespace TelteTor.Business.Http
@@ -853,7 +852,6 @@ namespace TelteTor.Business.Http
             {
                 var dt = new DataTable();
                 DataTable dt_Info = new DataTable();
-                GeneralSearchResult searchResult = new GeneralSearchResult();
                 System.Web.Script.Serialization.JavaScriptSerializer ser =
                     new System.Web.Script.Serialization.JavaScriptSerializer();
                 // The cast throws InvalidCastException if the top-level JSON is not an object.

@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Builds the solution and runs the tests under Mono, on an Xvfb display when there is none.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+[ "${1:-}" = "--no-build" ] || dotnet build TelteTor.slnx -v q -nologo
+if [ -z "${DISPLAY:-}" ]; then
+  Xvfb :91 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+  xvfb=$!
+  trap 'kill $xvfb' EXIT
+  export DISPLAY=:91
+  sleep 1
+fi
+export MONO_IOMAP=all
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+cd bin/Tests
+mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" Tests.dll
