@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 
-namespace SmartThreadPool
+namespace SmartThreadPool.Internal
 {
     internal enum WorkItemState
     {

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-namespace SmartThreadPool
+namespace SmartThreadPool.Internal
 {
     /// <summary>
     /// Keeps its own priority queue and hands at most Concurrency items to the pool at a time;

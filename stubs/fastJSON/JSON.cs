@@ -44,25 +44,27 @@ namespace fastJSON
             JavaScriptSerializer serializer = new JavaScriptSerializer();
             serializer.MaxJsonLength = int.MaxValue;
 
-            object graph = serializer.DeserializeObject(json);
-            DropNullsForValueTypes(graph, type);
+            object graph = Prepare(serializer.DeserializeObject(json), type);
             return serializer.ConvertToType(graph, type);
         }
 
         /// <summary>
-        /// JavaScriptSerializer refuses to put null into a value type; remove such keys so the
-        /// member keeps its default instead, walking nested objects and lists by the target type.
+        /// Readies the parsed graph for ConvertToType, walking nested objects and lists by the
+        /// target type: keys holding null for a non-nullable value-type member are removed, since
+        /// JavaScriptSerializer refuses to put null into a value type (the member keeps its
+        /// default instead); arrays headed for a list or array member become ArrayLists, the form
+        /// Mono's ConvertToType accepts (it rejects the object[] that DeserializeObject returns).
         /// </summary>
-        private static void DropNullsForValueTypes(object node, Type target)
+        private static object Prepare(object node, Type target)
         {
             if (node == null || target == null || target == typeof(object))
-                return;
+                return node;
 
             IDictionary<string, object> obj = node as IDictionary<string, object>;
             if (obj != null)
             {
                 if (typeof(IDictionary).IsAssignableFrom(target) || IsGenericDictionary(target))
-                    return;
+                    return node;
                 foreach (string key in new List<string>(obj.Keys))
                 {
                     Type memberType = MemberType(target, key);
@@ -76,10 +78,10 @@ namespace fastJSON
                     }
                     else
                     {
-                        DropNullsForValueTypes(value, memberType);
+                        obj[key] = Prepare(value, memberType);
                     }
                 }
-                return;
+                return obj;
             }
 
             IList list = node as IList;
@@ -87,10 +89,13 @@ namespace fastJSON
             {
                 Type elementType = ElementType(target);
                 if (elementType == null)
-                    return;
+                    return node;
+                ArrayList prepared = new ArrayList(list.Count);
                 foreach (object element in list)
-                    DropNullsForValueTypes(element, elementType);
+                    prepared.Add(Prepare(element, elementType));
+                return prepared;
             }
+            return node;
         }
 
         private static Type MemberType(Type type, string name)
