@@ -15,5 +15,7 @@ fi
 export MONO_IOMAP=all
 mono bin/LicenceServer/LicenceServer.exe 7799 &
 pids="$pids $!"
+mono bin/SogouServer/SogouServer.exe 8090 &
+pids="$pids $!"
 cd bin/TelteTor
 mono TelteTor.exe

@@ -1,6 +1,10 @@
+using System;
+using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using TelteTor.Stubs;
+using TelteTor.DataAccess;
+using TelteTor.Helper;
+using TelteTor.Login;
 using Xunit;
 using static TelteTor.Tests.FormDriver;
 
@@ -8,7 +12,7 @@ namespace TelteTor.Tests
 {
     public class LoginTests
     {
-        private static IxtaLinLogin OpenLogin()
+        internal static IxtaLinLogin OpenLogin()
         {
             IxtaLinLogin.frm_login = new IxtaLinLogin();
             IxtaLinLogin.frm_login.Show();
@@ -23,41 +27,100 @@ namespace TelteTor.Tests
             Get<TextEdit>(form, "txtToken").Text = token;
         }
 
+        /// <summary>
+        /// Enters the dialog where the licence server has accepted the account: the dialog holds
+        /// the login and a connection to the licence server, and handles a successful check.
+        /// </summary>
+        internal static void PassLicenceCheck(IxtaLinLogin form, string user, string password, string token)
+        {
+            LoginItem item = new LoginItem { LoginName = user, LoginPwd = password, LoginToten = token, IsXML = true };
+            form.LoginItem = item;
+            Type clientType = typeof(IxtaLinLogin).Assembly.GetType("TelteTor.Login.SyrerexServerLogin");
+            object client = Activator.CreateInstance(clientType, item);
+            clientType.GetMethod("LinkToServer").Invoke(client, new object[] { "127.0.0.1", 17799 });
+            form.GetType().GetField("dotcpClient", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, client);
+            Call(form, "ReturnResult", true, "");
+        }
+
+        private static bool InputsEnabled(IxtaLinLogin form)
+        {
+            return Get<SimpleButton>(form, "btnLogin").Enabled && Get<ComboBoxEdit>(form, "txtUserID").Enabled
+                && !Get<MarqueeProgressBarControl>(form, "proBarLogin").Visible;
+        }
+
         [Fact]
         public void TokenLoginIsRefusedByTheLicenceServer()
         {
-            using (LicenceServer server = new LicenceServer(17799).Start())
+            using (new StandIns())
             {
                 IxtaLinLogin form = OpenLogin();
-                Fill(form, "demo", "secret", "tok123");
+                Fill(form, "demo@example.com", "secret", "demotoken");
                 Get<SimpleButton>(form, "btnLogin").PerformClick();
 
                 LabelControl message = Get<LabelControl>(form, "labMessage");
                 Assert.True(WaitUntil(() => message.Text == "帐户不存在"), message.Text);
-                Assert.True(WaitUntil(() => Get<SimpleButton>(form, "btnLogin").Enabled));
-                Assert.True(Get<ComboBoxEdit>(form, "txtUserID").Enabled);
-                Assert.False(Get<MarqueeProgressBarControl>(form, "proBarLogin").Visible);
+                Assert.True(WaitUntil(() => InputsEnabled(form)));
                 form.Close();
                 Assert.Equal(DialogResult.No, form.DialogResult);
             }
         }
 
         [Theory]
-        [InlineData("", "secret", "tok", true, "", "用户名不能为空！")]
-        [InlineData("demo", "", "tok", true, "", "密码不能为空！")]
-        [InlineData("demo", "secret", "", true, "", "Token不能为空！")]
-        [InlineData("demo", "secret", "", false, "", "验证码不能为空！")]
-        public void EmptyFieldsAreRefusedBeforeAnyRequest(string user, string password, string token, bool api, string captcha, string expected)
+        [InlineData("", "secret", "tok", true, "用户名不能为空！")]
+        [InlineData("demo", "", "tok", true, "密码不能为空！")]
+        [InlineData("demo", "secret", "", true, "Token不能为空！")]
+        [InlineData("demo", "secret", "", false, "验证码不能为空！")]
+        public void EmptyFieldsAreRefusedBeforeAnyRequest(string user, string password, string token, bool api, string expected)
         {
             IxtaLinLogin form = OpenLogin();
             Fill(form, user, password, token);
             Get<CheckEdit>(form, "chkIsAPI").Checked = api;
-            Get<TextEdit>(form, "txtIdenCode").Text = captcha;
             Get<SimpleButton>(form, "btnLogin").PerformClick();
 
             Assert.Equal(expected, Get<LabelControl>(form, "labMessage").Text);
-            Assert.True(Get<SimpleButton>(form, "btnLogin").Enabled);
+            Assert.True(InputsEnabled(form));
             form.Close();
+        }
+
+        [Fact]
+        public void TokenLoginStoresTheAccountAndTheUserIsOfferedNextTime()
+        {
+            using (new StandIns())
+            {
+                IxtaLinLogin form = OpenLogin();
+                PassLicenceCheck(form, "demo@example.com", "secret", "demotoken");
+
+                Assert.True(WaitUntil(() => form.DialogResult == DialogResult.Yes), Get<LabelControl>(form, "labMessage").Text);
+                Assert.Equal("搜狗账号验证成功", Get<LabelControl>(form, "labMessage").Text);
+                Assert.Same(form.LoginItem, CommonHelper.loginItem);
+                Assert.Equal("www.flowers-demo.example", form.LoginItem.WebLinkPath);
+                DataTable account = DBHelper.getAllUserLoginInfo("demo@example.com", CommonHelper.GetAccountConnString());
+                Assert.Equal(5102338L, Convert.ToInt64(account.Rows[0]["AccountID"]));
+                Assert.Equal("1", account.Rows[0]["LastSuccessLogin"].ToString());
+                form.Close();
+
+                IxtaLinLogin next = OpenLogin();
+                Assert.True(Get<ComboBoxEdit>(next, "txtUserID").Properties.Items.Contains("demo@example.com"));
+                Assert.Equal("demo@example.com", Get<ComboBoxEdit>(next, "txtUserID").Text);
+                Assert.Equal("demotoken", Get<TextEdit>(next, "txtToken").Text);
+                next.Close();
+            }
+        }
+
+        [Fact]
+        public void WrongTokenShowsSogousFailure()
+        {
+            using (new StandIns())
+            {
+                IxtaLinLogin form = OpenLogin();
+                PassLicenceCheck(form, "demo@example.com", "secret", "wrongtoken");
+
+                LabelControl message = Get<LabelControl>(form, "labMessage");
+                Assert.True(WaitUntil(() => message.Text.StartsWith("搜狗验证失败，错误码：") && InputsEnabled(form)), message.Text);
+                Assert.True(message.Text.Length > "搜狗验证失败，错误码：".Length);
+                Assert.NotEqual(DialogResult.Yes, form.DialogResult);
+                form.Close();
+            }
         }
     }
 }

@@ -2,7 +2,7 @@
 # Builds the solution and runs the tests under Mono, on an Xvfb display when there is none.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-[ "${1:-}" = "--no-build" ] || dotnet build TelteTor.slnx -v q -nologo
+if [ "${1:-}" = "--no-build" ]; then shift; else dotnet build TelteTor.slnx -v q -nologo; fi
 if [ -z "${DISPLAY:-}" ]; then
   Xvfb :91 -screen 0 1280x1024x24 >/dev/null 2>&1 &
   xvfb=$!
@@ -12,5 +12,7 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 export MONO_IOMAP=all
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+# The runner goes beside the tests, so that the program's Application.StartupPath is bin/Tests.
+cp "$packages"/xunit.runner.console/2.9.3/tools/net472/* bin/Tests/
 cd bin/Tests
-mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" Tests.dll
+mono xunit.console.exe Tests.dll "$@"

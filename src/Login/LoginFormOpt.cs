@@ -16,7 +16,7 @@ namespace TelteTor.Login
         {
             try
             {
-                if (!File.Exists("Account\\PelmeRia.sqlite"))
+                if (!File.Exists(Application.StartupPath + "\\Account\\KEAccount.sqlite"))
                 {
                     return;
                 }

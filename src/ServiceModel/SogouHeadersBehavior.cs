@@ -6,6 +6,12 @@
 // out it replaces each request header (AuthHeader) with one written by XmlSerializer from the request's
 // header field; on the way back it reads each reply header (ResHeader) with XmlSerializer and puts it into
 // the response's header field when the inner formatter left it null.
+// Two more Mono problems are handled here as well: Mono builds new XmlSerializer assemblies for the
+// formatters of every new client (the callers create one client per call, so memory grows without end),
+// and it can fail ("Invalid serialization assembly") or crash when several are built at once from pool
+// threads. So the wrapped formatter of each operation is made once and shared by all later clients of the
+// same contract, and all calls into it are serialised by one lock (only XML work is done under it: the
+// binding must stay in the default Buffered transfer mode).
 // It is switched on from App.config (a behaviorExtension "sogouHeaders" pointing at
 // SogouHeadersBehaviorElement, used by the endpoints' behaviorConfiguration); callers are unchanged.
 // On .NET Framework the formatters are not yet set when endpoint behaviours run, so it does nothing there;
@@ -38,9 +44,12 @@ namespace TelteTor.ServiceModel
         }
     }
 
-    /// <summary>Wraps the client formatter of every XmlSerializer operation that has message headers.</summary>
+    /// <summary>Wraps (once per contract and operation) the client formatter of every XmlSerializer operation.</summary>
     public sealed class SogouHeadersBehavior : IEndpointBehavior
     {
+        // One wrapped formatter per contract type and operation, shared by every client made after the first.
+        private static readonly Dictionary<string, SogouHeadersFormatter> SharedFormatters = new Dictionary<string, SogouHeadersFormatter>();
+
         public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters)
         {
         }
@@ -66,13 +75,19 @@ namespace TelteTor.ServiceModel
                 {
                     continue;
                 }
-                HeaderPart[] requestHeaders = HeaderPart.For(operation, MessageDirection.Input);
-                HeaderPart[] replyHeaders = HeaderPart.For(operation, MessageDirection.Output);
-                if (requestHeaders.Length == 0 && replyHeaders.Length == 0)
+                string key = endpoint.Contract.ContractType.AssemblyQualifiedName + "|" + operation.Name;
+                SogouHeadersFormatter formatter;
+                lock (SharedFormatters)
                 {
-                    continue;
+                    if (!SharedFormatters.TryGetValue(key, out formatter))
+                    {
+                        HeaderPart[] requestHeaders = HeaderPart.For(operation, MessageDirection.Input);
+                        HeaderPart[] replyHeaders = HeaderPart.For(operation, MessageDirection.Output);
+                        formatter = new SogouHeadersFormatter(clientOperation.Formatter, requestHeaders, replyHeaders);
+                        SharedFormatters.Add(key, formatter);
+                    }
                 }
-                clientOperation.Formatter = new SogouHeadersFormatter(clientOperation.Formatter, requestHeaders, replyHeaders);
+                clientOperation.Formatter = formatter;
             }
         }
 
@@ -93,6 +108,7 @@ namespace TelteTor.ServiceModel
     internal sealed class HeaderPart
     {
         private static readonly Dictionary<string, XmlSerializer> Serializers = new Dictionary<string, XmlSerializer>();
+        private static readonly XmlSerializerNamespaces NoNamespaces = CreateNoNamespaces();
 
         public readonly Type Owner;
         public readonly string Name;
@@ -159,6 +175,28 @@ namespace TelteTor.ServiceModel
             }
         }
 
+        /// <summary>The child nodes of the value as XmlSerializer writes it under &lt;Name xmlns="Namespace"&gt;.</summary>
+        public XmlNode[] SerializeChildren(object value)
+        {
+            StringWriter text = new StringWriter();
+            Serializer.Serialize(text, value, NoNamespaces);
+            XmlDocument document = new XmlDocument();
+            document.LoadXml(text.ToString());
+            XmlNode[] children = new XmlNode[document.DocumentElement.ChildNodes.Count];
+            for (int i = 0; i < children.Length; i++)
+            {
+                children[i] = document.DocumentElement.ChildNodes[i];
+            }
+            return children;
+        }
+
+        private static XmlSerializerNamespaces CreateNoNamespaces()
+        {
+            XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
+            namespaces.Add(string.Empty, string.Empty);
+            return namespaces;
+        }
+
         public object GetValue(object message)
         {
             return field != null ? field.GetValue(message) : property.GetValue(message, null);
@@ -180,6 +218,9 @@ namespace TelteTor.ServiceModel
     /// <summary>Writes request headers and reads reply headers with XmlSerializer around the inner formatter.</summary>
     internal sealed class SogouHeadersFormatter : IClientMessageFormatter
     {
+        // Serialises all XML work of all wrapped formatters (Mono's XmlSerializer generation is not thread-safe).
+        internal static readonly object Gate = new object();
+
         private readonly IClientMessageFormatter inner;
         private readonly HeaderPart[] requestHeaders;
         private readonly HeaderPart[] replyHeaders;
@@ -192,6 +233,22 @@ namespace TelteTor.ServiceModel
         }
 
         public Message SerializeRequest(MessageVersion messageVersion, object[] parameters)
+        {
+            lock (Gate)
+            {
+                return SerializeRequestCore(messageVersion, parameters);
+            }
+        }
+
+        public object DeserializeReply(Message message, object[] parameters)
+        {
+            lock (Gate)
+            {
+                return DeserializeReplyCore(message, parameters);
+            }
+        }
+
+        private Message SerializeRequestCore(MessageVersion messageVersion, object[] parameters)
         {
             Message message = inner.SerializeRequest(messageVersion, parameters);
             object request = parameters != null && parameters.Length == 1 ? parameters[0] : null;
@@ -209,13 +266,13 @@ namespace TelteTor.ServiceModel
                 object value = part.GetValue(request);
                 if (value != null)
                 {
-                    message.Headers.Add(new XmlSerializedHeader(part, value));
+                    message.Headers.Add(new XmlSerializedHeader(part.Name, part.Namespace, part.SerializeChildren(value)));
                 }
             }
             return message;
         }
 
-        public object DeserializeReply(Message message, object[] parameters)
+        private object DeserializeReplyCore(Message message, object[] parameters)
         {
             object[] values = new object[replyHeaders.Length];
             for (int i = 0; i < replyHeaders.Length; i++)
@@ -246,37 +303,33 @@ namespace TelteTor.ServiceModel
         }
     }
 
-    /// <summary>A SOAP header whose children are written by XmlSerializer (the element itself by WCF).</summary>
+    /// <summary>A SOAP header whose children were written by XmlSerializer (the element itself is written by WCF).</summary>
     internal sealed class XmlSerializedHeader : MessageHeader
     {
-        private static readonly XmlSerializerNamespaces NoNamespaces = CreateNoNamespaces();
+        private readonly string name;
+        private readonly string ns;
+        private readonly XmlNode[] children;
 
-        private readonly HeaderPart part;
-        private readonly object value;
-
-        public XmlSerializedHeader(HeaderPart part, object value)
+        public XmlSerializedHeader(string name, string ns, XmlNode[] children)
         {
-            this.part = part;
-            this.value = value;
+            this.name = name;
+            this.ns = ns;
+            this.children = children;
         }
 
         public override string Name
         {
-            get { return part.Name; }
+            get { return name; }
         }
 
         public override string Namespace
         {
-            get { return part.Namespace; }
+            get { return ns; }
         }
 
         protected override void OnWriteHeaderContents(XmlDictionaryWriter writer, MessageVersion messageVersion)
         {
-            StringWriter text = new StringWriter();
-            part.Serializer.Serialize(text, value, NoNamespaces);
-            XmlDocument document = new XmlDocument();
-            document.LoadXml(text.ToString());
-            foreach (XmlNode child in document.DocumentElement.ChildNodes)
+            foreach (XmlNode child in children)
             {
                 WriteNode(writer, child);
             }
@@ -305,13 +358,6 @@ namespace TelteTor.ServiceModel
                 WriteNode(writer, child);
             }
             writer.WriteEndElement();
-        }
-
-        private static XmlSerializerNamespaces CreateNoNamespaces()
-        {
-            XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
-            namespaces.Add(string.Empty, string.Empty);
-            return namespaces;
         }
     }
 }

@@ -203,8 +203,8 @@ namespace DevExpress.StandIn.Internal
             int x = 0;
             if (show)
             {
-                Size pref = caption.PreferredSize;
-                int w = pref.Width + (item.Glyph != null ? item.Glyph.Width + 4 : 0);
+                Size pref = TextRenderer.MeasureText(caption.Text, caption.Font);
+                int w = pref.Width + 4 + (item.Glyph != null ? item.Glyph.Width + 4 : 0);
                 caption.AutoSize = false;
                 caption.SetBounds(0, 0, w, Height);
                 x = w + 2;

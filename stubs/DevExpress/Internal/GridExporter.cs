@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
-using System.Net;
 using System.Text;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -49,7 +48,22 @@ namespace DevExpress.StandIn.Internal
 
         private static string Xml(string s)
         {
-            return WebUtility.HtmlEncode(s ?? "");
+            StringBuilder sb = new StringBuilder();
+            foreach (char ch in s ?? "")
+            {
+                switch (ch)
+                {
+                    case '&': sb.Append("&amp;"); break;
+                    case '<': sb.Append("&lt;"); break;
+                    case '>': sb.Append("&gt;"); break;
+                    case '"': sb.Append("&quot;"); break;
+                    default:
+                        if (ch < 32 && ch != '\t' && ch != '\n' && ch != '\r') break;
+                        sb.Append(ch);
+                        break;
+                }
+            }
+            return sb.ToString();
         }
 
         private static void WriteXls(string path, string[] headers, List<string[]> rows)

@@ -192,6 +192,7 @@ namespace DevExpress.XtraBars
         internal override ToolStripItem CreateView(LinkPersistInfo link, bool inMenu)
         {
             ToolStripDropDownItem ti = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+            ti.DropDown.Font = Control.DefaultFont;
             ti.DropDownOpening += delegate { BarBuilder.FillDropDown(ti.DropDownItems, links); };
             BarBuilder.FillDropDown(ti.DropDownItems, links);
             return Register(ti, link, inMenu);

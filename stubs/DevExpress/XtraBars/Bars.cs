@@ -105,6 +105,7 @@ namespace DevExpress.XtraBars
                 strip.CanOverflow = true;
                 strip.Dock = System.Windows.Forms.DockStyle.Top;
                 strip.Stretch = true;
+                strip.Font = Control.DefaultFont;
                 strip.Text = Text;
             }
             BarBuilder.Fill(strip.Items, links, false);
@@ -289,7 +290,7 @@ namespace DevExpress.XtraBars
         /// <summary>Shows the menu of the links at a screen point.</summary>
         public void ShowPopup(Point screenPoint)
         {
-            if (menu == null) menu = new ContextMenuStrip();
+            if (menu == null) menu = new ContextMenuStrip { Font = Control.DefaultFont };
             BarBuilder.Fill(menu.Items, links, true);
             menu.Show(screenPoint);
         }

@@ -173,6 +173,7 @@ namespace DevExpress.XtraBars.Ribbon
             items = new BarItems(this);
             Dock = DockStyle.Top;
             tabStrip.GripStyle = ToolStripGripStyle.Hidden;
+            tabStrip.Font = Control.DefaultFont;
             tabStrip.Dock = DockStyle.Top;
             tabStrip.CanOverflow = false;
             expandButton.Alignment = ToolStripItemAlignment.Right;
@@ -291,8 +292,9 @@ namespace DevExpress.XtraBars.Ribbon
             Dock = DockStyle.Bottom;
             strip.Dock = DockStyle.Fill;
             strip.SizingGrip = false;
+            strip.Font = Control.DefaultFont;
             Controls.Add(strip);
-            Height = strip.PreferredSize.Height;
+            Height = Math.Max(22, Font.Height + 10);
             itemLinks.Changed += delegate { Rebuild(); };
         }
 
@@ -332,6 +334,7 @@ namespace DevExpress.StandIn.Internal
             Margin = new Padding(2, 0, 2, 0);
             BorderStyle = BorderStyle.FixedSingle;
             strip.GripStyle = ToolStripGripStyle.Hidden;
+            strip.Font = Control.DefaultFont;
             strip.Dock = DockStyle.Fill;
             strip.LayoutStyle = ToolStripLayoutStyle.Flow;
             strip.ImageScalingSize = new Size(24, 24);

@@ -78,6 +78,19 @@ namespace DevExpress.XtraEditors
             if (!appearance.BackColor.IsEmpty) BackColor = appearance.BackColor;
             TextAlign = appearance.ToContentAlignment(ContentAlignment.TopLeft);
         }
+
+        // Mono's Label draws nothing when a line of text is taller than the label; a DevExpress
+        // label draws it clipped, so the text is drawn here.
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            TextFormatFlags flags = TextFormatFlags.NoPadding | TextFormatFlags.WordBreak;
+            int align = (int)TextAlign;
+            if ((align & 0x222) != 0) flags |= TextFormatFlags.HorizontalCenter;
+            if ((align & 0x444) != 0) flags |= TextFormatFlags.Right;
+            if ((align & 0x070) != 0) flags |= TextFormatFlags.VerticalCenter;
+            if ((align & 0x700) != 0) flags |= TextFormatFlags.Bottom;
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, flags);
+        }
     }
 
     public class SimpleButton : Button
@@ -127,6 +140,7 @@ namespace DevExpress.XtraEditors
         public ListBoxControl()
         {
             IntegralHeight = false;
+            BackColor = SystemColors.Window;
             items = new ListBoxItemCollection(base.Items);
         }
 

@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using TelteTor.Stubs;
+using TelteTor.Stubs.Sogou;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TelteTor.Tests
+{
+    /// <summary>
+    /// The stand-ins on the ports of the tests' App.config, and an empty Account folder: each test
+    /// starts from the stand-in's own data and no saved account.
+    /// </summary>
+    public sealed class StandIns : IDisposable
+    {
+        public readonly LicenceServer Licence = new LicenceServer(17799);
+        public readonly SogouServer Sogou = new SogouServer(18090, null);
+
+        public StandIns()
+        {
+            string account = Path.Combine(Application.StartupPath, "Account");
+            if (Directory.Exists(account))
+            {
+                Directory.Delete(account, true);
+            }
+            Licence.Log = TextWriter.Null;
+            Sogou.Log = TextWriter.Null;
+            Licence.Start();
+            Sogou.Start();
+        }
+
+        public void Dispose()
+        {
+            Licence.Stop();
+            Sogou.Stop();
+        }
+    }
+}
