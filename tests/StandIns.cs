@@ -18,6 +18,9 @@ namespace TelteTor.Tests
         public readonly LicenceServer Licence = new LicenceServer(17799);
         public readonly SogouServer Sogou = new SogouServer(18090, null);
 
+        /// <summary>What the licence stand-in logged: a line per request it answered.</summary>
+        public readonly System.Text.StringBuilder LicenceLog = new System.Text.StringBuilder();
+
         public StandIns()
         {
             string account = Path.Combine(Application.StartupPath, "Account");
@@ -25,7 +28,7 @@ namespace TelteTor.Tests
             {
                 Directory.Delete(account, true);
             }
-            Licence.Log = TextWriter.Null;
+            Licence.Log = TextWriter.Synchronized(new StringWriter(LicenceLog));
             Sogou.Log = TextWriter.Null;
             Licence.Start();
             Sogou.Start();

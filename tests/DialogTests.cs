@@ -1,0 +1,36 @@
+using DevExpress.XtraEditors;
+using TelteTor.Login;
+using Xunit;
+using static TelteTor.Tests.FormDriver;
+
+namespace TelteTor.Tests
+{
+    public class DialogTests
+    {
+        [Fact]
+        public void AccountValidityIsAskedOfTheLicenceServerWhichRefuses()
+        {
+            using (StandIns standIns = new StandIns())
+            {
+                LoginItem login = new LoginItem { LoginName = "demo@example.com" };
+                AccountValie dialog = new AccountValie(new SmartThreadPool.SmartThreadPool(), login);
+                dialog.Show();
+
+                Assert.True(WaitUntil(() => standIns.LicenceLog.ToString().Contains("type 5")));
+                WaitUntil(() => false, 500);
+                Assert.Equal("labelControl3", Get<LabelControl>(dialog, "lablesTime").Text);
+                Assert.Equal("labelControl4", Get<LabelControl>(dialog, "lableTime").Text);
+                dialog.Close();
+            }
+        }
+
+        [Fact]
+        public void VersionDialogShowsTheVersion()
+        {
+            TelteTorVersion dialog = new TelteTorVersion();
+            dialog.Show();
+            Assert.Equal("当前版本：9.1.915", Get<LabelControl>(dialog, "labelVersion").Text);
+            dialog.Close();
+        }
+    }
+}
