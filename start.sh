@@ -15,7 +15,9 @@ fi
 export MONO_IOMAP=all
 mono bin/LicenceServer/LicenceServer.exe 7799 &
 pids="$pids $!"
-mono bin/SogouServer/SogouServer.exe 8090 &
+# The CA and host certificate of the stand-in's https side (made once in run/ca, trusted for Mono).
+bash stubs/SogouServer/certs.sh run/ca
+mono bin/SogouServer/SogouServer.exe 8090 --proxy 8091 --cert run/ca/host.pfx &
 pids="$pids $!"
 cd bin/TelteTor
 mono TelteTor.exe

@@ -43,6 +43,7 @@ namespace TelteTor
         {
             
              this.InitializeComponent();
+             this.SetAllControlsFont();
 
             this.dFieldnameToCaption = dFieldnameToCaptiontemp;
             this.iSelectIndex = _iSelectIndex;
@@ -114,7 +115,7 @@ namespace TelteTor
                 // they are.
                 this.WriteFile(iSelectIndex,this.m_loginitem);
                 // Static and set only on OK, so callers can tell a saved change from a cancel or
-                // close. Nothing here resets it.
+                // close. The caller resets it before showing the dialog.
                 bHasadjust = true;
                 base.Close();
             }

@@ -18,6 +18,7 @@ namespace TelteTor
         public ChangePrice(List<int> _ids, LoginItem _loginitem, SmartThreadPool.SmartThreadPool _pool,string _taskIndex)
         {
             InitializeComponent();
+            SetAllControlsFont();
             ids = _ids;
             this.loginitem = _loginitem;
             this.pool = _pool;
@@ -58,11 +59,12 @@ namespace TelteTor
                     ref_ids = ref_ids.Substring(0, ref_ids.Length - 1);
                 }
                 // Only the Ajax channel reports lost cookies and relogin requests.
+                bool queued;
                 if (loginitem.IsXML)
                 {
                     ChangeKeyWordsInfo changekeyword = new ChangeKeyWordsInfo(loginitem, pool);
                     changekeyword.OnFinshedUpdateData += new ChangeKeyWordsInfo.FinshedUpdateData(ReturnUpdateDataResult);
-                    changekeyword.ChangeKeyPrice(ref_ids, key, taskIndex);
+                    queued = changekeyword.ChangeKeyPrice(ref_ids, key, taskIndex);
                 }
                 else
                 {
@@ -70,10 +72,17 @@ namespace TelteTor
                     changekeyword.OnFinshedUpdateData += new ChangeKeyWordsInfoAjax.FinshedUpdateData(ReturnUpdateDataResult);
                     changekeyword.OnResetLossedCookie += new ChangeKeyWordsInfoAjax.ResetLossedCookie(ReturnResetLossedCookie);
                     changekeyword.OnReloginSocketVisory += new ChangeKeyWordsInfoAjax.ReloginSocketVisory(changekeyword_OnReloginSocketVisory);
-                    changekeyword.ChangeKeyPrice(ref_ids, key, taskIndex);
+                    queued = changekeyword.ChangeKeyPrice(ref_ids, key, taskIndex);
+                }
+                if (!queued)
+                {
+                    XtraMessageBox.Show("修改价格失败");
+                    return;
                 }
                 // This is set as soon as the request is issued, before any result comes back.
+                // OK stays disabled until the result closes the dialog, so it is sent once.
                 cprice = key;
+                this.btnOK.Enabled = false;
 
             }
             catch (Exception ex)

@@ -48,6 +48,7 @@ namespace TelteTor
                                         SmartThreadPool.SmartThreadPool _pool, string _taskIndex)
         {
             InitializeComponent();
+            SetAllControlsFont();
             ids = _ids;
             loginitem = _loginitem;
             pool = _pool;
@@ -85,7 +86,8 @@ namespace TelteTor
                     return;
                 }
                 // Builds a comma-joined id list, e.g. [3, 7, 9] becomes "3,7,9". An empty ids list
-                // leaves strids as "".
+                // leaves strids as "". It is rebuilt on every click.
+                strids = "";
                 foreach (int id in ids)
                 {
                     strids += id.ToString() + ",";
@@ -97,11 +99,12 @@ namespace TelteTor
                
                 // IsXML picks the updater. Only the Ajax path wires up the lost-cookie and
                 // re-login callbacks.
+                bool queued;
                 if(loginitem.IsXML == true)
                 {
                     ChangeKeyWordsInfo changekeyword = new ChangeKeyWordsInfo(loginitem, pool);
                     changekeyword.OnFinshedUpdateData += new ChangeKeyWordsInfo.FinshedUpdateData(ReturnUpdateDataResult);
-                    changekeyword.ChangeKeyPriceProportion(strids, proportion, taskIndex);
+                    queued = changekeyword.ChangeKeyPriceProportion(strids, proportion, taskIndex);
                 }
                 else
                 {
@@ -109,10 +112,17 @@ namespace TelteTor
                     changekeyword.OnFinshedUpdateData += new ChangeKeyWordsInfoAjax.FinshedUpdateData(ReturnUpdateDataResult);
                     changekeyword.OnResetLossedCookie += new ChangeKeyWordsInfoAjax.ResetLossedCookie(ReturnResetLossedCookie);
                     changekeyword.OnReloginSocketVisory += new ChangeKeyWordsInfoAjax.ReloginSocketVisory(changekeyword_OnReloginSocketVisory);
-                    changekeyword.ChangeKeyPriceInProportion(strids, proportion, taskIndex);
+                    queued = changekeyword.ChangeKeyPriceInProportion(strids, proportion, taskIndex);
+                }
+                if (!queued)
+                {
+                    XtraMessageBox.Show("修改价格失败");
+                    return;
                 }
                 // cproportion keeps the multiplier (input + 1), not the ratio the user typed.
+                // OK stays disabled until the result closes the dialog, so it is sent once.
                 cproportion = proportion;
+                btnSure.Enabled = false;
             }
             catch (Exception ex)
             {

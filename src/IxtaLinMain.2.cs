@@ -18,8 +18,6 @@ namespace TelteTor
     using TelteTor.Core;
     using TelteTor.Entity;
     using TelteTor.Helper;
-    using TelteTor.Properties;
-    using TelteTor.SocketInfo;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -42,6 +40,19 @@ namespace TelteTor
             {
                 DataRowView row = this.ucGrid1.MainView.GetRow(i) as DataRowView;
                 row["PromotEquipment"] = val;
+            }
+        }
+
+        /// <summary>
+        /// Counterpart of SelectAdliveModeChanged for the region: writes val into the PromotArea
+        /// column of every data row the main view exposes.
+        /// </summary>
+        private void SelectAreasChanged(string val)
+        {
+            for (int i = 0; i < this.ucGrid1.MainView.DataRowCount; i++)
+            {
+                DataRowView row = this.ucGrid1.MainView.GetRow(i) as DataRowView;
+                row["PromotArea"] = val;
             }
         }
 

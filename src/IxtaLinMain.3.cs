@@ -211,7 +211,8 @@ namespace TelteTor
 
                 TelteTor.Entity.AdliveInfo adliveInfo = GetAdliveInfo();
                 // Progress controls are bound only when this task is the tab on screen, so a
-                // background task does not take over the visible progress bar.
+                // background task does not take over the visible progress bar; it still gets its
+                // own settings, which the API run reads.
                 if (m_tasktimeinfo.TaskName == ucGrid1.xtraTabControl1.SelectedTabPage.Text)
                 {
                     if (loginItem.IsXML)
@@ -222,6 +223,10 @@ namespace TelteTor
                     {
                         RankInstance.SetControls(ProgressBar_Words);
                     }
+                }
+                else if (loginItem.IsXML)
+                {
+                    RankInstance.SetControls(adliveInfo, Setting);
                 }
 
                 System.Collections.Generic.Dictionary<string, GridView> dicGridView = ucGrid1.GetGridViews(m_tasktimeinfo.TaskName);
@@ -641,6 +646,7 @@ namespace TelteTor
                         }
 
                         RankInstance.ChangeTaskStatusByName(taskname, "被终止");
+                        viewRankTasks.Remove(taskname);
 
                         ShowInfo(string.Format("任务【{0}】终止中\r\n", taskname));
 
@@ -728,6 +734,787 @@ namespace TelteTor
 
             return retint;
         }
+
+        #region 调价设置
+        /// <summary>
+        /// The region and device the ranks are read for, from the ribbon: local mode reads the
+        /// local result page; otherwise the region's IP and code go with it.
+        /// </summary>
+        private TelteTor.Entity.AdliveInfo GetAdliveInfo()
+        {
+            TelteTor.Entity.AdliveInfo adliveInfo = new TelteTor.Entity.AdliveInfo();
+            try
+            {
+                adliveInfo.IsLocalMode = ((object)eitemLocalMode.EditValue).ToString() == "启用";
+                adliveInfo.Province = ((object)eitemArea.EditValue).ToString();
+                adliveInfo.IsMobile = ((object)eitemProEqui.EditValue).ToString() == "移动设备";
+                if (!adliveInfo.IsLocalMode)
+                {
+                    adliveInfo.IP = AdlineInstance.GetIPByArea(adliveInfo.Province);
+                    adliveInfo.ProvinceCode = AdlineInstance.GetCodeByArea(adliveInfo.Province);
+                }
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+            return adliveInfo;
+        }
+
+        /// <summary>
+        /// The task's index: the Tag of its link in the task list; the default task's designer link
+        /// has none and is index 1.
+        /// </summary>
+        private string GetTaskIndexByName(string taskname)
+        {
+            foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+            {
+                if (NBIL.Item.Caption == taskname && NBIL.Item.Tag != null)
+                {
+                    return NBIL.Item.Tag.ToString();
+                }
+            }
+            return "1";
+        }
+
+        /// <summary>
+        /// The bid settings of the task kept in ucGrid1.m_priceadjustsetlist; the defaults when the
+        /// task has none there.
+        /// </summary>
+        private TelteTor.SystemSetting.PriceAdjustSetting InitGetSystemSetValueByTaskname(string taskname)
+        {
+            foreach (TelteTor.SystemSetting.PriceAdjustSetting setting in ucGrid1.m_priceadjustsetlist.PriceadjustsetList)
+            {
+                if (setting.TaskName == taskname)
+                {
+                    return setting;
+                }
+            }
+            TelteTor.SystemSetting.PriceAdjustSetting defaults = new TelteTor.SystemSetting.PriceAdjustSetting();
+            defaults.TaskName = taskname;
+            defaults.TaskIndex = GetTaskIndexByName(taskname);
+            return defaults;
+        }
+
+        /// <summary>
+        /// The bid settings of the task; a task not loaded yet is read from its settings file
+        /// (Account\&lt;name&gt;\ConfigXML) into the list first.
+        /// </summary>
+        private TelteTor.SystemSetting.PriceAdjustSetting InitGetSystemSetValue(string taskname)
+        {
+            bool loaded = false;
+            foreach (TelteTor.SystemSetting.PriceAdjustSetting setting in ucGrid1.m_priceadjustsetlist.PriceadjustsetList)
+            {
+                if (setting.TaskName == taskname)
+                {
+                    loaded = true;
+                    break;
+                }
+            }
+            if (!loaded)
+            {
+                TaskTimeInit.InsertPriceAdjustInfoList(ucGrid1.m_priceadjustsetlist.PriceadjustsetList, GetTaskIndexByName(taskname), taskname, ucGrid1, loginItem);
+            }
+            return InitGetSystemSetValueByTaskname(taskname);
+        }
+
+        /// <summary>
+        /// Shows a task's bid settings in the ribbon editors; the inverse of btnSaveconfig. Local
+        /// mode goes first, because changing it refills the region and device lists.
+        /// </summary>
+        private void SetControlConfigValue(TelteTor.SystemSetting.PriceAdjustSetting setting)
+        {
+            try
+            {
+                eitemLocalMode.EditValue = setting.IsLocal ? "启用" : "禁用";
+                eitemArea.EditValue = setting.Region;
+                eitemProEqui.EditValue = setting.Promotion;
+                eitemSpeed.EditValue = TaskTimeInit.UGetSpeed(setting.Speed);
+                eitemReview.EditValue = setting.Check ? "启用" : "禁用";
+                eitemLeft.EditValue = TaskTimeInit.UGetIBank(setting.IRank_L);
+                eitemLeftLprice.EditValue = setting.IHighestBid_L;
+                eitemLeftExceed.EditValue = TaskTimeInit.UGetIAfterOver(setting.IAfterOver_L);
+                eitemRight.EditValue = TaskTimeInit.UGetIBank(setting.IRank_R);
+                eitemRightLprice.EditValue = setting.IHighestBid_R;
+                eitemRightExceed.EditValue = TaskTimeInit.UGetIAfterOver(setting.IAfterOver_R);
+                eitemVitrualValue1.EditValue = setting.InflatedValue.ToString();
+                chLeastLimprice.EditValue = setting.UseFloorPrice ? "启用" : "禁用";
+                eitemLeastLimprice.EditValue = setting.FloorPrice.ToString();
+                eitemSkipSort.EditValue = setting.SkipRankSetting;
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The task buttons follow the state of the task on screen: running (1) allows pause and
+        /// stop, paused (2) continue and stop, any other state starting.
+        /// </summary>
+        private void SetButtonStatusByActive(string taskname)
+        {
+            try
+            {
+                int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
+                bool busy = currsatus == 1 || currsatus == 2;
+                btnSynchronizeData.Enabled = !busy;
+                btnTaskStart.Enabled = !busy;
+                btnTaskPause.Enabled = currsatus == 1;
+                btnTaskContinue.Enabled = currsatus == 2;
+                btnTaskStop.Enabled = busy;
+                ucGrid1.EnabledSelect(!busy);
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+        #endregion
+
+        #region 任务结果
+        /// <summary>
+        /// The row of the keyword in the task's grid; null when the task is not open or the
+        /// keyword is not in it.
+        /// </summary>
+        private DataRow GetTaskWordRow(string taskname, long wordId)
+        {
+            GridView view = ucGrid1.GetGridViewByName(taskname);
+            if (view == null || view.GridControl == null)
+            {
+                return null;
+            }
+            DataTable dt = view.GridControl.DataSource as DataTable;
+            if (dt == null)
+            {
+                return null;
+            }
+            foreach (DataRow row in dt.Rows)
+            {
+                if (row.RowState != DataRowState.Deleted && row["WordsID"].ToString() == wordId.ToString())
+                {
+                    return row;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The current rank (and, for a keyword, its current price) read before the price is
+        /// changed, or by 查排名, into the 当前排名 column.
+        /// </summary>
+        private void UpdateRankInfo(object obj)
+        {
+            try
+            {
+                if (obj == null)
+                {
+                    return;
+                }
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new AccessGrid(UpdateRankInfo), new object[] { obj });
+                    return;
+                }
+                SG_Keywords word = obj as SG_Keywords;
+                SimpleInfo info = obj as SimpleInfo;
+                if (word != null)
+                {
+                    DataRow row = GetTaskWordRow(word.TaskName, word.ID);
+                    if (row != null)
+                    {
+                        row["CurrentRank"] = word.RankInfo;
+                        row["CurrentPrice"] = word.CurrentPrice;
+                    }
+                }
+                else if (info != null)
+                {
+                    DataRow row = GetTaskWordRow(info.TaskName, info.WordId);
+                    if (row != null)
+                    {
+                        row["CurrentRank"] = info.RankInfo;
+                        if (info.PreInfo != null)
+                        {
+                            row["Last"] = info.PreInfo;
+                        }
+                        if (info.NextInfo != null)
+                        {
+                            row["Next"] = info.NextInfo;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The result of a finished keyword: its rank, price and neighbours in its task's grid.
+        /// </summary>
+        private void UpdateResultInfo(object obj)
+        {
+            SG_Keywords word = obj as SG_Keywords;
+            SimpleInfo info = obj as SimpleInfo;
+            if (word != null)
+            {
+                DataRow row = GetTaskWordRow(word.TaskName, word.ID);
+                if (row != null)
+                {
+                    row["Rank"] = word.RankInfo;
+                    row["CurrentPrice"] = word.CurrentPrice;
+                    row["Last"] = word.PreInfo;
+                    row["Next"] = word.NextInfo;
+                }
+            }
+            else if (info != null)
+            {
+                DataRow row = GetTaskWordRow(info.TaskName, info.WordId);
+                if (row != null)
+                {
+                    row["Rank"] = info.RankInfo;
+                    row["Last"] = info.PreInfo;
+                    row["Next"] = info.NextInfo;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Counts a finished keyword in its task's row of the task-progress grid (count, progress,
+        /// average seconds). The last keyword completes the task: 已完成, the pool entry, the timer
+        /// entry, the buttons and the quota. Results of an earlier run (another key id) or of a
+        /// stopped task are not counted.
+        /// </summary>
+        private void UpdateTaskProgress(object obj)
+        {
+            SG_Keywords word = obj as SG_Keywords;
+            SimpleInfo info = obj as SimpleInfo;
+            string taskname = word != null ? word.TaskName : info != null ? info.TaskName : null;
+            int keyid = word != null ? word.Curtaskkeyid : info != null ? info.Curtaskkeyid : 0;
+            DataTable dt = gridView_TaskInfo.GridControl.DataSource as DataTable;
+            if (taskname == null || dt == null)
+            {
+                return;
+            }
+            foreach (DataRow dr in dt.Rows)
+            {
+                if (dr["TaskName"].ToString() != taskname)
+                {
+                    continue;
+                }
+                string status = dr["CurrentStatus"].ToString();
+                if (dr["CurTaskKeyid"].ToString() != keyid.ToString() || status == "已完成" || status == "被终止")
+                {
+                    return;
+                }
+                int complete = Convert.ToInt32(dr["CompleteCount"].ToString()) + 1;
+                int total = Convert.ToInt32(dr["WordCount"].ToString());
+                dr["CompleteCount"] = complete;
+                dr["Progress"] = string.Format("{0}%", total > 0 ? Math.Min(100, complete * 100 / total) : 100);
+                DateTime begin;
+                if (DateTime.TryParse(dr["BeginTime"].ToString(), out begin))
+                {
+                    dr["AvgSeconds"] = ((DateTime.Now - begin).TotalSeconds / complete).ToString("F1");
+                }
+                if (complete >= total)
+                {
+                    dr["CurrentStatus"] = "已完成";
+                    dr["EndTime"] = DateTime.Now.ToString();
+                    TelteTor.Business.PoolControler.CompleteTask(taskname);
+                    viewRankTasks.Remove(taskname);
+                    foreach (TelteTor.Model.TaskTimeInfo m_tasktimeinfo in ucGrid1.m_tasktimeinfolist.TasktimeIntoList)
+                    {
+                        if (m_tasktimeinfo.TaskName == taskname)
+                        {
+                            m_tasktimeinfo.IsDoing = false;
+                        }
+                    }
+                    ShowInfo(string.Format("任务【{0}】完成\r\n", taskname));
+                    if (ucGrid1.xtraTabControl1.SelectedTabPage.Text == taskname)
+                    {
+                        SetButtonStatusByActive(taskname);
+                    }
+                    GetAccountQuota();
+                }
+                return;
+            }
+        }
+
+        /// <summary>
+        /// 关键词调价结果。A SimpleInfo that is not current is the rank read before the price
+        /// changes; anything else is a finished keyword. Nothing is handed back to the raiser.
+        /// </summary>
+        object notifier_Notifier(object obj)
+        {
+            try
+            {
+                if (obj == null)
+                {
+                    return null;
+                }
+                if (this.InvokeRequired)
+                {
+                    return this.Invoke(new Func<object, object>(notifier_Notifier), new object[] { obj });
+                }
+                SimpleInfo info = obj as SimpleInfo;
+                if (info != null && !info.IsCurrent)
+                {
+                    UpdateRankInfo(info);
+                    return null;
+                }
+                UpdateResultInfo(obj);
+                UpdateTaskProgress(obj);
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 查排名结果：the rank of one keyword, counted toward its task, or a message for the log.
+        /// </summary>
+        void notifier_ViewRank(object obj)
+        {
+            try
+            {
+                if (obj == null)
+                {
+                    return;
+                }
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new AccessGrid(notifier_ViewRank), new object[] { obj });
+                    return;
+                }
+                if (obj is string)
+                {
+                    ShowInfo(obj.ToString());
+                    return;
+                }
+                UpdateRankInfo(obj);
+                UpdateTaskProgress(obj);
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// A message of the running task (its start, a failed request) for the log.
+        /// </summary>
+        void notifier_Exception(object msg)
+        {
+            if (msg != null)
+            {
+                ShowInfo(msg.ToString());
+            }
+        }
+
+        /// <summary>
+        /// A keyword left alone by the skip-rank setting: logged, shown and counted as finished.
+        /// </summary>
+        void notifier_SkipRankingEvent(object obj)
+        {
+            try
+            {
+                if (obj == null)
+                {
+                    return;
+                }
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new AccessGrid(notifier_SkipRankingEvent), new object[] { obj });
+                    return;
+                }
+                SG_Keywords word = obj as SG_Keywords;
+                if (word != null)
+                {
+                    ShowInfo(string.Format("任务【{0}】关键词【{1}】已在设置的排名，跳过调价\r\n", word.TaskName, word.Words));
+                }
+                UpdateResultInfo(obj);
+                UpdateTaskProgress(obj);
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Every task of the API mode has finished: the buttons, the timers and the quota.
+        /// </summary>
+        private void AllTaskCompleted()
+        {
+            try
+            {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new AccessThis(AllTaskCompleted));
+                    return;
+                }
+                btnSynchronizeData.Enabled = true;
+                btnTaskStart.Enabled = true;
+                btnTaskPause.Enabled = false;
+                btnTaskContinue.Enabled = false;
+                btnTaskStop.Enabled = false;
+                ucGrid1.EnabledSelect(true);
+                foreach (TelteTor.Model.TaskTimeInfo m_tasktimeinfo in ucGrid1.m_tasktimeinfolist.TasktimeIntoList)
+                {
+                    m_tasktimeinfo.IsDoing = false;
+                }
+                GetAccountQuota();
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+        #endregion
+
+        #region 任务列表回调
+        /// <summary>
+        /// Whether the task is free of a price or rank run (its row is complete, stopped or
+        /// absent).
+        /// </summary>
+        private bool Task_OnSockReturnTaskSpeed(string taskname)
+        {
+            return RankInstance.GetTaskCompleteStatus(taskname);
+        }
+
+        /// <summary>
+        /// False while a 查排名 run is going on.
+        /// </summary>
+        private bool Task_OnSockReturnTaskISView()
+        {
+            return viewRankTasks.Count == 0;
+        }
+
+        /// <summary>
+        /// Whether the task may start: it is neither running (1) nor paused (2).
+        /// </summary>
+        private bool Task_OnSockTaskIsCanDoing(string taskname)
+        {
+            int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
+            return currsatus != 1 && currsatus != 2;
+        }
+
+        /// <summary>
+        /// Keywords from an import or a search for a task grid, added or written over.
+        /// </summary>
+        private void ucGrid_OnRefreshDgvViewData(GridControl dgv, DataTable dt, bool isCover)
+        {
+            try
+            {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new Action<GridControl, DataTable, bool>(ucGrid_OnRefreshDgvViewData), dgv, dt, isCover);
+                    return;
+                }
+                oUIInit.InsertIntoGridView(dgv, dt, isCover);
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Another task's tab is on screen: its link is selected, its buttons and bid settings are
+        /// shown, and it becomes the target of a paste.
+        /// </summary>
+        private void ucGrid_OnEndSocketTabReplace(string taskname)
+        {
+            try
+            {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new Action<string>(ucGrid_OnEndSocketTabReplace), taskname);
+                    return;
+                }
+                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                {
+                    if (NBIL.Item.Caption == taskname)
+                    {
+                        navBarGroup2.SelectedLink = NBIL;
+                        iSelectIndex = NBIL.Item.Tag == null ? 1 : Convert.ToInt32(NBIL.Item.Tag);
+                        break;
+                    }
+                }
+                SetButtonStatusByActive(taskname);
+                SetControlConfigValue(InitGetSystemSetValue(taskname));
+                oUIInit.myfilemes.Index = iSelectIndex;
+                oUIInit.myfilemes.Myfiename = taskname;
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The tab that is being left; what belongs to it (settings, state) stays with the task,
+        /// so nothing is to be done until the next tab is on screen.
+        /// </summary>
+        private void ucGrid_OnInSocketTabReplace(string taskname)
+        {
+        }
+        #endregion
+
+        #region 功能区任务按钮
+        /// <summary>
+        /// The grids of the open tasks that have keywords and are neither running nor paused.
+        /// </summary>
+        private Dictionary<string, GridView> GetIdleTaskViews()
+        {
+            Dictionary<string, GridView> dic = new Dictionary<string, GridView>();
+            foreach (KeyValuePair<string, GridView> kv in ucGrid1.GetGridViews())
+            {
+                string taskname = kv.Key.Split('&')[0];
+                if (kv.Value != null && kv.Value.RowCount > 0 && Task_OnSockTaskIsCanDoing(taskname))
+                {
+                    dic.Add(kv.Key, kv.Value);
+                }
+            }
+            return dic;
+        }
+
+        /// <summary>
+        /// 查排名：reads the current rank of every keyword of the open tasks.
+        /// </summary>
+        private void btnTaskViewRank_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                Dictionary<string, GridView> dic = GetIdleTaskViews();
+                if (dic.Count == 0)
+                {
+                    XtraMessageBox.Show("请选择关键词并保存到该任务列表");
+                    return;
+                }
+                TelteTor.SystemSetting.PriceAdjustSetting Setting = InitGetSystemSetValue(ucGrid1.xtraTabControl1.SelectedTabPage.Text);
+                TelteTor.Entity.AdliveInfo adliveInfo = GetAdliveInfo();
+                if (loginItem.IsXML)
+                {
+                    RankInstance.SetControls(adliveInfo, Setting, ProgressBar_Words);
+                }
+                else
+                {
+                    RankInstance.SetControls(ProgressBar_Words);
+                }
+                foreach (string key in dic.Keys)
+                {
+                    string taskname = key.Split('&')[0];
+                    ucGrid1.ClearColumnValue(new string[] { "CurrentRank" }, taskname);
+                    if (!viewRankTasks.Contains(taskname))
+                    {
+                        viewRankTasks.Add(taskname);
+                    }
+                }
+                ShowInfo("正在查询排名，请耐心等待...\r\n");
+                TelteTor.Business.SogouNotifier notifier = new TelteTor.Business.SogouNotifier();
+                notifier.Notifier += new TelteTor.Business.SogouNotifier.Notify(notifier_Notifier);
+                notifier.CallbackEvent += new TelteTor.Business.SogouNotifier.Callback(notifier_ViewRank);
+                notifier.CauseExceptionEvent += new TelteTor.Business.SogouNotifier.CauseException(notifier_Exception);
+                notifier.SkipRankingEvent += new TelteTor.Business.SogouNotifier.SkipRanking(notifier_SkipRankingEvent);
+                notifier.EventCurrentRank += new TelteTor.Business.SogouNotifier.NotifyCurrentRank(View_Event_CurrentRank);
+                btnSynchronizeData.Enabled = false;
+                btnTaskStart.Enabled = false;
+                btnTaskPause.Enabled = true;
+                btnTaskStop.Enabled = true;
+                ucGrid1.EnabledSelect(false);
+                RankInstance.ViewRanking(dic, notifier, adliveInfo);
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 调价：adjusts the prices of the open tasks with the bid settings of the task on screen.
+        /// </summary>
+        private void btnTaskAdjustPrice_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                Dictionary<string, GridView> dic = GetIdleTaskViews();
+                if (dic.Count == 0)
+                {
+                    XtraMessageBox.Show("请选择关键词并保存到该任务列表");
+                    return;
+                }
+                TelteTor.SystemSetting.PriceAdjustSetting Setting = InitGetSystemSetValue(ucGrid1.xtraTabControl1.SelectedTabPage.Text);
+                if (loginItem.IsXML)
+                {
+                    // The same checks as the start of one task.
+                    if (Setting.InflatedValue < 0.1 || Setting.InflatedValue > 5)
+                    {
+                        XtraMessageBox.Show("虚高容值范围为[0.1 - 5]，请重新设置！");
+                        eitemVitrualValue1.EditValue = "";
+                        return;
+                    }
+                    if (Setting.UseFloorPrice)
+                    {
+                        if (Setting.FloorPrice < 0 || Setting.FloorPrice >= float.Parse(Setting.IHighestBid_L) || Setting.FloorPrice >= float.Parse(Setting.IHighestBid_R))
+                        {
+                            XtraMessageBox.Show("最低限价应大于 0 并小于出价。");
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        Setting.FloorPrice = TelteTor.Helper.CommonHelper.LOWER_PRICE;
+                    }
+                }
+                TelteTor.Entity.AdliveInfo adliveInfo = GetAdliveInfo();
+                if (loginItem.IsXML)
+                {
+                    RankInstance.SetControls(adliveInfo, Setting, ProgressBar_Words);
+                }
+                else
+                {
+                    RankInstance.SetControls(ProgressBar_Words);
+                }
+                foreach (string key in dic.Keys)
+                {
+                    ucGrid1.ClearColumnValue(new string[] { "Rank", "CurrentRank", "CurrentPrice", "Last", "Next" }, key.Split('&')[0]);
+                }
+                if (loginItem.IsXML)
+                {
+                    memoEdit1.Text += string.Format("{0}  正在努力加载数据请耐心等待...\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                }
+                else
+                {
+                    memoEdit1.Text += string.Format("{0}  全部任务开始调价\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                }
+                TelteTor.Business.SogouNotifier notifier = new TelteTor.Business.SogouNotifier();
+                notifier.Notifier += new TelteTor.Business.SogouNotifier.Notify(notifier_Notifier);
+                notifier.CauseExceptionEvent += new TelteTor.Business.SogouNotifier.CauseException(notifier_Exception);
+                notifier.SkipRankingEvent += new TelteTor.Business.SogouNotifier.SkipRanking(notifier_SkipRankingEvent);
+                notifier.EventCurrentRank += new TelteTor.Business.SogouNotifier.NotifyCurrentRank(View_Event_CurrentRank);
+                btnSynchronizeData.Enabled = false;
+                btnTaskStart.Enabled = false;
+                btnTaskPause.Enabled = true;
+                btnTaskStop.Enabled = true;
+                ucGrid1.EnabledSelect(false);
+                RankInstance.RunRanking(dic, notifier, adliveInfo, Setting);
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Pauses every running task.
+        /// </summary>
+        private void btnTaskPause_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                RankInstance.Pause();
+                ShowInfo("全部任务暂停中\r\n");
+                btnTaskPause.Enabled = false;
+                btnTaskContinue.Enabled = true;
+                btnTaskStop.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Continues every paused task.
+        /// </summary>
+        private void btnTaskContinue_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                List<string> paused = new List<string>();
+                foreach (string key in ucGrid1.GetGridViews().Keys)
+                {
+                    string taskname = key.Split('&')[0];
+                    if (TelteTor.Business.PoolControler.CheckTask(taskname) == 2)
+                    {
+                        paused.Add(taskname);
+                    }
+                }
+                RankInstance.Continue();
+                ShowInfo("全部任务进行中\r\n");
+                btnTaskContinue.Enabled = false;
+                btnTaskPause.Enabled = true;
+                btnTaskStop.Enabled = true;
+                // The web mode's paused keywords wait in PauseQueue until PauseUITimer hands
+                // them back, as when one task continues.
+                if (!loginItem.IsXML)
+                {
+                    TelteTor.RankAndPrice.PauseUITimer.GetInstance().OptRanking = RankInstance;
+                    foreach (string taskname in paused)
+                    {
+                        TelteTor.RankAndPrice.PauseUITimer.GetInstance().Start(taskname);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Stops every running or paused task, as the task menu's stop does for one.
+        /// </summary>
+        private void btnTaskStop_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                List<string> busy = new List<string>();
+                foreach (string key in ucGrid1.GetGridViews().Keys)
+                {
+                    string taskname = key.Split('&')[0];
+                    int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
+                    if (currsatus == 1 || currsatus == 2)
+                    {
+                        busy.Add(taskname);
+                    }
+                }
+                // A global pause would hold the next run, so it is lifted before the tasks are
+                // cancelled.
+                TelteTor.Business.PoolControler.Pause = false;
+                TelteTor.Business.PoolControler.Cancel();
+                foreach (string taskname in busy)
+                {
+                    foreach (TelteTor.Model.TaskTimeInfo m_tasktimeinfo in ucGrid1.m_tasktimeinfolist.TasktimeIntoList)
+                    {
+                        if (m_tasktimeinfo.TaskName == taskname)
+                        {
+                            m_tasktimeinfo.IsDoing = false;
+                            m_tasktimeinfo.CurrTimer.Enabled = false;
+                        }
+                    }
+                    RankInstance.ChangeTaskStatusByName(taskname, "被终止");
+                    viewRankTasks.Remove(taskname);
+                    ShowInfo(string.Format("任务【{0}】终止中\r\n", taskname));
+                    ucGrid_OnSockTaskStopByName(taskname);
+                }
+                btnSynchronizeData.Enabled = true;
+                btnTaskStart.Enabled = true;
+                btnTaskPause.Enabled = false;
+                btnTaskContinue.Enabled = false;
+                btnTaskStop.Enabled = false;
+                ucGrid1.EnabledSelect(true);
+            }
+            catch (Exception ex)
+            {
+                Helper.LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+        #endregion
 
         #region BarItem 背景色
 

@@ -8,23 +8,15 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraGrid.Views.Grid;
 using TelteTor.UIView;
 using TelteTor.Common;
-using TelteTor.UIView.Item;
 using TelteTor.Entity;
 using TelteTor.Model;
-using TelteTor.UIView.ViewLayout;
-using TelteTor.Printing;
-using TelteTor.Feng;
 using System.Data;
 using DevExpress.XtraTreeList;
-using TelteTor.SystemLog;
 using System.Linq;
 using DevExpress.XtraEditors;
-using TelteTor.Feng.Model;
 using Common;
-using TelteTor.Printing;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using TelteTor.PartnerView;
 using TelteTor.SystemSetting;
 
 namespace TelteTor
@@ -244,6 +236,33 @@ namespace TelteTor
                 LogHelper.Write(this.GetType().ToString(), ex.ToString());
             }
         }
+        /// <summary>
+        /// Appends a line to the log with the time; callable from any thread.
+        /// </summary>
+        private void ShowInfo(string msg)
+        {
+            try
+            {
+                if (this.memoEdit1.InvokeRequired)
+                {
+                    PrintInfo PI = new PrintInfo(this.ShowInfo);
+                    this.Invoke(PI, new object[] { msg });
+                }
+                else
+                {
+                    if (!msg.EndsWith("\n"))
+                    {
+                        msg += "\r\n";
+                    }
+                    this.memoEdit1.Text = this.memoEdit1.Text + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "  " + msg;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
         private void 显示程序ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.WindowState = FormWindowState.Maximized;

@@ -20,22 +20,15 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.Repository;
 using System.Timers;
-using Excel;
 using HtmlAgilityPack;
 using DevExpress.XtraNavBar;
 using TelteTor.UserControl;
 using DevExpress.XtraTreeList;
 using System.Text.RegularExpressions;
-using TelteTor.Base;
-using TelteTor.Res;
 using DevExpress.XtraEditors.Controls;
-using TelteTor.DBaccess.Entity;
 using System.Diagnostics.Eventing.Reader;
 using TelteTor.UIView;
-using TelteTor.ViewEntity;
-using TelteTor.DBaccess;
 using TelteTor.View;
-using TelteTor.Localhost;
 using TelteTor.Login;
 using TelteTor.Common;
 using TelteTor.SystemSetting;
@@ -66,6 +59,30 @@ namespace TelteTor
 
         PriceAdjustGetting gettingpriceadjust = new PriceAdjustGetting();
 
+        private UIInit oUIInit;
+        private OptRanking RankInstance;
+        private Adlive AdlineInstance;
+        private SmartThreadPool.SmartThreadPool mainPool;
+        private SmartThreadPool.SmartThreadPool rankPool;
+        private SmartThreadPool.SmartThreadPool pricePool;
+        private global::Common.IniFiles inif;
+        /// <summary>
+        /// The task link last right-clicked; the task menu acts on it.
+        /// </summary>
+        private DevExpress.XtraNavBar.ViewInfo.NavBarHitInfo hi;
+        private int iSelectIndex = 1;
+        private int iLoadtabCount = 0;
+        private ReloginSocketVisory cw;
+        private FinishLoadtab cx;
+        private System.Threading.Timer CacheTimer;
+        private bool IsCompulsoryExit = false;
+        private bool bAjaxWebReset = false;
+        private DataTable myfilemesCatalogue;
+        /// <summary>
+        /// Tasks whose ranks are being read (查排名) and not yet complete.
+        /// </summary>
+        private System.Collections.Generic.List<string> viewRankTasks = new System.Collections.Generic.List<string>();
+
         /// <summary>
         /// Construction errors are only logged, so the form still opens with whatever handlers were
         /// wired before the failure.
@@ -77,6 +94,7 @@ namespace TelteTor
             {
                 InitializeComponent();
                 SetSomeControlsFont();
+                this.OnFinishLoadtab += new FinishLoadtab(IxtaLinMain_OnFinishLoadtab);
                 ucGrid1.OnRefreshDgvContent += new UserControl.UCGrid.RefreshDgvContent(RefreshUCGrid);
                 ucGrid1.OnReloginSocketVisory += new UserControl.UCGrid.ReloginSocketVisory(ReShowLoginDialog);
                 ucGrid1.OnEndSocketTabReplace += new UserControl.UCGrid.EndSocketTabReplace(ucGrid_OnEndSocketTabReplace);
@@ -264,7 +282,6 @@ namespace TelteTor
         }
 
 
-        private delegate void DelegateBindList(DataTable dtList);
         /// <summary>
         /// May be called from a pool thread. Invoke marshals to the UI thread and blocks the caller
         /// until the controls are updated.
@@ -737,6 +754,13 @@ namespace TelteTor
         {
             try
             {
+                // The requests come from pool threads as well; the dialog is shown on the UI
+                // thread.
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new Action<SmartThreadPool.SmartThreadPool>(ReShowLoginDialog), mainPool);
+                    return;
+                }
                 // The mainPool parameter shadows the field, so the dialog gets the pool supplied
                 // by the caller.
                 if (IxtaLinReLogin.frm_login == null)
@@ -763,6 +787,76 @@ namespace TelteTor
                     IxtaLinReLogin.frm_login.Dispose();
                     // Clearing the static reference allows the next request to open a new dialog.
                     IxtaLinReLogin.frm_login = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The lost-session requests without a pool (the download, the web console, the relogin
+        /// event) hand over the main pool.
+        /// </summary>
+        private void ReShowLoginDialog()
+        {
+            ReShowLoginDialog(this.mainPool);
+        }
+        #endregion
+
+        #region 下载进度
+        /// <summary>
+        /// A progress message of the account download: appended to the log with the time, and
+        /// shown in the wait form while it is open.
+        /// </summary>
+        private void ReturnVisoryMessage(object messageType)
+        {
+            try
+            {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new SetFormLabValue(ReturnVisoryMessage), new object[] { messageType });
+                    return;
+                }
+                string msg = messageType == null ? "" : messageType.ToString();
+                memoEdit1.Text += string.Format("{0}  {1}\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), msg);
+                if (SplashScreenManager.Default != null)
+                {
+                    SplashScreenManager.Default.SetWaitFormDescription(msg);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The end of one part of the download ("Plan", "Group", "Words"); an existing database
+        /// sends "GroupPlanWords" at once. When all three parts have ended, the wait form closes,
+        /// the ribbon is enabled and the tree, the keyword grid and the task list are loaded.
+        /// </summary>
+        private void ReturnVisoryMessageIsEnd(object messageType)
+        {
+            try
+            {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new SetFormLabValue(ReturnVisoryMessageIsEnd), new object[] { messageType });
+                    return;
+                }
+                visoryProMessage += messageType == null ? "" : messageType.ToString();
+                if (visoryProMessage.Contains("Plan") && visoryProMessage.Contains("Group") && visoryProMessage.Contains("Words"))
+                {
+                    // Cleared so that a late repeat of a part does not load everything again.
+                    visoryProMessage = "";
+                    SplashScreenManager.CloseForm();
+                    this.barMarqueeProgressBar.Visibility = BarItemVisibility.Never;
+                    SetFormEnableTrue();
+                    InitView();
+                    InitMyfileCatalogue();
+                    memoEdit1.Text += string.Format("{0}  账户【{1}】数据加载完成\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), loginItem.LoginName);
                 }
             }
             catch (Exception ex)

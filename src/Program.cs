@@ -13,8 +13,8 @@ namespace TelteTor
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            IxtaLinLogin.frm_login = new IxtaLinLogin();
-            Application.Run(IxtaLinLogin.frm_login);
+            // The main window opens the login dialog from its Load.
+            Application.Run(new IxtaLinMain());
         }
     }
 }

@@ -77,9 +77,9 @@ namespace TelteTor
             //结束时间
             this.chkISAssignEndTime.Checked = this.m_tasktimeinfo.ISAssignEndTime == 1 ? true : false;
             this.timeEndTime.EditValue = this.m_tasktimeinfo.EndTime;
-            //间隔时间
-            this.txtSpaceTime.Text = this.m_tasktimeinfo.SpaceTime.ToString();
             //循环次数
+            this.txtSpaceTime.Text = this.m_tasktimeinfo.SpaceTime.ToString();
+            //间隔时间
             this.txtTimes.Text = this.m_tasktimeinfo.Times.ToString();
             //账户状态不正常时自动更新
             this.chkIsUpdateAuto.Checked = this.m_tasktimeinfo.IsUpdateAuto == 1 ? true : false;
@@ -92,6 +92,52 @@ namespace TelteTor
         /// <param name="e"></param>
         private void btnSure_Click(object sender, EventArgs e)
         {
+            // Every entry is read and checked before anything is copied onto m_tasktimeinfo,
+            // which is the caller's object, so a rejected entry leaves it unchanged.
+            DateTime beginTime;
+            DateTime endTime;
+            int spaceTime;
+            int times;
+            try
+            {
+                // The day comes from today and only the time of day comes from the editor. For
+                // example, 08:30:00 picked on any date is saved as today's date at 08:30:00.
+                beginTime = System.DateTime.Now.Date + Convert.ToDateTime(this.timeBeginTime.EditValue).TimeOfDay;
+            }
+            catch
+            {
+                XtraMessageBox.Show("请输入时间作为开始时间");
+                return;
+            }
+            try
+            {
+                endTime = System.DateTime.Now.Date + Convert.ToDateTime(this.timeEndTime.EditValue).TimeOfDay;
+            }
+            catch
+            {
+                XtraMessageBox.Show("请输入时间作为结束时间");
+                return;
+            }
+            try
+            {
+                // A fractional entry such as "1.5" can be typed, because the KeyPress handler
+                // allows '.', but Convert.ToInt32 throws on it, so the save stops here.
+                spaceTime = Convert.ToInt32(this.txtSpaceTime.Text);
+            }
+            catch
+            {
+                XtraMessageBox.Show("请输入数字作为循环次数");
+                return;
+            }
+            try
+            {
+                times = Convert.ToInt32(this.txtTimes.Text);
+            }
+            catch
+            {
+                XtraMessageBox.Show("请输入数字作为间隔时间");
+                return;
+            }
             //执行任务
             this.m_tasktimeinfo.IsTiming = this.chkIsTiming.Checked ? 1 : 0;
             //定时任务类型
@@ -103,52 +149,14 @@ namespace TelteTor
             this.m_tasktimeinfo.IsTodayVaile = this.chkIsTodayVaile.Checked ? 1 : 0;
             //开始时间
             this.m_tasktimeinfo.ISAssignBeginTime = this.chkISAssignBeginTime.Checked ? 1 : 0;
-            try
-            {
-                // The day comes from today and only the time of day comes from the editor. For
-                // example, 08:30:00 picked on any date is saved as today's date at 08:30:00.
-                this.m_tasktimeinfo.BeginTime = System.DateTime.Now.Date + Convert.ToDateTime(this.timeBeginTime.EditValue).TimeOfDay;
-            }
-            catch
-            {
-                // Returning here leaves the fields already copied above on m_tasktimeinfo, and the
-                // dialog stays open.
-                XtraMessageBox.Show("请输入时间作为开始时间");
-                return;
-            }
+            this.m_tasktimeinfo.BeginTime = beginTime;
             //结束时间
             this.m_tasktimeinfo.ISAssignEndTime = this.chkISAssignEndTime.Checked ? 1 : 0;
-            try
-            {
-                this.m_tasktimeinfo.EndTime = System.DateTime.Now.Date + Convert.ToDateTime(this.timeEndTime.EditValue).TimeOfDay;
-            }
-            catch
-            {
-                XtraMessageBox.Show("请输入时间作为结束时间");
-                return;
-            }
-            //间隔时间
-            try
-            {
-                // A fractional entry such as "1.5" can be typed, because the KeyPress handler
-                // allows '.', but Convert.ToInt32 throws on it, so the save stops here.
-                this.m_tasktimeinfo.SpaceTime = Convert.ToInt32(this.txtSpaceTime.Text);
-            }
-            catch
-            {
-                XtraMessageBox.Show("请输入数字作为循环次数");
-                return;
-            }
+            this.m_tasktimeinfo.EndTime = endTime;
             //循环次数
-            try
-            {
-                this.m_tasktimeinfo.Times = Convert.ToInt32(this.txtTimes.Text);
-            }
-            catch
-            {
-                XtraMessageBox.Show("请输入数字作为间隔时间");
-                return;
-            }
+            this.m_tasktimeinfo.SpaceTime = spaceTime;
+            //间隔时间
+            this.m_tasktimeinfo.Times = times;
             //账户状态不正常时自动更新
             this.m_tasktimeinfo.IsUpdateAuto = this.chkIsUpdateAuto.Checked ? 1 : 0;
 

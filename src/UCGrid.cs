@@ -14,7 +14,6 @@ using TelteTor.Common;
 using TelteTor.Entity;
 using TelteTor.Helper;
 using TelteTor.SystemSetting;
-using TelteTor.Temp;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -39,12 +38,14 @@ namespace TelteTor
                 try
                 {
                     // The grid is detached first so that the rows of the previous tab are not
-                    // shown while the fd callback reloads it. If fd is null, the grid stays empty.
+                    // shown while the OnRefreshDgvContent handler reloads it. With no handler,
+                    // the grid stays empty.
                     MainGrid.DataSource = null;
-                    // The caption and Tag of the selected tab are passed to fd. A tab page without
-                    // a Tag makes ToString throw here, and the outer catch logs that exception.
-                    if (fd != null)
-                        fd(MainGrid, xtraTabControl1.SelectedTabPage.Text, xtraTabControl1.SelectedTabPage.Tag.ToString());
+                    // The caption and Tag of the selected tab are passed to the handler. A tab
+                    // page without a Tag makes ToString throw here, and the outer catch logs that
+                    // exception.
+                    if (OnRefreshDgvContent != null)
+                        OnRefreshDgvContent(MainGrid, xtraTabControl1.SelectedTabPage.Text, xtraTabControl1.SelectedTabPage.Tag.ToString());
                 }
                 catch (Exception ex)
                 {
@@ -216,8 +217,9 @@ namespace TelteTor
             #endregion
             #region 清空我的文件全部文件
             /// <summary>
-            /// Deletes every row of SG_MYFILE for the current account only. The per-account path
-            /// keeps other accounts' databases unaffected.
+            /// Deletes every row of the selected task's table (SG_MYFILE or SG_MYFILE_n) for the
+            /// current account only. The per-account path keeps other accounts' databases
+            /// unaffected.
             /// </summary>
             public void ClearMyfile()
             {
@@ -244,7 +246,7 @@ namespace TelteTor
                         sconn.Open();
                         // There is no WHERE clause, so the whole table is emptied. The table
                         // itself stays for later inserts.
-                        string sSql = "delete from SG_MYFILE ";
+                        string sSql = "delete from " + GetSgTableByName(xtraTabControl1.SelectedTabPage.Text);
                         SQLiteCommand smd = new SQLiteCommand(sSql, sconn);
 
                         try
@@ -389,7 +391,7 @@ namespace TelteTor
                             // Here the word is not escaped, because it goes to HtmlView as plain
                             // text rather than into a filter expression.
                             string words = MainView.GetRowCellValue(e.RowHandle, "Words").ToString();
-                            AdliveInfo _AdliveInfo = m_AdliveInfo();
+                            AdliveInfo _AdliveInfo = GetAdliveInfoEvent != null ? GetAdliveInfoEvent() : null;
 
                             HtmlView hv = new HtmlView(words, _AdliveInfo, _LoginItem, pool);
                             // The HtmlView constructor may set isCancel, and in that case the
@@ -535,16 +537,17 @@ namespace TelteTor
                 try
                 {
                     bool bValid = true;
-                    // fpCheck is an optional gate on the current file name. If it is null the
-                    // refresh is allowed, and if it returns false the refresh is skipped silently.
-                    if (fpCheck != null)
-                        bValid = fpCheck(myfilemana.Myfiename);
+                    // OnSockTaskIsCanDoing is an optional gate on the current file name. If it is
+                    // null the refresh is allowed, and if it returns false the refresh is skipped
+                    // silently.
+                    if (OnSockTaskIsCanDoing != null)
+                        bValid = OnSockTaskIsCanDoing(myfilemana.Myfiename);
                     if (!bValid)
                         return;
-                    // fv does the actual reload. If it is not set, the method does nothing after
-                    // the check.
-                    if (fv != null)
-                        fv();
+                    // OnEndSearch does the actual reload. If it is not set, the method does nothing
+                    // after the check.
+                    if (OnEndSearch != null)
+                        OnEndSearch();
                 }
                 catch (Exception ex)    
                 {
@@ -560,14 +563,14 @@ namespace TelteTor
                 try
                 {
                     bool bValid = true;
-                    // This is the same gate as for refresh, and supermessage is forwarded to fc
-                    // unchanged.
-                    if (fpCheck != null)
-                        bValid = fpCheck(myfilemana.Myfiename);
+                    // This is the same gate as for refresh, and supermessage is forwarded to
+                    // OnGenerateFile unchanged.
+                    if (OnSockTaskIsCanDoing != null)
+                        bValid = OnSockTaskIsCanDoing(myfilemana.Myfiename);
                     if (!bValid)
                         return;
-                    if (fc != null)
-                        fc(supermessage);
+                    if (OnGenerateFile != null)
+                        OnGenerateFile(supermessage);
 
                 }
                 catch (Exception ex)

@@ -5,23 +5,29 @@ using static TelteTor.Tests.FormDriver;
 
 namespace TelteTor.Tests
 {
+    [Collection("stand-ins")]
     public class DialogTests
     {
+        private readonly StandIns standIns;
+
+        public DialogTests(StandIns standIns)
+        {
+            this.standIns = standIns;
+            standIns.ClearAccounts();
+        }
+
         [Fact]
         public void AccountValidityIsAskedOfTheLicenceServerWhichRefuses()
         {
-            using (StandIns standIns = new StandIns())
-            {
-                LoginItem login = new LoginItem { LoginName = "demo@example.com" };
-                AccountValie dialog = new AccountValie(new SmartThreadPool.SmartThreadPool(), login);
-                dialog.Show();
+            LoginItem login = new LoginItem { LoginName = "demo@example.com" };
+            AccountValie dialog = new AccountValie(new SmartThreadPool.SmartThreadPool(), login);
+            dialog.Show();
 
-                Assert.True(WaitUntil(() => standIns.LicenceLog.ToString().Contains("type 5")));
-                WaitUntil(() => false, 500);
-                Assert.Equal("labelControl3", Get<LabelControl>(dialog, "lablesTime").Text);
-                Assert.Equal("labelControl4", Get<LabelControl>(dialog, "lableTime").Text);
-                dialog.Close();
-            }
+            Assert.True(WaitUntil(() => standIns.LicenceLog.ToString().Contains("type 5")));
+            WaitUntil(() => false, 500);
+            Assert.Equal("labelControl3", Get<LabelControl>(dialog, "lablesTime").Text);
+            Assert.Equal("labelControl4", Get<LabelControl>(dialog, "lableTime").Text);
+            dialog.Close();
         }
 
         [Fact]

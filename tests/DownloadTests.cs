@@ -13,8 +13,17 @@ using static TelteTor.Tests.FormDriver;
 
 namespace TelteTor.Tests
 {
+    [Collection("stand-ins")]
     public class DownloadTests
     {
+        private readonly StandIns standIns;
+
+        public DownloadTests(StandIns standIns)
+        {
+            this.standIns = standIns;
+            standIns.ClearAccounts();
+        }
+
         private static int Count(string table)
         {
             return Convert.ToInt32(SQLiteHelper.ExecuteScalar(CommonHelper.GetDefaultConnString(), "select count(*) from " + table, CommandType.Text));
@@ -27,32 +36,29 @@ namespace TelteTor.Tests
         [Fact]
         public void DownloadFillsPlansGroupsAndKeywords()
         {
-            using (StandIns standIns = new StandIns())
-            {
-                LoginItem login = new LoginItem { LoginName = "demo@example.com", LoginPwd = "secret", LoginToten = "demotoken", IsXML = true };
-                CommonHelper.loginItem = login;
-                SmartThreadPool.SmartThreadPool pool = new SmartThreadPool.SmartThreadPool();
-                List<object> ends = new List<object>();
-                AccountDatabase account = new AccountDatabase(pool);
-                account.OnReadEndLogin += m => { lock (ends) ends.Add(m); };
-                account.Create("Account", "KEAccount.sqlite", "", login);
-                Assert.True(WaitUntil(() => { lock (ends) return ends.Contains(true); }));
+            LoginItem login = new LoginItem { LoginName = "demo@example.com", LoginPwd = "secret", LoginToten = "demotoken", IsXML = true };
+            CommonHelper.loginItem = login;
+            SmartThreadPool.SmartThreadPool pool = new SmartThreadPool.SmartThreadPool();
+            List<object> ends = new List<object>();
+            AccountDatabase account = new AccountDatabase(pool);
+            account.OnReadEndLogin += m => { lock (ends) ends.Add(m); };
+            account.Create("Account", "KEAccount.sqlite", "", login);
+            Assert.True(WaitUntil(() => { lock (ends) return ends.Contains(true); }));
 
-                InitializeDatabase database = new InitializeDatabase();
-                database.OnReadVisoryIsEnd += m => { lock (ends) ends.Add(m); };
-                database.InitDatabase(login, pool);
-                Assert.True(WaitUntil(() => { lock (ends) return ends.Contains("Group") && ends.Contains("Plan"); }));
+            InitializeDatabase database = new InitializeDatabase();
+            database.OnReadVisoryIsEnd += m => { lock (ends) ends.Add(m); };
+            database.InitDatabase(login, pool);
+            Assert.True(WaitUntil(() => { lock (ends) return ends.Contains("Group") && ends.Contains("Plan"); }));
 
-                List<SogouPlan> plans = standIns.Sogou.Store.Data.Account.Plans;
-                Assert.Equal(plans.Count, Count("SG_PLAN"));
-                Assert.Equal(plans.Sum(p => p.Groups.Count), Count("SG_GROUP"));
-                Assert.Equal(standIns.Sogou.Store.GetKeywords().Count, Count("SG_Keywords"));
-                DataTable keyword = SQLiteHelper.ExecuteDataSet(CommonHelper.GetDefaultConnString(), "select * from SG_Keywords where ID = 90000102", CommandType.Text).Tables[0];
-                Assert.Equal("鲜花快递", keyword.Rows[0]["Words"]);
-                Assert.Equal(1.8, Convert.ToDouble(keyword.Rows[0]["Price"]));
-                Assert.Equal(4200101L, Convert.ToInt64(keyword.Rows[0]["Group_ID"]));
-                pool.Shutdown();
-            }
+            List<SogouPlan> plans = standIns.Sogou.Store.Data.Account.Plans;
+            Assert.Equal(plans.Count, Count("SG_PLAN"));
+            Assert.Equal(plans.Sum(p => p.Groups.Count), Count("SG_GROUP"));
+            Assert.Equal(standIns.Sogou.Store.GetKeywords().Count, Count("SG_Keywords"));
+            DataTable keyword = SQLiteHelper.ExecuteDataSet(CommonHelper.GetDefaultConnString(), "select * from SG_Keywords where ID = 90000102", CommandType.Text).Tables[0];
+            Assert.Equal("鲜花快递", keyword.Rows[0]["Words"]);
+            Assert.Equal(1.8, Convert.ToDouble(keyword.Rows[0]["Price"]));
+            Assert.Equal(4200101L, Convert.ToInt64(keyword.Rows[0]["Group_ID"]));
+            pool.Shutdown();
         }
     }
 }

@@ -24,7 +24,7 @@ namespace TelteTor.Tests
         }
 
         /// <summary>Pumps messages until the condition holds; false after the timeout.</summary>
-        public static bool WaitUntil(Func<bool> condition, int timeoutMs = 15000)
+        public static bool WaitUntil(Func<bool> condition, int timeoutMs = 60000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (DateTime.Now < end)

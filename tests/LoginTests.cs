@@ -10,8 +10,17 @@ using static TelteTor.Tests.FormDriver;
 
 namespace TelteTor.Tests
 {
+    [Collection("stand-ins")]
     public class LoginTests
     {
+        private readonly StandIns standIns;
+
+        public LoginTests(StandIns standIns)
+        {
+            this.standIns = standIns;
+            standIns.ClearAccounts();
+        }
+
         internal static IxtaLinLogin OpenLogin()
         {
             IxtaLinLogin.frm_login = new IxtaLinLogin();
@@ -51,18 +60,15 @@ namespace TelteTor.Tests
         [Fact]
         public void TokenLoginIsRefusedByTheLicenceServer()
         {
-            using (new StandIns())
-            {
-                IxtaLinLogin form = OpenLogin();
-                Fill(form, "demo@example.com", "secret", "demotoken");
-                Get<SimpleButton>(form, "btnLogin").PerformClick();
+            IxtaLinLogin form = OpenLogin();
+            Fill(form, "demo@example.com", "secret", "demotoken");
+            Get<SimpleButton>(form, "btnLogin").PerformClick();
 
-                LabelControl message = Get<LabelControl>(form, "labMessage");
-                Assert.True(WaitUntil(() => message.Text == "帐户不存在"), message.Text);
-                Assert.True(WaitUntil(() => InputsEnabled(form)));
-                form.Close();
-                Assert.Equal(DialogResult.No, form.DialogResult);
-            }
+            LabelControl message = Get<LabelControl>(form, "labMessage");
+            Assert.True(WaitUntil(() => message.Text == "帐户不存在"), message.Text);
+            Assert.True(WaitUntil(() => InputsEnabled(form)));
+            form.Close();
+            Assert.Equal(DialogResult.No, form.DialogResult);
         }
 
         [Theory]
@@ -85,42 +91,36 @@ namespace TelteTor.Tests
         [Fact]
         public void TokenLoginStoresTheAccountAndTheUserIsOfferedNextTime()
         {
-            using (new StandIns())
-            {
-                IxtaLinLogin form = OpenLogin();
-                PassLicenceCheck(form, "demo@example.com", "secret", "demotoken");
+            IxtaLinLogin form = OpenLogin();
+            PassLicenceCheck(form, "demo@example.com", "secret", "demotoken");
 
-                Assert.True(WaitUntil(() => form.DialogResult == DialogResult.Yes), Get<LabelControl>(form, "labMessage").Text);
-                Assert.Equal("搜狗账号验证成功", Get<LabelControl>(form, "labMessage").Text);
-                Assert.Same(form.LoginItem, CommonHelper.loginItem);
-                Assert.Equal("www.flowers-demo.example", form.LoginItem.WebLinkPath);
-                DataTable account = DBHelper.getAllUserLoginInfo("demo@example.com", CommonHelper.GetAccountConnString());
-                Assert.Equal(5102338L, Convert.ToInt64(account.Rows[0]["AccountID"]));
-                Assert.Equal("1", account.Rows[0]["LastSuccessLogin"].ToString());
-                form.Close();
+            Assert.True(WaitUntil(() => form.DialogResult == DialogResult.Yes), Get<LabelControl>(form, "labMessage").Text);
+            Assert.Equal("搜狗账号验证成功", Get<LabelControl>(form, "labMessage").Text);
+            Assert.Same(form.LoginItem, CommonHelper.loginItem);
+            Assert.Equal("www.flowers-demo.example", form.LoginItem.WebLinkPath);
+            DataTable account = DBHelper.getAllUserLoginInfo("demo@example.com", CommonHelper.GetAccountConnString());
+            Assert.Equal(5102338L, Convert.ToInt64(account.Rows[0]["AccountID"]));
+            Assert.Equal("1", account.Rows[0]["LastSuccessLogin"].ToString());
+            form.Close();
 
-                IxtaLinLogin next = OpenLogin();
-                Assert.True(Get<ComboBoxEdit>(next, "txtUserID").Properties.Items.Contains("demo@example.com"));
-                Assert.Equal("demo@example.com", Get<ComboBoxEdit>(next, "txtUserID").Text);
-                Assert.Equal("demotoken", Get<TextEdit>(next, "txtToken").Text);
-                next.Close();
-            }
+            IxtaLinLogin next = OpenLogin();
+            Assert.True(Get<ComboBoxEdit>(next, "txtUserID").Properties.Items.Contains("demo@example.com"));
+            Assert.Equal("demo@example.com", Get<ComboBoxEdit>(next, "txtUserID").Text);
+            Assert.Equal("demotoken", Get<TextEdit>(next, "txtToken").Text);
+            next.Close();
         }
 
         [Fact]
         public void WrongTokenShowsSogousFailure()
         {
-            using (new StandIns())
-            {
-                IxtaLinLogin form = OpenLogin();
-                PassLicenceCheck(form, "demo@example.com", "secret", "wrongtoken");
+            IxtaLinLogin form = OpenLogin();
+            PassLicenceCheck(form, "demo@example.com", "secret", "wrongtoken");
 
-                LabelControl message = Get<LabelControl>(form, "labMessage");
-                Assert.True(WaitUntil(() => message.Text.StartsWith("搜狗验证失败，错误码：") && InputsEnabled(form)), message.Text);
-                Assert.True(message.Text.Length > "搜狗验证失败，错误码：".Length);
-                Assert.NotEqual(DialogResult.Yes, form.DialogResult);
-                form.Close();
-            }
+            LabelControl message = Get<LabelControl>(form, "labMessage");
+            Assert.True(WaitUntil(() => message.Text.StartsWith("搜狗验证失败，错误码：") && InputsEnabled(form)), message.Text);
+            Assert.True(message.Text.Length > "搜狗验证失败，错误码：".Length);
+            Assert.NotEqual(DialogResult.Yes, form.DialogResult);
+            form.Close();
         }
     }
 }

@@ -10,34 +10,49 @@ using Xunit;
 namespace TelteTor.Tests
 {
     /// <summary>
-    /// The stand-ins on the ports of the tests' App.config, and an empty Account folder: each test
-    /// starts from the stand-in's own data and no saved account.
+    /// The stand-ins on the ports of the tests' App.config, started once for all tests (the
+    /// program's clients keep their connections to them).
     /// </summary>
     public sealed class StandIns : IDisposable
     {
         public readonly LicenceServer Licence = new LicenceServer(17799);
         public readonly SogouServer Sogou = new SogouServer(18090, null);
+        public readonly SogouProxy Proxy;
 
         /// <summary>What the licence stand-in logged: a line per request it answered.</summary>
         public readonly System.Text.StringBuilder LicenceLog = new System.Text.StringBuilder();
 
         public StandIns()
         {
+            Licence.Log = TextWriter.Synchronized(new StringWriter(LicenceLog));
+            Sogou.Log = TextWriter.Null;
+            Licence.Start();
+            Sogou.Start();
+            // The certificate of the https login host, signed by the CA that start.sh makes too.
+            Proxy = new SogouProxy(Sogou, 18091, SogouCertificates.Ensure(Path.Combine(Application.StartupPath, "..", "..", "run", "ca")));
+            Proxy.Start();
+        }
+
+        /// <summary>Each test starts with no saved account.</summary>
+        public void ClearAccounts()
+        {
             string account = Path.Combine(Application.StartupPath, "Account");
             if (Directory.Exists(account))
             {
                 Directory.Delete(account, true);
             }
-            Licence.Log = TextWriter.Synchronized(new StringWriter(LicenceLog));
-            Sogou.Log = TextWriter.Null;
-            Licence.Start();
-            Sogou.Start();
         }
 
         public void Dispose()
         {
             Licence.Stop();
+            Proxy.Stop();
             Sogou.Stop();
         }
+    }
+
+    [CollectionDefinition("stand-ins")]
+    public class StandInsCollection : ICollectionFixture<StandIns>
+    {
     }
 }

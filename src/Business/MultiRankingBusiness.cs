@@ -477,6 +477,11 @@ namespace TelteTor.Business
                         // an empty queue.
                         ht.Remove(word.ID);
                     }
+                    // The last word done completes the task, before its group goes idle.
+                    if (ht.Count == 0 && htPool.Count == 0)
+                    {
+                        PoolControler.CompleteTask(TaskName);
+                    }
                 }
                 AddDone(word);
             }
@@ -539,8 +544,8 @@ namespace TelteTor.Business
                     go.CONN_STRING = CommonHelper.GetDefaultConnString();
                     bool ret = go.GetKeyword();
                     // A failed request with no result makes every word in this batch show a sync
-                    // failure, keeping its current price. The method then returns, so the
-                    // remaining batches are not requested.
+                    // failure, keeping its current price. The remaining batches are still
+                    // requested.
                     if (!ret && go.CpcTypeArray == null)
                     {
                         foreach (long t in go.CpcIdArray)
@@ -552,7 +557,7 @@ namespace TelteTor.Business
                             SgNotifier.Invoke(word);
                             htPool.Remove(t);
                         }
-                        return;
+                        continue;
                     }
                     //CpcTypeArray
                     lock (htPool.SyncRoot)

@@ -8,7 +8,7 @@ using TelteTor.Entity;
 using SmartThreadPool;
 using TelteTor.Helper;
 using TelteTor.Business.Http;
-using TelteTor.ViewModel;
+using TelteTor.ServiceOperator;
 
 
 namespace TelteTor.Business
@@ -299,9 +299,8 @@ namespace TelteTor.Business
 
 			if (rankinfo != "没有排名")
 			{
-				// Only the last character is parsed, e.g. "左侧排名第3" gives 3. If it is not a digit,
-				// the rank stays -1.
-				int.TryParse(rankinfo.Last().ToString(), out ranking);
+				// The number after 第 is parsed, e.g. "左侧排名第10" gives 10.
+				int.TryParse(rankinfo.Substring(rankinfo.LastIndexOf('第') + 1), out ranking);
 			}
 
 
@@ -386,6 +385,11 @@ namespace TelteTor.Business
 						{
 							break;
 						}
+					}
+					// The first matching ad wins, as in the other rank readers.
+					if (rankinfo != "没有排名")
+					{
+						break;
 					}
 				}
 			}

@@ -9,6 +9,15 @@ namespace TelteTor.Business
     public static class PoolControler
     {
         /// <summary>
+        /// CheckTask 的返回值中队列业务要处理的两个：暂停和终止
+        /// </summary>
+        public static class PoolStatus
+        {
+            public const int Pause = (int)TaskStatus.Stop;
+            public const int Abort = (int)TaskStatus.Cancel;
+        }
+
+        /// <summary>
         /// One lock guards _dic, _pause and _uinId, so every member takes it for both reads and
         /// writes.
         /// </summary>

@@ -180,7 +180,7 @@ namespace TelteTor.Business
 
                 if (SgNotifier != null)
                 {
-                    if (SkipRanking(word) && word.GetRankTimes == 0)
+                    if (SkipRanking(word) && word.GetRankTimes == 1)
                     {
                         word.Timestamp = System.DateTime.Now;
                         word.IsDone = true;
@@ -249,7 +249,7 @@ namespace TelteTor.Business
                     esaCore.DestoryPosi(data);
                     esaCore.DestoryPosi(parser_data);
 
-                    word.Price = org_price;
+                    word.Price = Math.Round(org_price, 2);
 
                     bool isPriceUpdated = UpdatePrice(word);
                     // A failed bid update ends the keyword and reports the original price as
@@ -303,6 +303,9 @@ namespace TelteTor.Business
                     word.AdjustSetting.IsRight = (rank_type == Layout.RIGHT);
 
                     SetPreNext(ref word, sbTopInfo.ToString(), sbLeftInfo.ToString(), sbRightInfo.ToString());
+                    // The result is read from PreInfo/NextInfo, as for the web mode.
+                    word.PreInfo = word.PreRankingInfo;
+                    word.NextInfo = word.NextRankingInfo;
 
                     bool isPriceUpdated = UpdatePrice(word);
                     if (!isPriceUpdated)
@@ -555,7 +558,7 @@ namespace TelteTor.Business
         /// rate 1.5 gives 2.00; a rate of zero gives ceilings of 0. float.Parse throws on a
         /// non-numeric ceiling.
         /// </summary>
-        private Single_Entity_Config_S SetConfig(SG_Keywords word)
+        internal static Single_Entity_Config_S SetConfig(SG_Keywords word)
         {
             float lim = word.AdjustSetting.FloorPrice;
             float leftCeiling = 0f;
@@ -660,7 +663,7 @@ namespace TelteTor.Business
 
                 if (html == "checkcode")
                 {
-                    SgNotifier.InvokeCheckCode(true);
+                    SgCallBack.InvokeCheckCode(true);
                     return html;
                 }
 
@@ -808,7 +811,7 @@ namespace TelteTor.Business
         /// 检查是否为跳过排名
         /// </summary>
         /// <returns>是否为跳过排名</returns>
-        private bool SkipRanking(SG_Keywords word)
+        internal static bool SkipRanking(SG_Keywords word)
         {
             try
             {
@@ -833,7 +836,8 @@ namespace TelteTor.Business
                 int settingRank = isTop ? topIRank : leftIRank;
                 int currentRank = word.Ranking;
 
-                if (skipSetting == "禁用" || settingRank == 0)
+                // A keyword with no rank (-1) is never skipped.
+                if (skipSetting == "禁用" || settingRank == 0 || currentRank <= 0)
                 {
                     return false;
                 }

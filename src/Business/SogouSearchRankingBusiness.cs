@@ -127,45 +127,55 @@ namespace TelteTor.Business
         }
         public void VeiwRankInfoByPool(object obj)
         {
-            // Nothing left to hand out, so the timer stops itself. Items already queued in the
-            // group still run to the end.
-            if (queue == null || queue.Count == 0)
+            // One tick at a time: a tick that finds another still running (asleep below) is
+            // skipped, so the count check and the Dequeue stay together.
+            if (!Monitor.TryEnter(_lock))
             {
-                MainTimer.Dispose();
                 return;
             }
-            if (!m_Pause)
+            try
             {
-                // Backpressure: the callback sleeps 10 s when 10 or more items are waiting. The
-                // timer keeps firing during the sleep, so other ticks can overlap it.
-                if (workGroup.WaitingCallbacks >= m_Capacity)
+                // Nothing left to hand out, so the timer stops itself. Items already queued in the
+                // group still run to the end.
+                if (queue == null || queue.Count == 0)
                 {
-                    Thread.Sleep(10000);
+                    MainTimer.Dispose();
                     return;
                 }
-
-                // Once more than 5 in the Minutes part of the elapsed time have passed since the
-                // captcha, dispatch is allowed again.
-                if (checkCodeTimestamp != DateTime.MinValue)
+                if (!m_Pause)
                 {
-                    if ((DateTime.Now - checkCodeTimestamp).Minutes > 5)
+                    // Backpressure: the callback sleeps 10 s when 10 or more items are waiting.
+                    if (workGroup.WaitingCallbacks >= m_Capacity)
                     {
-                        hasCheckCode = false;
+                        Thread.Sleep(10000);
+                        return;
                     }
-                }
-                if (hasCheckCode)
-                {
-                    return;
-                }
 
-                SimpleInfo value = queue.Dequeue() as SimpleInfo;
-                // EndWork only logs exceptions, so a failure in BeginWork never stops the other
-                // items.
-                workGroup.QueueWorkItem(new WorkItemCallback(BeginWork), value, new PostExecuteWorkItemCallback(EndWork));
-                workGroup.Start();
+                    // Once more than 5 minutes have passed since the captcha, dispatch is allowed
+                    // again.
+                    if (checkCodeTimestamp != DateTime.MinValue)
+                    {
+                        if ((DateTime.Now - checkCodeTimestamp).TotalMinutes > 5)
+                        {
+                            hasCheckCode = false;
+                        }
+                    }
+                    if (hasCheckCode)
+                    {
+                        return;
+                    }
+
+                    SimpleInfo value = queue.Dequeue() as SimpleInfo;
+                    // EndWork only logs exceptions, so a failure in BeginWork never stops the other
+                    // items.
+                    workGroup.QueueWorkItem(new WorkItemCallback(BeginWork), value, new PostExecuteWorkItemCallback(EndWork));
+                    workGroup.Start();
+                }
             }
-           
-
+            finally
+            {
+                Monitor.Exit(_lock);
+            }
         }
 
         private object BeginWork(object obj)
@@ -324,9 +334,9 @@ namespace TelteTor.Business
 
             if (value != "没有排名")
             {
-                // Reads only the last character, e.g. "左侧排名第3" gives 3. If the parse fails, tag
+                // The number after 第 is parsed, e.g. "左侧排名第10" gives 10. If the parse fails, tag
                 // becomes 0.
-                Int32.TryParse(value.Last().ToString(), out tag);
+                Int32.TryParse(value.Substring(value.LastIndexOf('第') + 1), out tag);
             }
 
             info.Rank = tag;

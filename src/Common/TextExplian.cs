@@ -29,7 +29,6 @@ namespace TelteTor.Common
                 streamReader.BaseStream.Seek(0, SeekOrigin.Begin);
 
                 //读取文本文件内容
-                string data = "";
 
                 // Reading stops at end of file or at the first empty line, so lines after a blank
                 // one are skipped. The first line is always added, even if it is null for an empty
@@ -46,10 +45,6 @@ namespace TelteTor.Common
 
                 fileStream.Close();
                 fileStream.Dispose();
-
-                ////输出文本文件内容
-                System.Console.Write(data);
-                System.Console.ReadLine();
             }
             catch (System.Exception ex)
             {

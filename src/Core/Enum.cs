@@ -15,7 +15,11 @@ namespace TelteTor.Core
         TOP = 0,
         LEFT = 1,
         RIGHT = 2,
-        NONE = 3
+        NONE = 3,
+        /// <summary>
+        /// The ad was not found on the page read this round.
+        /// </summary>
+        RETRY = 4
     };
 
     /// <summary>

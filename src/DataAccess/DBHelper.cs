@@ -191,7 +191,11 @@ namespace TelteTor.DataAccess
                 }
                 int result = SQLiteHelper.ExecuteNonQuery(ConnString, sql, CommandType.Text, listParams);
 
-
+                // Callers that know no task table leave sgTable empty: only SG_KEYWORDS is updated.
+                if (string.IsNullOrEmpty(sgTable))
+                {
+                    return result;
+                }
                 var subSql = string.Format("UPDATE {0} SET Price=@Price,Status=@Status where WordsID=@ID", sgTable);
 
                 XmlConfigHelper.GetInstance().WriteLog("DBHelper",subSql);

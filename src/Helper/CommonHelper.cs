@@ -6,8 +6,10 @@ namespace TelteTor.Helper
 {
     /// <summary>
     /// Shared state of the program (the current login) and the database connection strings.
+    /// The result-page parsing (GetRankByRegex) is in Rank/CommonHelper.Rank.cs, beside the
+    /// parsers it uses.
     /// </summary>
-    public static class CommonHelper
+    public static partial class CommonHelper
     {
         public enum TimeType
         {
@@ -102,6 +104,63 @@ namespace TelteTor.Helper
         public static string GetDefaultConnString()
         {
             return GetDataBaseConnString(loginItem, "TelteTor.sqlite", "");
+        }
+
+        private static readonly System.Collections.Generic.Dictionary<int, System.Drawing.Image> qualityMaps = new System.Collections.Generic.Dictionary<int, System.Drawing.Image>();
+
+        /// <summary>
+        /// 质量度图片：五格中点亮质量度（1-5）格，其余为灰；同一质量度共用一张图
+        /// </summary>
+        public static System.Drawing.Image GetMap(int quality)
+        {
+            quality = Math.Max(0, Math.Min(5, quality));
+            lock (qualityMaps)
+            {
+                System.Drawing.Image map;
+                if (!qualityMaps.TryGetValue(quality, out map))
+                {
+                    System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(64, 12);
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+                    {
+                        g.Clear(System.Drawing.Color.Transparent);
+                        for (int i = 0; i < 5; i++)
+                        {
+                            System.Drawing.Color color = i < quality ? System.Drawing.Color.FromArgb(255, 170, 0) : System.Drawing.Color.FromArgb(210, 210, 210);
+                            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
+                            {
+                                g.FillRectangle(brush, i * 12 + 1, 1, 10, 10);
+                            }
+                        }
+                    }
+                    map = bmp;
+                    qualityMaps[quality] = map;
+                }
+                return map;
+            }
+        }
+
+        /// <summary>
+        /// 关键词最低出价：不启用最低限价时用作起价
+        /// </summary>
+        public const float LOWER_PRICE = 0.1f;
+
+        /// <summary>
+        /// 网页后台的关键词状态文字对应的状态值（与 DBHelper 中 StatusName 的对应相反）：
+        /// 正常 35，暂停 32，审核中 33，搜索无效 34，计算机搜索无效 36，移动设备搜索无效 37，其余 30（审核未通过）。
+        /// </summary>
+        public static int GetKeywordStatus(string statusName)
+        {
+            string name = statusName == null ? "" : statusName.Trim();
+            switch (name)
+            {
+                case "正常": return 35;
+                case "暂停": return 32;
+                case "审核中": return 33;
+                case "计算机搜索无效": return 36;
+                case "移动设备搜索无效": return 37;
+                case "搜索无效": return 34;
+                default: return 30;
+            }
         }
     }
 }

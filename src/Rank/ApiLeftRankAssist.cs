@@ -4,7 +4,6 @@ using TelteTor.Interface;
 using TelteTor.Entity;
 using HtmlAgilityPack;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
 using TelteTor.Helper;
 
 namespace TelteTor.Rank

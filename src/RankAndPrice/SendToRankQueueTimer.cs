@@ -105,15 +105,17 @@ namespace TelteTor.RankAndPrice
         {
             try
             {
-                // The timer is disabled while Business runs so that ticks do not overlap. If
-                // Business throws, the catch does not re-enable it, and the timer stops for good.
+                // The timer is disabled while Business runs so that ticks do not overlap.
                 m_timer.Enabled = false;
                 Business();
-                m_timer.Enabled = true;
             }
             catch (Exception e1)
             {
                 XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), e1.ToString());
+            }
+            finally
+            {
+                m_timer.Enabled = true;
             }
         }
         #endregion

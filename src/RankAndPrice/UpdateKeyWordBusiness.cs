@@ -64,16 +64,19 @@ namespace TelteTor.RankAndPrice
 
             m_upgated = new ApiUpgatedKeyWord();
             bool result = UpgatedQueue.GetInstance().Empty();
-            // In the Abort and Pause branches, result is not re-read before continue. The loop
-            // test keeps the previous value and Poll runs again.
             while (!result)
             {
                 SG_Keywords word = UpgatedQueue.GetInstance().Poll();
+                if (word == null)
+                {
+                    break;
+                }
 
                 int status = PoolControler.CheckTask(word.TaskName);
                 if (status == PoolControler.PoolStatus.Abort)
                 {
                     XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML Exec Abort" + " Word:" + word.Words);
+                    result = UpgatedQueue.GetInstance().Empty();
                     continue;
                 }
                 if (status == PoolControler.PoolStatus.Pause)
@@ -81,6 +84,7 @@ namespace TelteTor.RankAndPrice
                     word.Step = 1;
                     XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML Exec Pause" + " Word:" + word.Words);
                     PauseQueue.GetInstance().Push(word.TaskName, word);
+                    result = UpgatedQueue.GetInstance().Empty();
                     continue;
                 }
                 XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func Init XML UpgatedQueue Pull Word:" + word.Words);
@@ -228,6 +232,10 @@ namespace TelteTor.RankAndPrice
             Hashtable arrData = new Hashtable();
             m_upgated = new HttpUpgatedKeyWord();
             SG_Keywords word = UpgatedQueue.GetInstance().Poll();
+            if (word == null)
+            {
+                return;
+            }
 
             // Abort or pause returns before any request is made, so the web backend is not
             // contacted for that keyword.

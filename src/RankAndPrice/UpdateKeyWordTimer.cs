@@ -56,6 +56,11 @@ namespace TelteTor.RankAndPrice
         
         public void Start()
         {
+            // One timer for the whole program, like the other queue timers.
+            if (m_timer != null)
+            {
+                return;
+            }
             if (TokenItem.IsXML)
             {
                 int ixmltime = XmlConfigHelper.GetInstance().IXmlKeyWordUpdateTime;
@@ -118,11 +123,14 @@ namespace TelteTor.RankAndPrice
                         ExecAjaxSendToRankQueue();
                     }
                 }
-                m_timer.Enabled = true;
             }
             catch (Exception ex)
             {
                 XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), ex.ToString());
+            }
+            finally
+            {
+                m_timer.Enabled = true;
             }
         }
 

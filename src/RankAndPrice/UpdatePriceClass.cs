@@ -353,7 +353,6 @@ namespace TelteTor.RankAndPrice
             try
             {
                 // The timer is turned off while the queue is drained so that ticks do not overlap.
-                // If an exception occurs, line 394 is skipped and the timer stays off.
                 m_timer.Enabled = false;
                 int xmlNum = Helper.XmlConfigHelper.GetInstance().IXmlPriceKeyWordUpdateNumber;
                 XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func Exec Start");
@@ -365,6 +364,11 @@ namespace TelteTor.RankAndPrice
                     while (!empty)
                     {
                         SG_Keywords word = BusinessQueue.PriceUpdateQueue.GetInstance().Poll();                        
+                        if (word == null)
+                        {
+                            empty = BusinessQueue.PriceUpdateQueue.GetInstance().Empty();
+                            continue;
+                        }
                         XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func Xml Exec Poll Word:" + word.Words);
                         // Step is set before the task check, so paused words go to the pause queue
                         // already marked with step 4.
@@ -443,11 +447,14 @@ namespace TelteTor.RankAndPrice
                    
                 }
                 XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func Exec End");
-                m_timer.Enabled = true;
             }
             catch (Exception ex)
             {
                 XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), ex.ToString());
+            }
+            finally
+            {
+                m_timer.Enabled = true;
             }
 
         }

@@ -7,7 +7,6 @@ using TelteTor.Helper;
 using TelteTor.Common;
 using TelteTor.Renew;
 using System.Net;
-using TelteTor.SystemLog;
 using System.Windows.Forms;
 using TelteTor.Core;
 using System.Web;

@@ -165,5 +165,13 @@ namespace TelteTor.SystemSetting
         /// </summary>
         public string SearchValue { get { return _searchValue; } set { _searchValue = value; } }
         #endregion
+
+        /// <summary>
+        /// 逐个关键词使用的副本：调价时按关键词改写 IsRight，不影响同任务的其他关键词
+        /// </summary>
+        public PriceAdjustSetting Clone()
+        {
+            return (PriceAdjustSetting)MemberwiseClone();
+        }
     }
 }

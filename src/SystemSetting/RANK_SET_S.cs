@@ -1,4 +1,3 @@
-using TelteTor.UIView.Item;
 using System.Windows.Forms;
 using TelteTor.Common;
 using TelteTor.Helper;

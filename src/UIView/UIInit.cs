@@ -230,6 +230,8 @@ namespace TelteTor.UIView
             {
                 //初始化treelist
                 treeList.Nodes.Clear();
+                // The tree is rebuilt unticked, so the group IDs ticked before go too.
+                CheckIds.Clear();
                 string connectionString = CommonHelper.GetDefaultConnString();
                 // With no connection string, dKeywordsSelect keeps the table built in the
                 // constructor, which has no columns, and the grid is bound to that empty table.
@@ -1463,15 +1465,20 @@ namespace TelteTor.UIView
         {
             bool rtb = false;
             CrossThreadOperationControl errormsg = null;
-            // The skin is set before the dialog is created so the dialog opens with that look.
-            DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle("Office 2010 Blue");
-            NewMyfile pFrm = new NewMyfile();
-            NewMyfile.myfilemesCatalogue = myfilemesCatalogue;
-            // A cancelled dialog still returns true, and the caller then goes on to
-            // GenerateNewFileDB with whatever dMyfile holds at that point.
-            if (pFrm.ShowDialog() != DialogResult.OK)
+            NewMyfile pFrm = null;
+            // This runs on a pool thread: the dialog is made and shown on the UI thread.
+            CrossThreadOperationControlBolen showDialog = new CrossThreadOperationControlBolen(() =>
             {
-                rtb = true;
+                // The skin is set before the dialog is created so the dialog opens with that look.
+                DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle("Office 2010 Blue");
+                pFrm = new NewMyfile();
+                NewMyfile.myfilemesCatalogue = myfilemesCatalogue;
+                return pFrm.ShowDialog() == DialogResult.OK;
+            });
+            bool ok = ucGrid1.InvokeRequired ? (bool)ucGrid1.Invoke(showDialog) : showDialog();
+            // A cancelled dialog returns false, so nothing is written.
+            if (!ok)
+            {
                 return rtb;
             }
             // This method runs on a pool thread, so events that touch controls are marshalled onto

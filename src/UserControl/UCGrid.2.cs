@@ -81,19 +81,19 @@ namespace TelteTor.UserControl
             dUCGridMyfile.Columns.Add("Hits", System.Type.GetType("System.String"));
         }
 
-        public delegate void GetAdliveInfoCallback(string planid,string groupid,string keywordid);
+        public delegate TelteTor.Entity.AdliveInfo GetAdliveInfoCallback();
         public event GetAdliveInfoCallback GetAdliveInfoEvent;
 
         public delegate void SockTaskStopByName(string taskname);
         public event SockTaskStopByName OnSockTaskStopByName;
 
-        public delegate void EndSearch(string taskname);
+        public delegate void EndSearch();
         public event EndSearch OnEndSearch;
 
-        public delegate void GenerateFile(string taskname, ArrayList wordslist, ArrayList pricelist);
+        public delegate void GenerateFile(object supermessage);
         public event GenerateFile OnGenerateFile;
 
-        public delegate void ReloginSocketVisory(string name);
+        public delegate void ReloginSocketVisory(SmartThreadPool.SmartThreadPool pool);
         public event ReloginSocketVisory OnReloginSocketVisory;
 
         public delegate bool SockReturnTaskSpeed(string taskname);
@@ -199,16 +199,11 @@ namespace TelteTor.UserControl
                         }
                         if (this.OnSockReturnTaskISView != null)
                         {
-                            // When the view callback returns false, the speed callback is called
-                            // again without a null check. This is reached only when
-                            // OnSockReturnTaskSpeed was already found non-null above.
+                            // The view callback returns false while a rank check (查排名) runs.
                             if (!this.OnSockReturnTaskISView())
                             {
-                                if (!this.OnSockReturnTaskSpeed(this.xtraTabControl1.SelectedTabPage.Text))
-                                {
-                                    DevExpress.XtraEditors.XtraMessageBox.Show("查排名，无法移除关键词！");
-                                    return;
-                                }
+                                DevExpress.XtraEditors.XtraMessageBox.Show("查排名，无法移除关键词！");
+                                return;
                             }
                         }
                     }
@@ -270,16 +265,11 @@ namespace TelteTor.UserControl
 
                     if (this.OnSockReturnTaskISView != null)
                     {
+                        // The view callback returns false while a rank check (查排名) runs.
                         if (!this.OnSockReturnTaskISView())
                         {
-                            // This call has no null check of its own. It runs only when
-                            // OnSockReturnTaskSpeed was already found non-null above, because an
-                            // earlier return or non-null check guards it.
-                            if (!this.OnSockReturnTaskSpeed(this.xtraTabControl1.SelectedTabPage.Text))
-                            {
-                                DevExpress.XtraEditors.XtraMessageBox.Show("查排名，无法移除关键词！");
-                                return;
-                            }
+                            DevExpress.XtraEditors.XtraMessageBox.Show("查排名，无法移除关键词！");
+                            return;
                         }
                     }
 
@@ -351,7 +341,7 @@ namespace TelteTor.UserControl
             }
         }
 
-        public delegate void RefreshDgvContent(TelteTor.Login.LoginItem LoginItem,string taskname);
+        public delegate void RefreshDgvContent(DevExpress.XtraGrid.GridControl grid, string taskname, string taskindex);
         public event RefreshDgvContent OnRefreshDgvContent;
 
         public delegate void RefreshDgvViewData(DevExpress.XtraGrid.GridControl dgv,DataTable dt, bool isCover);
@@ -604,7 +594,19 @@ namespace TelteTor.UserControl
             }
         }
             
+        public delegate void Copydata(object copyrow);
         public event Copydata OnCopydata;
+        public delegate void Pastdata();
         public event Pastdata OnPastdata;
+
+        public delegate void EndSocketTabReplace(string tabName);
+
+        public delegate void SockTaskTimer(TelteTor.Model.TaskTimeInfo tasktimeinfo);
+
+        /// <summary>
+        /// Worker-thread results re-enter the grid and the log box on the UI thread through these.
+        /// </summary>
+        private delegate void AccessGrid(object obj);
+        private delegate void PrintInfo(string msg);
     }
 }

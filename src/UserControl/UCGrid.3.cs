@@ -22,9 +22,7 @@ using TelteTor.SystemSetting;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraPrinting;
 using HtmlAgilityPack;
-using TelteTor.LinkHelper;
 using DevExpress.XtraEditors.Repository;
-using TelteTor.PriceHelper;
 using SmartThreadPool;
 using DevExpress.Utils.Menu;
 
@@ -54,9 +52,10 @@ namespace TelteTor.UserControl
                     }
                 }
                 AdjustColumn f = new AdjustColumn(dulikeyinfo, xtraTabControl1.SelectedTabPage.Tag.ToString(), _LoginItem);
+                AdjustColumn.bHasadjust = false;
                 f.ShowDialog();
-                // This tests a static flag on AdjustColumn, not the instance f. The flag tells
-                // whether the dialog changed the selection, and nothing else.
+                // This tests a static flag on AdjustColumn, not the instance f. The flag is reset
+                // above, so it tells whether this dialog saved a selection, and nothing else.
                 if (!AdjustColumn.bHasadjust)
                 {
                     return;
@@ -199,11 +198,12 @@ namespace TelteTor.UserControl
                 IxtaLinSearch.frm.OnSockReturnTaskSpeed += new IxtaLinSearch.SockReturnTaskSpeed(frm_OnSockReturnTaskSpeed);
                 IxtaLinSearch.frm.ShowDialog();
 
-                // The handler fe is called with the grid that was current when the dialog opened.
-                // If the user switches tabs later, the result still goes to the original grid.
-                if (IxtaLinSearch.frm.DialogResult == DialogResult.Yes && fe != null)
+                // OnRefreshDgvViewData is raised with the grid that was current when the dialog
+                // opened. If the user switches tabs later, the result still goes to the original
+                // grid.
+                if (IxtaLinSearch.frm.DialogResult == DialogResult.Yes && OnRefreshDgvViewData != null)
                 {
-                    fe(currentgridcontrol, IxtaLinSearch.frm.dt_TaskInfo, IxtaLinSearch.frm.isCover);
+                    OnRefreshDgvViewData(currentgridcontrol, IxtaLinSearch.frm.dt_TaskInfo, IxtaLinSearch.frm.isCover);
                 }
             }
             catch (Exception r)
@@ -354,7 +354,7 @@ namespace TelteTor.UserControl
                 }
                 else
                 {
-                    DevExpress.XtraEditors.XtraMessageBox.Show("请选择要开始|暂停的关键词");
+                    DevExpress.XtraEditors.XtraMessageBox.Show("请选择要修改价格的关键词");
                 }
             }
             catch (Exception r)
@@ -393,6 +393,224 @@ namespace TelteTor.UserControl
                 }
             }
         }
+
+        /// <summary>
+        /// 选中词按比例调价（初始出价）
+        /// </summary>
+        private void barInitialPrice_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                List<int> keyRowIDs = new List<int>();
+                int[] selectRows = MainView.GetSelectedRows();
+                for (int i = 0; i < selectRows.Length; i++)
+                {
+                    DataRowView curRowView = MainView.GetRow(selectRows[i]) as DataRowView;
+                    keyRowIDs.Add(Convert.ToInt32(curRowView["WordsID"].ToString()));
+                }
+                if (keyRowIDs.Count != 0)
+                {
+                    InitialPrice.frm = new InitialPrice(keyRowIDs, LoginItem, pool, xtraTabControl1.SelectedTabPage.Tag.ToString());
+                    InitialPrice.frm.OnReloginSocketVisory += new InitialPrice.ReloginSocketVisory(frm_OnReloginSocketVisory);
+                    InitialPrice.frm.ShowDialog();
+                    // On Yes the dialog has reloaded the task rows of these keywords, so their new
+                    // prices are copied into the grid by WordsID.
+                    if (InitialPrice.frm.DialogResult == DialogResult.Yes && InitialPrice.frm.dtCurInfo != null)
+                    {
+                        DataTable dt = (MainView.DataSource as DataView).Table;
+                        foreach (DataRow curRow in InitialPrice.frm.dtCurInfo.Rows)
+                        {
+                            DataRow[] DR = dt.Select("WordsID='" + curRow["WordsID"].ToString() + "'");
+                            for (int j = 0; j < DR.Length; j++)
+                            {
+                                DR[j]["Price"] = curRow["Price"];
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    DevExpress.XtraEditors.XtraMessageBox.Show("请选择要修改价格的关键词");
+                }
+            }
+            catch (Exception r)
+            {
+                LogHelper.Write(this.GetType().ToString(), r.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 复制选中关键词
+        /// </summary>
+        private void btnCopyKeyword_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                // The selected rows give one keyword per line. With no selection the keyword
+                // under the last right click is copied, as the hidden 复制 item does.
+                System.Text.StringBuilder words = new System.Text.StringBuilder();
+                int[] selectRows = MainView.GetSelectedRows();
+                for (int i = 0; i < selectRows.Length; i++)
+                {
+                    object word = MainView.GetRowCellValue(selectRows[i], "Words");
+                    if (word != null)
+                    {
+                        words.Append(word.ToString()).Append("\r\n");
+                    }
+                }
+                string text = words.Length != 0 ? words.ToString() : currentRowKeyWords;
+                if (text != "")
+                {
+                    System.Windows.Forms.Clipboard.SetData(DataFormats.Text, text);
+                }
+            }
+            catch (Exception r)
+            {
+                LogHelper.Write(this.GetType().ToString(), r.ToString());
+            }
+        }
+
+        #region 移除重复关键词
+        /// <summary>
+        /// 按质量度：每组重复词保留质量度最高的一个
+        /// </summary>
+        private void btnBar_RemoveByQuality_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            RemoveDisTinctWords(true, "desc");
+        }
+
+        /// <summary>
+        /// 按初始价格较高：每组重复词保留价格最高的一个
+        /// </summary>
+        private void btnBar_RemoveByHigh_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            RemoveDisTinctWords(false, "desc");
+        }
+
+        /// <summary>
+        /// 按初始价格较低：每组重复词保留价格最低的一个
+        /// </summary>
+        private void btnBar_RemoveByLow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            RemoveDisTinctWords(false, "asc");
+        }
+
+        /// <summary>
+        /// The business layer keeps, for each word that occurs more than once, the row with the
+        /// minimum ("asc") or maximum ("desc") value and deletes the others from the task table;
+        /// the tab is then reloaded from the database.
+        /// </summary>
+        private void RemoveDisTinctWords(bool byQuality, string sortname)
+        {
+            try
+            {
+                if (MainView.RowCount == 0)
+                {
+                    DevExpress.XtraEditors.XtraMessageBox.Show("请先选择关键词保存至任务列表！");
+                    return;
+                }
+                DialogResult result = DevExpress.XtraEditors.XtraMessageBox.Show("您确定移除重复关键词吗？", "确定操作", MessageBoxButtons.OKCancel);
+                if (result != DialogResult.OK)
+                {
+                    return;
+                }
+                if (OnSockReturnTaskSpeed != null && !OnSockReturnTaskSpeed(xtraTabControl1.SelectedTabPage.Text))
+                {
+                    DevExpress.XtraEditors.XtraMessageBox.Show("任务正在调价，无法移除关键词！");
+                    return;
+                }
+                if (OnSockReturnTaskISView != null && !OnSockReturnTaskISView())
+                {
+                    DevExpress.XtraEditors.XtraMessageBox.Show("查排名，无法移除关键词！");
+                    return;
+                }
+                GenerateNewMyfileTable genfile = new GenerateNewMyfileTable(myfilemana);
+                bool bRet = byQuality ? genfile.RemoveTaskWordsDisTinctByQuality(sortname, MainGrid)
+                                      : genfile.RemoveTaskWordsDisTinctByPrice(sortname, MainGrid);
+                if (bRet)
+                {
+                    OnViewRefreshRowClick(MainView, null);
+                }
+                else
+                {
+                    DevExpress.XtraEditors.XtraMessageBox.Show("移除关键词失败,请重新操作！");
+                }
+            }
+            catch (Exception r)
+            {
+                LogHelper.Write(this.GetType().ToString(), r.ToString());
+            }
+        }
+        #endregion
+
+        #region 关键词筛选
+        private void comboSearchType1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The bar item takes the new value after this event, so the filter is applied once
+            // the current message has been handled.
+            this.BeginInvoke(new MethodInvoker(FilterWords));
+        }
+
+        private void txtSearchValue1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            this.BeginInvoke(new MethodInvoker(FilterWords));
+        }
+
+        private void repositoryItemTextEdit1_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+        {
+            // EditValueChanging comes before txtSearchValue holds the typed text.
+            this.BeginInvoke(new MethodInvoker(FilterWords));
+        }
+
+        /// <summary>
+        /// Shows only the rows of the current tab whose keyword contains (模糊匹配) or equals
+        /// (全字匹配) the text in the search box; an empty box shows every row.
+        /// </summary>
+        private void FilterWords()
+        {
+            try
+            {
+                DataView dv = MainView.DataSource as DataView;
+                if (dv == null)
+                {
+                    return;
+                }
+                string value = txtSearchValue.EditValue == null ? "" : txtSearchValue.EditValue.ToString().Trim();
+                string filter = "";
+                if (value != "")
+                {
+                    string type = comboSearchType.EditValue == null ? "" : comboSearchType.EditValue.ToString();
+                    if (type == "全字匹配")
+                    {
+                        filter = "Words = '" + value.Replace("'", "''") + "'";
+                    }
+                    else
+                    {
+                        // Wildcard characters are bracketed so that they match themselves.
+                        System.Text.StringBuilder like = new System.Text.StringBuilder();
+                        foreach (char c in value)
+                        {
+                            if (c == '*' || c == '%' || c == '[' || c == ']')
+                                like.Append('[').Append(c).Append(']');
+                            else if (c == '\'')
+                                like.Append("''");
+                            else
+                                like.Append(c);
+                        }
+                        filter = "Words LIKE '%" + like.ToString() + "%'";
+                    }
+                }
+                if (dv.RowFilter != filter)
+                {
+                    dv.RowFilter = filter;
+                }
+            }
+            catch (Exception r)
+            {
+                LogHelper.Write(this.GetType().ToString(), r.ToString());
+            }
+        }
+        #endregion
 
         #endregion
         #region 右键菜单
@@ -666,9 +884,9 @@ namespace TelteTor.UserControl
             // threads.
             Queue queueRows = Queue.Synchronized(new Queue());
             AdliveInfo item = null;
-            if (et != null)
+            if (GetAdliveInfoEvent != null)
             {
-                item = et();
+                item = GetAdliveInfoEvent();
             }
             for (int i = 0; i < selectrows.Length; i++)
             {
@@ -718,9 +936,9 @@ namespace TelteTor.UserControl
             int[] selectrows = this.MainView.GetSelectedRows();
             ArrayList arrCmpWithSogou = new ArrayList();
             AdliveInfo item = null;
-            if (et != null)
+            if (GetAdliveInfoEvent != null)
             {
-                item = et();
+                item = GetAdliveInfoEvent();
             }
             for (int i = 0; i < selectrows.Length; i++)
             {

@@ -16,8 +16,6 @@ using System.Threading;
 using TelteTor.Helper;
 using TelteTor.Business;
 using TelteTor.Model;
-using TelteTor.Factory;
-using TelteTor.Context;
 using TelteTor.View;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
@@ -126,9 +124,9 @@ namespace TelteTor.UserControl
 
         private void frm_OnReloginSocketVisory()
         {
-            if (OnLoadFileMyFile != null)
+            if (OnReloginSocketVisory != null)
             {
-                OnLoadFileMyFile();
+                OnReloginSocketVisory(this.pool);
             }
         }
 
@@ -357,11 +355,11 @@ namespace TelteTor.UserControl
         {
             try
             {
-                // OnRemoveTaskTab fires for any name, including "默认任务", though that tab is never
+                // OnSockTaskStopByName fires for any name, including "默认任务", though that tab is never
                 // removed below.
-                if (OnRemoveTaskTab != null)
+                if (OnSockTaskStopByName != null)
                 {
-                    OnRemoveTaskTab(tabname);
+                    OnSockTaskStopByName(tabname);
                 }
 
                 if (tabname != "默认任务")
@@ -370,9 +368,9 @@ namespace TelteTor.UserControl
                     // myfilemana is pointed at index 1.
                     if (xtraTabControl1.SelectedTabPage.Text == tabname)
                     {
-                        if (EndSocketTabReplaceCompleted != null)
+                        if (endSocketTabReplaceRefresh != null)
                         {
-                            EndSocketTabReplaceCompleted("默认任务"); //切换到默认任务
+                            endSocketTabReplaceRefresh("默认任务"); //切换到默认任务
                             myfilemana.Index = 1;
                             myfilemana.Myfiename = "默认任务";
                         }
@@ -473,11 +471,11 @@ namespace TelteTor.UserControl
                     dr["Hits"] = dr_presel["Hits"];
                     dUCGridMyfile.Rows.Add(dr);
                 }
-                if (OnCopyValue != null)
+                if (OnCopydata != null)
                 {
                     // A copy is passed on, so the next Clear does not empty what the receiver
                     // holds.
-                    OnCopyValue(dUCGridMyfile.Copy());
+                    OnCopydata(dUCGridMyfile.Copy());
                 }
             }
             catch (Exception ex)
@@ -490,9 +488,9 @@ namespace TelteTor.UserControl
         {
             try
             {
-                if (OnPastValue != null)
+                if (OnPastdata != null)
                 {
-                    OnPastValue();
+                    OnPastdata();
                 }
 
             }
@@ -606,18 +604,18 @@ namespace TelteTor.UserControl
                 DialogResult dr = XtraMessageBox.Show("您确定移除全部关键词吗？", "确定操作", MessageBoxButtons.OKCancel);
                 if (dr == DialogResult.OK)
                 {
-                    // A true result from OnGetIsRuning means the task is idle. A false result
-                    // blocks removal, because the task is adjusting bids. The close-button handler
-                    // reads it the same way.
-                    if (OnGetIsRuning != null && !OnGetIsRuning(xtraTabControl1.SelectedTabPage.Text))
+                    // A true result from OnSockReturnTaskSpeed means the task is idle. A false
+                    // result blocks removal, because the task is adjusting bids. The close-button
+                    // handler reads it the same way.
+                    if (OnSockReturnTaskSpeed != null && !OnSockReturnTaskSpeed(xtraTabControl1.SelectedTabPage.Text))
                     {
                         XtraMessageBox.Show("任务正在调价，无法移除关键词！");
                         return;
                     }
 
-                    // This check is reached only when OnGetIsRuning did not block, so it evaluates
-                    // OnCheckPS.
-                    if (OnCheckPS != null && OnCheckPS() == false && OnGetIsRuning(xtraTabControl1.SelectedTabPage.Text) == false)
+                    // This check is reached only when the speed check did not block. A false
+                    // result from OnSockReturnTaskISView means a rank check (查排名) is running.
+                    if (OnSockReturnTaskISView != null && OnSockReturnTaskISView() == false)
                     {
                         XtraMessageBox.Show("查排名，无法移除关键词！");
                         return;
@@ -670,13 +668,13 @@ namespace TelteTor.UserControl
                 DialogResult dr = XtraMessageBox.Show("您确定移除选择的关键词吗？", "确定操作", MessageBoxButtons.OKCancel);
                 if (dr == DialogResult.OK)
                 {
-                    if (OnGetIsRuning != null && !OnGetIsRuning(xtraTabControl1.SelectedTabPage.Text))
+                    if (OnSockReturnTaskSpeed != null && !OnSockReturnTaskSpeed(xtraTabControl1.SelectedTabPage.Text))
                     {
                         XtraMessageBox.Show("任务正在调价，无法移除关键词！");
                         return;
                     }
 
-                    if (OnCheckPS != null && OnCheckPS() == false && OnGetIsRuning(xtraTabControl1.SelectedTabPage.Text) == false)
+                    if (OnSockReturnTaskISView != null && OnSockReturnTaskISView() == false)
                     {
                         XtraMessageBox.Show("查排名，无法移除关键词！");
                         return;
@@ -733,11 +731,11 @@ namespace TelteTor.UserControl
             // one.
             IXtraTabPage tp = ((ClosePageButtonEventArgs)e).PrevPage;
 
-            if (OnGetIsRuning!=null)
+            if (OnSockReturnTaskSpeed!=null)
             {
-                // An idle task closes at once. A running task asks for confirmation first. Nothing
-                // happens when OnGetIsRuning has no subscriber.
-                if (OnGetIsRuning(tp.Text))
+                // An idle task closes at once. A running task asks for confirmation first.
+                // Nothing happens when OnSockReturnTaskSpeed has no subscriber.
+                if (OnSockReturnTaskSpeed(tp.Text))
                 {
                     this.RemoveXtratabItem(tp.Text);
                 }
@@ -763,7 +761,7 @@ namespace TelteTor.UserControl
 
                 foreach (TaskTimeInfo timeinfo in m_tasktimeinfolist.TasktimeIntoList)
                 {
-                    if (timeinfo.TaskName == t.Tag.ToString() && OnCheckTaskPS != null && OnCheckTaskPS(timeinfo.TaskName))
+                    if (timeinfo.TaskName == t.Tag.ToString() && OnSockTaskIsCanDoing != null && OnSockTaskIsCanDoing(timeinfo.TaskName))
                     {
                         // Entries with timing off (IsTiming 0) or already running (IsDoing) are
                         // skipped. Skipping them keeps one task from starting twice while a run is
@@ -832,16 +830,157 @@ namespace TelteTor.UserControl
             }
         }
 
+        /// <summary>
+        /// Hands a due timed run to the main window (OnSockTaskTimer), which starts the bidding.
+        /// </summary>
+        public void SetOnSockTaskTimer(TaskTimeInfo timeinfo)
+        {
+            if (OnSockTaskTimer != null)
+            {
+                OnSockTaskTimer(timeinfo);
+            }
+        }
+
+        /// <summary>
+        /// 任务是否启用了定时调价
+        /// </summary>
+        public bool IsTimerUserd(string taskname)
+        {
+            foreach (TaskTimeInfo timeinfo in m_tasktimeinfolist.TasktimeIntoList)
+            {
+                if (timeinfo.TaskName == taskname && timeinfo.IsTiming == 1)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 清空任务表格中指定列的值（如开始调价前清除上次的排名和价格）
+        /// </summary>
+        public void ClearColumnValue(string[] columns, string taskname)
+        {
+            try
+            {
+                foreach (GridView view in GetGridViews(taskname).Values)
+                {
+                    DataView dv = view.DataSource as DataView;
+                    if (dv == null)
+                    {
+                        continue;
+                    }
+                    foreach (DataRow row in dv.Table.Rows)
+                    {
+                        foreach (string column in columns)
+                        {
+                            if (dv.Table.Columns.Contains(column))
+                            {
+                                row[column] = DBNull.Value;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 清空所有任务表格的数据（同步数据前调用，打开任务时重新加载）
+        /// </summary>
+        public void ClearTaskGrid()
+        {
+            try
+            {
+                gridControlUC.DataSource = null;
+                foreach (XtraTabPage xt in xtraTabControl1.TabPages)
+                {
+                    foreach (Control t in xt.Controls)
+                    {
+                        UCTaskGrid ucgrid = t as UCTaskGrid;
+                        if (ucgrid != null)
+                        {
+                            ucgrid.gridControlTask.DataSource = null;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 任务改名后更新选项卡和任务设置。The tab is found by its Tag (the task index); the timer
+        /// and bid-adjust entries are keyed by the task name, and the timer tick matches its Tag
+        /// against that name.
+        /// </summary>
+        public void oUIInitOnEditTaskName(string taskindex, string newname)
+        {
+            try
+            {
+                foreach (XtraTabPage xt in xtraTabControl1.TabPages)
+                {
+                    if (xt.Tag == null || xt.Tag.ToString() != taskindex)
+                    {
+                        continue;
+                    }
+                    string oldname = xt.Text;
+                    xt.Text = newname;
+                    xt.Name = "xtraTP" + newname;
+                    foreach (Control t in xt.Controls)
+                    {
+                        if (t is UCTaskGrid)
+                        {
+                            t.Name = "TaskGrid" + newname;
+                        }
+                    }
+                    if (myfilemana.Myfiename == oldname)
+                    {
+                        myfilemana.Myfiename = newname;
+                    }
+
+                    TaskTimeInit.UpdateTaskTimeInfoList(m_tasktimeinfolist.TasktimeIntoList, oldname, newname);
+                    TaskTimeInit.UpdatePriceAdjustInfoList(m_priceadjustsetlist.PriceadjustsetList, oldname, newname);
+                    foreach (TaskTimeInfo timeinfo in m_tasktimeinfolist.TasktimeIntoList)
+                    {
+                        if (timeinfo.TaskName == newname)
+                        {
+                            if (timeinfo.CurrTimer != null)
+                            {
+                                timeinfo.CurrTimer.Tag = newname;
+                            }
+                            // SG_TaskTime is read back by task name, so a saved entry is renamed
+                            // there too.
+                            if (timeinfo.TaskID != 0)
+                            {
+                                TaskTimeInit.UpdateTaskTimeInfo(timeinfo);
+                            }
+                        }
+                    }
+                    break;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Write(this.GetType().ToString(), ex.ToString());
+            }
+        }
+
         public event EndSocketTabReplace OnEndSocketTabReplace//标签离线时触发事件
         {
-            add { EndSocketTabReplaceCompleted += value; }
-            remove { EndSocketTabReplaceCompleted -= value; }
+            add { endSocketTabReplaceRefresh += value; }
+            remove { endSocketTabReplaceRefresh -= value; }
         }
 
         public event EndSocketTabReplace OnInSocketTabReplace//标签上线触发事件
         {
-            add { InSocketTabReplaceCompleted += value; }
-            remove { InSocketTabReplaceCompleted -= value; }
+            add { endSocketTabReplaceSort += value; }
+            remove { endSocketTabReplaceSort -= value; }
         }
 
         /// <summary>
@@ -955,9 +1094,9 @@ namespace TelteTor.UserControl
                 }
             }
             // The "end" notification carries the newly selected tab's text.
-            if (EndSocketTabReplaceCompleted != null)
+            if (endSocketTabReplaceRefresh != null)
             {
-                EndSocketTabReplaceCompleted(xtraTabControl1.SelectedTabPage.Text);
+                endSocketTabReplaceRefresh(xtraTabControl1.SelectedTabPage.Text);
             }
         }
 
@@ -967,9 +1106,9 @@ namespace TelteTor.UserControl
         /// </summary>
         private void xtraTabControl1_SelectedPageChanging(object sender, TabPageChangingEventArgs e)
         {
-            if (InSocketTabReplaceCompleted != null)
+            if (endSocketTabReplaceSort != null)
             {
-                InSocketTabReplaceCompleted(xtraTabControl1.SelectedTabPage.Text);
+                endSocketTabReplaceSort(xtraTabControl1.SelectedTabPage.Text);
             }
         }
         #endregion

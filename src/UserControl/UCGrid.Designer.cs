@@ -27,7 +27,7 @@ namespace TelteTor.UserControl
         /// <summary>
         /// 任务选项卡面板
         /// </summary>
-        private XtraTabControl xtraTabControl1;
+        public XtraTabControl xtraTabControl1;
         /// <summary>
         /// 默认界面  不可编辑
         /// </summary>

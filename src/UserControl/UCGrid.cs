@@ -7,57 +7,10 @@ namespace TelteTor.UserControl
     /// </summary>
     public partial class UCGrid : DevExpress.XtraEditors.XtraUserControl
     {
-        /// <summary> 
-        /// 必需的设计器变量。
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
         #region 组件设计器生成的代码
 
-        private DevExpress.XtraBars.BarManager barManager;
-        private DevExpress.XtraBars.BarDockControl barDockControlTop;
-        private DevExpress.XtraBars.BarDockControl barDockControlBottom;
-        private DevExpress.XtraBars.BarDockControl barDockControlLeft;
-        private DevExpress.XtraBars.BarDockControl barDockControlRight;
         private DevExpress.XtraGrid.Views.Grid.GridView gridViewUC;
-        private DevExpress.XtraGrid.Columns.GridColumn Words;
-        private DevExpress.XtraGrid.Columns.GridColumn Price;
-        private DevExpress.XtraGrid.Columns.GridColumn CurrentPrice;
-        private DevExpress.XtraGrid.Columns.GridColumn Rank;
-        private DevExpress.XtraGrid.Columns.GridColumn CurrentRank;
-        private DevExpress.XtraGrid.Columns.GridColumn QualityBitmap;
-        private DevExpress.XtraGrid.Columns.GridColumn Last;
-        private DevExpress.XtraGrid.Columns.GridColumn Next;
-        private DevExpress.XtraGrid.Columns.GridColumn PromotUnit;
-        private DevExpress.XtraGrid.Columns.GridColumn PromotPlan;
-        private DevExpress.XtraGrid.Columns.GridColumn MatchMode;
-        private DevExpress.XtraGrid.Columns.GridColumn StatusName;
-        private DevExpress.XtraGrid.Columns.GridColumn PromotEquipment;
-        private DevExpress.XtraGrid.Columns.GridColumn PromotArea;
         private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit7;
-        private DevExpress.XtraBars.BarButtonItem btnItem_SelectAll;
-        private DevExpress.XtraBars.BarButtonItem btnItem_RevSelect;
-        private DevExpress.XtraBars.BarSubItem barSubItem2;
-        private DevExpress.XtraBars.Bar bar_Select;
-        private DevExpress.XtraBars.BarSubItem barSubItem1;
-        private DevExpress.XtraBars.BarSubItem barSubItem3;
-        private DevExpress.XtraBars.BarSubItem barSubItem4;
-        private DevExpress.XtraBars.BarButtonItem btnItem_RemoveAll;
-        private DevExpress.XtraBars.BarButtonItem btnItem_RemoveSelected;
-        private DevExpress.XtraBars.BarButtonItem btnItem_DownTemplet;
-        private DevExpress.XtraBars.BarButtonItem btnItem_Import;
-        private DevExpress.XtraBars.BarButtonItem btnItem_Excel;
-        private DevExpress.XtraBars.BarButtonItem btnItem_PDF;
-        private DevExpress.XtraBars.BarButtonItem btnItem_RTF;
-        private DevExpress.XtraBars.BarButtonItem btnItem_Html;
-        private DevExpress.XtraBars.BarLargeButtonItem barLargeButtonItem1;
-        private DevExpress.XtraBars.BarEditItem barEditItem1;
-        private DevExpress.XtraEditors.Repository.RepositoryItemImageEdit repositoryItemImageEdit1;
-        private DevExpress.XtraBars.BarSubItem barSubItem5;
-        private DevExpress.XtraBars.BarButtonItem barNoWordSet;
-        private DevExpress.XtraBars.BarSubItem barSubItem6;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem2;
-        private DevExpress.XtraBars.BarButtonItem barItemCheck_Excel;
         /// <summary>
         /// A second grid and view kept beside the main grid, separate from gridControlUC and
         /// gridViewUC.
@@ -67,11 +20,6 @@ namespace TelteTor.UserControl
         private DevExpress.XtraGrid.Columns.GridColumn ColumnWords;
         private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit1;
         private System.Windows.Forms.Panel tempPanel;
-        private DevExpress.XtraBars.BarSubItem barSubItem7;
-        private DevExpress.XtraBars.BarButtonItem bSearch;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem1;
-        private DevExpress.XtraBars.BarSubItem barSubItem8;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem3;
         private DevExpress.XtraBars.BarSubItem barKWsManage;
         private DevExpress.XtraBars.BarButtonItem barUpdateChkKWsPrice;
         /// <summary>
@@ -105,13 +53,11 @@ namespace TelteTor.UserControl
         private DevExpress.XtraGrid.Columns.GridColumn ColumnPromotArea;
         private DevExpress.XtraGrid.Columns.GridColumn ColumnCurrentPrice;
         private DevExpress.XtraBars.BarButtonItem barButtonCopy;
-        private DevExpress.XtraTab.XtraTabPage xtraTabPage1;
         private DevExpress.XtraBars.BarButtonItem btnCopy;
         private DevExpress.XtraBars.BarButtonItem btnPast;
-        public DevExpress.XtraTab.XtraTabControl xtraTabControl1;
         /// <summary>
-        /// Public so the owning form can reach the grid control directly, and the same goes for the
-        /// tab control above.
+        /// Public so the owning form can reach the grid control directly, as it does the tab
+        /// control (UCGrid.Designer.cs).
         /// </summary>
         public DevExpress.XtraGrid.GridControl gridControlUC;
         private DevExpress.XtraBars.BarSubItem barSubItem9;
@@ -140,13 +86,10 @@ namespace TelteTor.UserControl
         private DevExpress.XtraBars.BarSubItem barSelKWResetPrice1;
         private DevExpress.XtraBars.BarSubItem barInParportion1;
         private DevExpress.XtraBars.BarButtonItem barInitialPrice1;
-        private DevExpress.XtraBars.StandaloneBarDockControl standaloneBarDockControl1;
-        private DevExpress.XtraEditors.PanelControl panControl;
         private DevExpress.XtraBars.BarEditItem comboSearchType;
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox comboSearchType1;
         private DevExpress.XtraBars.BarEditItem txtSearchValue;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit1;
-        private DevExpress.XtraGrid.Columns.GridColumn Hits;
         private DevExpress.XtraGrid.Columns.GridColumn ColumnHits;
 
         #endregion
@@ -170,20 +113,19 @@ namespace TelteTor.UserControl
 
         /// <summary>
         /// Each UCGrid makes its own ranking business object, so several grids open at once do not
-        /// share this state.
+        /// share this state. ViewRankingRowClickXml creates it on each run.
         /// </summary>
-        private TelteTor.Business.SogouSearchRankingBusiness searchRank = new TelteTor.Business.SogouSearchRankingBusiness();
+        private TelteTor.Business.SogouSearchRankingBusiness searchRank = null;
 
         //竞价操作
-        public TelteTor.ServiceOperator.SogouKeywordBusiness KeywordBLL = new ServiceOperator.SogouKeywordBusiness();
+        public TelteTor.ServiceOperator.SogouKeywordOperator KeywordBLL = new ServiceOperator.SogouKeywordOperator();
 
         #region 关键词信息属性
 
         /// <summary>
-        /// The connection string is read from ConstSetting.DBPath once, when the control is built;
-        /// a later change to that setting does not reach a control that already exists.
+        /// Empty until UpdateMyfile or ClearMyfile sets it from the current login.
         /// </summary>
-        string sConnString = ConstSetting.DBPath;
+        string sConnString = string.Empty;
         /// <summary>
         /// Starts at 0 until a keyword is chosen; code that reads it must treat 0 as "no keyword
         /// yet".

@@ -197,7 +197,7 @@ namespace TelteTor.View
                                 float.TryParse(dv["MobilePriceRate"].ToString(), out rate);
                                 var newkw = new SG_Keywords
                                 {
-                                    AdjustSetting = setting,
+                                    AdjustSetting = setting.Clone(),
                                     Words = keyword,
                                     TaskName = strkey[0],
                                     AdliveInfo = liveInfo,
@@ -804,7 +804,6 @@ namespace TelteTor.View
                         {
                             bus.DoWork();
                         });
-                        RankQueue.GetInstance().Push(etity);
 
                     }
                     else if (etity.Step == 3)
@@ -1204,7 +1203,7 @@ namespace TelteTor.View
                                 float.TryParse(dv["MobilePriceRate"].ToString(), out rate);
                                 var newkw = new SG_Keywords
                                 {
-                                    AdjustSetting = setting,
+                                    AdjustSetting = setting.Clone(),
                                     Words = keyword,
                                     MobileRate = rate,
                                     BeginTaskTime = starttime,
@@ -1509,7 +1508,7 @@ namespace TelteTor.View
                                 float.TryParse(dv["MobilePriceRate"].ToString(), out rate);
                                 var newkw = new SG_Keywords
                                 {
-                                    AdjustSetting = setting,
+                                    AdjustSetting = setting.Clone(),
                                     Words = keyword,
                                     MobileRate = rate,
                                     BeginTaskTime = starttime,
@@ -1675,7 +1674,7 @@ namespace TelteTor.View
                             float.TryParse(dv["MobilePriceRate"].ToString(), out rate);
                             var newkw = new SG_Keywords
                             {
-                                AdjustSetting = setting,
+                                AdjustSetting = setting.Clone(),
                                 Words = keyword,
                                 MobileRate = rate,
                                 BeginTaskTime = starttime,

@@ -1,13 +1,17 @@
 // Stand-in for Sogou's servers, written for TelteTor: the console entry point.
 //
-//   mono bin/SogouServer/SogouServer.exe [port [dataFile]]
+//   mono bin/SogouServer/SogouServer.exe [port [dataFile]] [--proxy proxyPort] [--cert host.pfx]
 //
-// port defaults to 8090 (0 picks a free one); dataFile to account.xml beside the exe. It prints
-// "listening on http://127.0.0.1:PORT/" once ready, then one line per SOAP call and per change, and runs
-// until Ctrl-C or until it is killed.
+// port defaults to 8090 (0 picks a free one); dataFile to account.xml beside the exe. --proxy also starts
+// the proxy front (SogouProxy.cs) on 127.0.0.1:proxyPort, through which the program reaches Sogou's web
+// hosts; --cert is the host certificate it shows for CONNECT (https), a PKCS#12 file made by certs.sh
+// (without it the proxy is http only). It prints "listening on http://127.0.0.1:PORT/" (and "proxy
+// listening on ...") once ready, then one line per SOAP call, web request and change, and runs until
+// Ctrl-C or until it is killed.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 
@@ -15,6 +19,8 @@ namespace TelteTor.Stubs.Sogou
 {
     public static class Program
     {
+        private const string Usage = "usage: SogouServer.exe [port [dataFile]] [--proxy proxyPort] [--cert host.pfx]";
+
         public static int Main(string[] args)
         {
             try
@@ -25,24 +31,44 @@ namespace TelteTor.Stubs.Sogou
             {
             }
 
-            int port = SogouServer.DefaultPort;
-            if (args.Length > 0 && (!int.TryParse(args[0], NumberStyles.Integer, CultureInfo.InvariantCulture, out port) || port < 0 || port > 65535))
+            var positional = new List<string>();
+            int proxyPort = -1;
+            string certFile = null;
+            for (int i = 0; i < args.Length; i++)
             {
-                Console.Error.WriteLine("usage: SogouServer.exe [port [dataFile]]  (port: 0-65535, default " + SogouServer.DefaultPort + ")");
-                return 2;
+                if (args[i] == "--proxy" && i + 1 < args.Length)
+                {
+                    if (!TryPort(args[++i], out proxyPort))
+                        return Fail(Usage + "  (proxyPort: 0-65535)", 2);
+                }
+                else if (args[i] == "--cert" && i + 1 < args.Length)
+                    certFile = args[++i];
+                else if (args[i].StartsWith("--", StringComparison.Ordinal))
+                    return Fail(Usage, 2);
+                else
+                    positional.Add(args[i]);
             }
-            string dataFile = args.Length > 1 ? args[1] : null;
+            int port = SogouServer.DefaultPort;
+            if (positional.Count > 2 || (positional.Count > 0 && !TryPort(positional[0], out port)))
+                return Fail(Usage + "  (port: 0-65535, default " + SogouServer.DefaultPort + ")", 2);
+            string dataFile = positional.Count > 1 ? positional[1] : null;
 
             SogouServer server;
+            SogouProxy proxy = null;
             try
             {
                 server = new SogouServer(port, dataFile);
+                X509Certificate2 cert = certFile == null ? null : SogouCertificates.Load(certFile);
                 server.Start();
+                if (proxyPort >= 0)
+                {
+                    proxy = new SogouProxy(server, proxyPort, cert);
+                    proxy.Start();
+                }
             }
             catch (Exception e)
             {
-                Console.Error.WriteLine("SogouServer: cannot start: " + e.Message);
-                return 1;
+                return Fail("SogouServer: cannot start: " + e.Message, 1);
             }
 
             var stop = new ManualResetEvent(false);
@@ -52,8 +78,21 @@ namespace TelteTor.Stubs.Sogou
                 stop.Set();
             };
             stop.WaitOne();
+            if (proxy != null)
+                proxy.Stop();
             server.Stop();
             return 0;
+        }
+
+        private static bool TryPort(string s, out int port)
+        {
+            return int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out port) && port >= 0 && port <= 65535;
+        }
+
+        private static int Fail(string message, int code)
+        {
+            Console.Error.WriteLine(message);
+            return code;
         }
     }
 }

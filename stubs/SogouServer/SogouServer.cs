@@ -4,19 +4,21 @@
 // one account loaded from a data file (AccountData.cs) and hands each request, on a pool thread, to the
 // first handler that takes it:
 //   * SoapApi (SoapApi.cs): POST /sem/sms/v1/<Service>, Sogou's SOAP API;
-//   * further handlers given to AddHandler (e.g. later: www.sogou.com result pages, xuri.p4p.sogou.com
-//     pages). Handlers see a transport-neutral StubRequest and return a StubResponse (or null when the
-//     request is not theirs), so they do not depend on HttpListener. HttpListener only takes requests whose
-//     Host is 127.0.0.1 or localhost and knows no CONNECT; serving as the program's HTTP proxy
-//     (absolute-form request lines, CONNECT + TLS) needs a listener of its own that builds StubRequests
-//     and calls Dispatch the same way;
+//   * SogouWeb (SogouWeb.cs): Sogou's web hosts (auth.p4p.sogou.com, xuri.p4p.sogou.com, p4p.sogou.com,
+//     www.sogou.com), chosen by the request URL's host;
+//   * further handlers given to AddHandler. Handlers see a transport-neutral StubRequest and return a
+//     StubResponse (or null when the request is not theirs), so they do not depend on HttpListener.
+//     HttpListener only takes requests whose Host is 127.0.0.1 or localhost and knows no CONNECT, so the
+//     web hosts are reached through the proxy front (SogouProxy.cs, a port of its own), which builds
+//     StubRequests from absolute-form request lines and CONNECT + TLS and calls Dispatch the same way;
 //   * GET / answers a short text (a readiness check), anything else 404.
 //
 // In-process use (tests):
 //   using (var server = new SogouServer(0, dataFile)) { server.Start(); ... server.Port ...
 //       server.Store.GetKeywordPrice(cpcId) ... }
 // Port 0 picks a free port. Store is the live account (AccountStore: copies of keywords, prices, rquota,
-// the change log, an event per change).
+// the change log, an event per change). Web is the web side (Web.Login.LastCaptcha, Web.Login.ExpireSessions(),
+// Web.Results.RankText(word, mobile)); new SogouProxy(server, port, certificate) serves it as a proxy.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -112,6 +114,8 @@ namespace TelteTor.Stubs.Sogou
             DataFile = dataFile;
             Soap = new SoapApi(store, Log_);
             handlers.Add(new SoapHandler(Soap));
+            Web = new SogouWeb(store, Log_);
+            handlers.Add(Web);
         }
 
         /// <summary>account.xml beside the assembly that holds this class.</summary>
@@ -136,6 +140,9 @@ namespace TelteTor.Stubs.Sogou
         public AccountStore Store { get; private set; }
 
         public SoapApi Soap { get; private set; }
+
+        /// <summary>Sogou's web pages (login, xuri pages, result pages), reached through a SogouProxy.</summary>
+        public SogouWeb Web { get; private set; }
 
         /// <summary>The port listened on (after Start; the requested one before).</summary>
         public int Port { get; private set; }
@@ -351,7 +358,7 @@ namespace TelteTor.Stubs.Sogou
             resp.Close();
         }
 
-        private void Log_(string line)
+        internal void Log_(string line)
         {
             try
             {

@@ -180,6 +180,7 @@ namespace TelteTor.Business.Http
                         keyword.Quality = double.Parse(item.qualityDegree.ToString());
                         keyword.TotalConsum = double.Parse(item.showspend.ToString());
                         keyword.StatusName = item.showstatus.Trim();
+                        keyword.Status = CommonHelper.GetKeywordStatus(keyword.StatusName);
                         // A missing showprice is stored as 0.
                         keyword.Price = item.showprice == null ? 0 : double.Parse(item.showprice);
                         keyword.MatchMode = item.matchType;

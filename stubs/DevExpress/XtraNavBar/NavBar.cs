@@ -114,10 +114,15 @@ namespace DevExpress.XtraNavBar
         private void OnItemChanged(object sender, EventArgs e) { group.OnLinksChanged(); }
     }
 
+    /// <summary>How a group shows its content: its item links, or the controls of its ControlContainer.</summary>
+    public enum NavBarGroupStyle { Default = 0, ControlContainer = 5 }
+
     public class NavBarGroup : NavElement
     {
         private readonly NavLinkCollection itemLinks;
         private NavBarItemLink selectedLink;
+        private NavBarGroupStyle groupStyle;
+        private NavBarGroupControlContainer controlContainer;
 
         public NavBarGroup()
         {
@@ -136,6 +141,19 @@ namespace DevExpress.XtraNavBar
         {
             get { return selectedLink == null ? -1 : itemLinks.List.IndexOf(selectedLink); }
             set { SelectedLink = value >= 0 && value < itemLinks.List.Count ? itemLinks.List[value] : null; }
+        }
+
+        public NavBarGroupStyle GroupStyle
+        {
+            get { return groupStyle; }
+            set { groupStyle = value; if (NavBar != null) NavBar.LayoutContainers(); }
+        }
+
+        /// <summary>The panel shown below the group's header while the group is active (GroupStyle ControlContainer).</summary>
+        public NavBarGroupControlContainer ControlContainer
+        {
+            get { return controlContainer; }
+            set { controlContainer = value; if (NavBar != null) NavBar.LayoutContainers(); }
         }
 
         internal NavBarControl NavBar { get; set; }
@@ -213,6 +231,7 @@ namespace DevExpress.XtraNavBar
                 if (value == activeGroup) return;
                 activeGroup = value;
                 scroll = 0;
+                LayoutContainers();
                 Invalidate();
                 NavBarGroupEventHandler h = ActiveGroupChanged;
                 if (h != null && value != null) h(this, new NavBarGroupEventArgs(value));
@@ -238,7 +257,35 @@ namespace DevExpress.XtraNavBar
         internal void OnGroupsChanged()
         {
             if (activeGroup == null && groups.Count > 0) activeGroup = groups[0];
+            LayoutContainers();
             InvalidateSafe();
+        }
+
+        /// <summary>Shows the control container of the active group in the space between the group headers; hides the others.</summary>
+        internal void LayoutContainers()
+        {
+            if (IsDisposed) return;
+            if (IsHandleCreated && InvokeRequired) { BeginInvoke(new MethodInvoker(LayoutContainers)); return; }
+            int idx = activeGroup == null ? -1 : groups.List.IndexOf(activeGroup);
+            foreach (NavBarGroup g in groups.List)
+            {
+                NavBarGroupControlContainer c = g.ControlContainer;
+                if (c == null) continue;
+                bool show = g == activeGroup && g.GroupStyle == NavBarGroupStyle.ControlContainer;
+                if (show)
+                {
+                    int top = (idx + 1) * GroupHeight;
+                    int bottom = ClientSize.Height - (groups.Count - idx - 1) * GroupHeight;
+                    c.SetBounds(0, top, ClientSize.Width, Math.Max(0, bottom - top));
+                }
+                c.Visible = show;
+            }
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            LayoutContainers();
         }
 
         internal void InvalidateSafe()
