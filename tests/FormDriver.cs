@@ -23,6 +23,28 @@ namespace TelteTor.Tests
             return info.Invoke(owner, args);
         }
 
+        /// <summary>
+        /// Acts on the next form of type T that opens, from a timer of this thread, so that it
+        /// also acts inside the message loop of a modal dialog.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is T && form.Visible)
+                    {
+                        timer.Dispose();
+                        act((T)form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
         /// <summary>Pumps messages until the condition holds; false after the timeout.</summary>
         public static bool WaitUntil(Func<bool> condition, int timeoutMs = 60000)
         {

@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using static TelteTor.Tests.FormDriver;
+
+namespace TelteTor.Tests
+{
+    /// <summary>
+    /// Starts the program as Program.Main does, its main window opening the login dialog, and
+    /// enters behind the licence check on that dialog (the licence stand-in refuses everyone).
+    /// </summary>
+    static class MainWindowDriver
+    {
+        /// <summary>
+        /// Opens the main window, logs in with the stand-in's account in API mode behind the
+        /// licence check, and waits until the account is downloaded and shown in the tree.
+        /// </summary>
+        public static IxtaLinMain OpenBehindLicenceCheck()
+        {
+            WhenShown<IxtaLinLogin>(login => LoginTests.PassLicenceCheck(login, "demo@example.com", "secret", "demotoken"));
+            IxtaLinMain main = new IxtaLinMain();
+            main.Show();
+            if (!WaitUntil(() => Get<TreeList>(main, "treeList").Nodes.Count > 0))
+            {
+                throw new TimeoutException("the account was not shown in the tree");
+            }
+            return main;
+        }
+    }
+}
