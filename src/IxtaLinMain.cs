@@ -856,6 +856,7 @@ namespace TelteTor
                     SetFormEnableTrue();
                     InitView();
                     InitMyfileCatalogue();
+                    GetAccountQuota();
                     memoEdit1.Text += string.Format("{0}  账户【{1}】数据加载完成\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), loginItem.LoginName);
                 }
             }

@@ -38,11 +38,19 @@ namespace TelteTor.Tests
 
         /// <summary>
         /// Enters the dialog where the licence server has accepted the account: the dialog holds
-        /// the login and a connection to the licence server, and handles a successful check.
+        /// the login and a connection to the licence server, and handles a successful check. With
+        /// a captcha the login is a web one (是否启用API模式 unchecked), made as the dialog makes it.
         /// </summary>
-        internal static void PassLicenceCheck(IxtaLinLogin form, string user, string password, string token)
+        internal static void PassLicenceCheck(IxtaLinLogin form, string user, string password, string token, string captcha = null)
         {
             LoginItem item = new LoginItem { LoginName = user, LoginPwd = password, LoginToten = token, IsXML = true };
+            if (captcha != null)
+            {
+                Get<CheckEdit>(form, "chkIsAPI").Checked = false;
+                item.IsXML = false;
+                item.LoginToten = "0";
+                item.IdentyCode = captcha;
+            }
             form.LoginItem = item;
             Type clientType = typeof(IxtaLinLogin).Assembly.GetType("TelteTor.Login.SyrerexServerLogin");
             object client = Activator.CreateInstance(clientType, item);

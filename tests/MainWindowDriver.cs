@@ -12,12 +12,13 @@ namespace TelteTor.Tests
     static class MainWindowDriver
     {
         /// <summary>
-        /// Opens the main window, logs in with the stand-in's account in API mode behind the
-        /// licence check, and waits until the account is downloaded and shown in the tree.
+        /// Opens the main window, logs in with the stand-in's account in API mode (or in web mode,
+        /// typing the captcha read when the dialog shows) behind the licence check, and waits until
+        /// the account is downloaded and shown in the tree.
         /// </summary>
-        public static IxtaLinMain OpenBehindLicenceCheck()
+        public static IxtaLinMain OpenBehindLicenceCheck(Func<string> captcha = null)
         {
-            WhenShown<IxtaLinLogin>(login => LoginTests.PassLicenceCheck(login, "demo@example.com", "secret", "demotoken"));
+            WhenShown<IxtaLinLogin>(login => LoginTests.PassLicenceCheck(login, "demo@example.com", "secret", "demotoken", captcha == null ? null : captcha()));
             IxtaLinMain main = new IxtaLinMain();
             main.Show();
             if (!WaitUntil(() => Get<TreeList>(main, "treeList").Nodes.Count > 0))

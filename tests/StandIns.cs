@@ -24,6 +24,7 @@ namespace TelteTor.Tests
 
         public StandIns()
         {
+            KeepClientConfiguration();
             Licence.Log = TextWriter.Synchronized(new StringWriter(LicenceLog));
             Sogou.Log = TextWriter.Null;
             Licence.Start();
@@ -31,6 +32,22 @@ namespace TelteTor.Tests
             // The certificate of the https login host, signed by the CA that start.sh makes too.
             Proxy = new SogouProxy(Sogou, 18091, SogouCertificates.Ensure(Path.Combine(Application.StartupPath, "..", "..", "run", "ca")));
             Proxy.Start();
+        }
+
+        /// <summary>
+        /// Mono's System.Web, first used in an application domain other than the process's first
+        /// one (the runner's test domain), puts its web configuration system in place of the
+        /// client one, and the program's settings (appSettings, the WCF endpoints) read as empty
+        /// from then on. The program builds its search and web URLs with HttpUtility, so that
+        /// switch is made here once, before any test, and undone.
+        /// </summary>
+        private static void KeepClientConfiguration()
+        {
+            System.Configuration.ConfigurationManager.GetSection("appSettings");
+            System.Reflection.FieldInfo field = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object client = field.GetValue(null);
+            Type.GetType("System.Web.HttpUtility, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a").GetMethod("UrlEncode", new[] { typeof(string) }).Invoke(null, new object[] { "鲜花" });
+            field.SetValue(null, client);
         }
 
         /// <summary>Each test starts with no saved account.</summary>

@@ -82,6 +82,7 @@ namespace TelteTor.Business
                                 long[] groupIds = planGrpId.cpcGrpIds;
                                 CpcGrpService.CpcGrpType[] grpTypeResults = null;
                                 CpcGrpService.ResHeader grpTypeResHeader = grouptString.getCpcGrpByCpcGrpId(header, groupIds, out grpTypeResults);
+                                DBHelper.UpdateAccountQuota(grpTypeResHeader.rquota, TokenItem.LoginName);
                                 // If fetching the group details fails, that campaign's groups are
                                 // left unsaved. Their IDs are still added below, so their keywords
                                 // are still requested.
@@ -252,6 +253,7 @@ namespace TelteTor.Business
                         if (planIDs.Length != 0)
                         {
                             CpcService.ResHeader grpCpcResHeader = keyWordString.getCpcByCpcGrpId(header, planIDs, 0, out grpCpcResults);
+                            DBHelper.UpdateAccountQuota(grpCpcResHeader.rquota, TokenItem.LoginName);
                             if (grpCpcResHeader.desc == SUCCESS_STRING)
                             {
                                 keyWordTypeList.Add(grpCpcResults);

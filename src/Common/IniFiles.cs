@@ -20,14 +20,18 @@ namespace Common
         }
 
         /// <summary>
-        /// One row per section, one column per key found in any section; a missing file gives a
-        /// table without rows.
+        /// One row per section that has keys, one column per key found in any section; a missing
+        /// file gives a table without rows.
         /// </summary>
         public DataTable GetAllIniInfo()
         {
             DataTable dt = new DataTable("IniInfo");
             foreach (KeyValuePair<string, List<KeyValuePair<string, string>>> section in Read(path))
             {
+                if (section.Value.Count == 0)
+                {
+                    continue;
+                }
                 DataRow row = dt.NewRow();
                 foreach (KeyValuePair<string, string> pair in section.Value)
                 {

@@ -4,7 +4,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using TelteTor.SystemSetting;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Web.UI;
 using System.Windows.Forms;
 
 namespace TelteTor.UserControl

@@ -163,7 +163,7 @@ namespace TelteTor.Business.Http
             return HttpStatusCode.OK;
         }
         /// <summary>
-        /// logItem must be set before this runs. Its password is rewritten in place.
+        /// logItem must be set before this runs. Its password is escaped for the form body only.
         /// </summary>
         public Object GetLoginCookie(object obj)
         {
@@ -174,8 +174,10 @@ namespace TelteTor.Business.Http
             // '%' must be escaped before '+' and '&'. Otherwise the '%' in the inserted "%2B" and
             // "%26" would become "%252B" and "%2526". Example: "a+b%" becomes "a%2Bb%25".
             // UrlPathEncode in quoteParas leaves these three characters as they are, so without
-            // this step they would split or change the form body. The escaped form stays in
-            // logItem.LoginPwd, and that form is what InitDatabaseDataHttp stores.
+            // this step they would split or change the form body. The escaped form is only for
+            // the body: the password as typed is put back below, for InitDatabaseDataHttp to store
+            // and for the next login (or re-login) to escape once again.
+            string typedPwd = logItem.LoginPwd;
             if (logItem.LoginPwd.Contains("%"))
             {
                 string sTemp = "";
@@ -250,6 +252,7 @@ namespace TelteTor.Business.Http
             keys.Add("execution", "e1s1");
             //生成FormPostData
             string postData = quoteParas(keys);
+            logItem.LoginPwd = typedPwd;
             #endregion
             #region 使用服务器时间生成时间戳
             DateTime dtserver = System.Convert.ToDateTime(m_dateServer).ToUniversalTime();
