@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -155,16 +156,34 @@ namespace TelteTor.Tests
             Click(Get<BarButtonItem>(main, "btnSaveconfig"));
         }
 
+        /// <summary>Chooses the item of the popup menu that a right-click has just opened.</summary>
+        private static void Choose(PopupMenu popup, string item)
+        {
+            ContextMenuStrip menu = Get<ContextMenuStrip>(popup, "menu");
+            ToolStripItem choice = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == item && i.Available);
+            menu.Close();
+            choice.PerformClick();
+        }
+
         /// <summary>Right-clicks the task in the task list and chooses the item of its menu.</summary>
         private void TaskMenu(string task, string item)
         {
             NavBarControl nav = Get<NavBarControl>(main, "navBarControl1");
             int y = Enumerable.Range(0, nav.Height).First(at => nav.CalcHitInfo(new Point(20, at)).InLink && nav.CalcHitInfo(new Point(20, at)).Link.Caption == task);
             Call(nav, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 20, y, 0));
-            ContextMenuStrip menu = Get<ContextMenuStrip>(Get<PopupMenu>(main, "popupMenuRightclick"), "menu");
-            ToolStripItem choice = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == item && i.Available);
-            menu.Close();
-            choice.PerformClick();
+            Choose(Get<PopupMenu>(main, "popupMenuRightclick"), item);
+        }
+
+        /// <summary>Right-clicks the keyword's row in the task grid and chooses the item of its menu.</summary>
+        private void RowMenu(GridView view, string word, string item)
+        {
+            Control grid = view.GridControl;
+            int y = Enumerable.Range(0, grid.Height).First(at => view.CalcHitInfo(new Point(60, at)).InRowCell && Cell(view, view.CalcHitInfo(new Point(60, at)).RowHandle, "Words") == word);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Right, 1, 60, y, 0);
+            Call(grid, "OnMouseDown", click);
+            Call(grid, "OnMouseUp", click);
+            Call(grid, "OnMouseClick", click);
+            Choose(Get<PopupMenu>(Get<UCGrid>(main, "ucGrid1"), "popupMenu1"), item);
         }
 
         /// <summary>The rows of the task-progress grid.</summary>
@@ -185,6 +204,23 @@ namespace TelteTor.Tests
             Assert.True(WaitUntil(() => Status(task) == status, timeoutMs), task + ": " + Status(task));
         }
 
+        private long StandInId(string word)
+        {
+            return standIns.Sogou.Store.GetKeywordsByWord(word).Single().CpcId;
+        }
+
+        /// <summary>The keyword's price in the task's table of the account's database (the first new task's).</summary>
+        private static double TaskTablePrice(string word)
+        {
+            object price = TelteTor.DataAccess.SQLiteHelper.ExecuteScalar(TelteTor.Helper.CommonHelper.GetDefaultConnString(), "select Price from SG_MyFile_2 where Words = '" + word + "'", CommandType.Text);
+            return Math.Round(Convert.ToDouble(price), 2);
+        }
+
+        private static string Cell(GridView view, int row, string column)
+        {
+            return view.GetRowCellValue(row, column).ToString();
+        }
+
         private static string Cell(GridView view, string word, string column)
         {
             for (int i = 0; i < view.RowCount; i++)
@@ -202,10 +238,8 @@ namespace TelteTor.Tests
         public void ViewRankOfOneKeywordFromTheTaskGridsMenu()
         {
             GridView view = NewTask("查一个排名", "鲜花", "鲜花", "鲜花快递");
-            UCGrid grid = Get<UCGrid>(main, "ucGrid1");
-            Assert.Same(view, grid.MainView);
-            Select(view, "鲜花");
-            Click(Get<BarButtonItem>(grid, "barButtonViewRank"));
+            view.ClearSelection();
+            RowMenu(view, "鲜花", "查看当前排名");
 
             Assert.True(WaitUntil(() => Cell(view, "鲜花", "Rank") != ""));
             Assert.Equal(RankOnPage("鲜花"), Cell(view, "鲜花", "Rank"));
@@ -260,6 +294,8 @@ namespace TelteTor.Tests
             Assert.Equal(Price(90000101), double.Parse(Cell(view, "鲜花", "CurrentPrice")), 2);
             Assert.Equal(Price(90000102), double.Parse(Cell(view, "鲜花快递", "CurrentPrice")), 2);
             Assert.Equal(Price(90000103), double.Parse(Cell(view, "鲜花店", "CurrentPrice")), 2);
+            // The final prices are kept in the task's table, which the task shows when opened again.
+            Assert.True(WaitUntil(() => words.All(w => TaskTablePrice(w) == Price(StandInId(w))), 10000));
         }
 
         /// <summary>
@@ -270,7 +306,7 @@ namespace TelteTor.Tests
         [Fact]
         public void PauseHoldsTheTaskContinueGoesOnAndStopRestoresTheOriginalPrices()
         {
-            NewTask("暂停", "鲜花", "鲜花", "鲜花店");
+            GridView view = NewTask("暂停", "鲜花", "鲜花", "鲜花店");
             Settings("eitemLeft", "第一", "eitemLeftLprice", "3.0", "eitemLeftExceed", "设为限价内最优排名");
             TaskMenu("暂停", "开始任务");
             Assert.True(WaitUntil(() => PricesSet(90000101).Count == 1 && PricesSet(90000103).Count == 1));
@@ -285,8 +321,10 @@ namespace TelteTor.Tests
 
             TaskMenu("暂停", "继续任务");
             Assert.Equal("进行中", Status("暂停"));
-            Assert.True(WaitUntil(() => PricesSet(90000101).Count == 2));
+            // The next round: 鲜花 climbs on, 鲜花店 (rank 1 at 1.7) settles.
+            Assert.True(WaitUntil(() => PricesSet(90000101).Count == 2 && Cell(view, "鲜花店", "Rank") != ""));
             double settled = Price(90000103);
+            Assert.True(settled > 1.5);
 
             TaskMenu("暂停", "停止任务");
             Assert.Equal("被终止", Status("暂停"));
@@ -344,7 +382,9 @@ namespace TelteTor.Tests
         {
             GridView view = NewTask("定时", "鲜花", "鲜花快递");
             Settings("eitemLeft", "第一", "eitemVitrualValue1", "5");
+            // The times are kept to the second.
             DateTime begin = DateTime.Now.AddSeconds(4);
+            begin = begin.AddTicks(-(begin.Ticks % TimeSpan.TicksPerSecond));
             WhenShown<TaskTimeSet>(dialog =>
             {
                 Get<CheckEdit>(dialog, "chkIsTiming").Checked = true;
@@ -356,17 +396,69 @@ namespace TelteTor.Tests
                 Get<SimpleButton>(dialog, "btnSure").PerformClick();
             });
             Click(Get<BarButtonItem>(Get<UCGrid>(main, "ucGrid1"), "barAutoPriceTimer"));
-            Console.WriteLine("DBG timer used " + Get<UCGrid>(main, "ucGrid1").IsTimerUserd("定时") + " now " + DateTime.Now.ToString("HH:mm:ss.fff") + " begin " + begin.ToString("HH:mm:ss.fff"));
             TaskMenu("定时", "开始任务");
-            Console.WriteLine("DBG after start " + Status("定时") + " used " + Get<UCGrid>(main, "ucGrid1").IsTimerUserd("定时"));
             Assert.Null(Status("定时"));
 
             WaitForStatus("定时", "已完成", 30000);
-            Console.WriteLine("DBG done " + Status("定时", "BeginTime") + " now " + DateTime.Now.ToString("HH:mm:ss.fff"));
-            Assert.True(DateTime.Parse(Status("定时", "BeginTime")) >= begin.AddMilliseconds(-begin.Millisecond));
+            Assert.True(DateTime.Parse(Status("定时", "BeginTime")) >= begin, Status("定时", "BeginTime"));
             Assert.Equal("左侧排名第1", Cell(view, "鲜花快递", "Rank"));
             Assert.Equal("1.8", Cell(view, "鲜花快递", "CurrentPrice"));
             WaitUntil(() => DateTime.Now > begin.AddSeconds(4) && PoolControler.CheckTask("定时") != 1, 30000);
+        }
+
+        /// <summary>
+        /// 跳过排名: 大于等于 leaves every keyword at or above its target alone; the finished task
+        /// then runs again with 等于, where only the keyword exactly at its target is skipped.
+        /// </summary>
+        [Fact]
+        public void KeywordsAtTheirTargetAreSkippedAsSetAndAFinishedTaskRunsAgain()
+        {
+            GridView view = NewTask("跳过", "鲜花", "鲜花快递", "鲜花店");
+            Settings("eitemLeft", "第二", "eitemLeftLprice", "2.0", "eitemSkipSort", "大于等于");
+            TaskMenu("跳过", "开始任务");
+            WaitForStatus("跳过", "已完成");
+            Assert.Equal("左侧排名第1", Cell(view, "鲜花快递", "Rank"));
+            Assert.Equal("左侧排名第2", Cell(view, "鲜花店", "Rank"));
+            Assert.Empty(Changes());
+            Assert.Equal(2, Regex.Matches(Get<MemoEdit>(main, "memoEdit1").Text, "跳过调价").Count);
+
+            Settings("eitemLeft", "第一", "eitemSkipSort", "等于");
+            TaskMenu("跳过", "开始任务");
+            Assert.True(WaitUntil(() => Status("跳过") == "进行中"));
+            WaitForStatus("跳过", "已完成");
+            Assert.Empty(PricesSet(90000102));
+            Assert.Equal(new List<double> { 1.7 }, PricesSet(90000103));
+            Assert.Equal("左侧排名第1", Cell(view, "鲜花店", "Rank"));
+            Assert.Equal("100%", Status("跳过", "Progress"));
+        }
+
+        /// <summary>
+        /// The rank read from the result page: the account's ad is found by any of its domains
+        /// (case and spaces aside) and counted on its side, the first right-hand ad has no ad
+        /// before it, and an ad not on the page, or no domain to look for, reads 没有排名.
+        /// </summary>
+        [Fact]
+        public void RankIsReadOnItsSideByAnyOfTheAccountsDomains()
+        {
+            TelteTor.Helper.CommonHelper.loginItem = new TelteTor.Login.LoginItem { LoginName = "demo@example.com", IsXML = true };
+            SogouRankingInterface ranking = new SogouRankingInterface(TelteTor.Helper.CommonHelper.loginItem);
+            string pre = null, next = null;
+            const string domains = "www.other-site.example, WWW.Flowers-Demo.example";
+
+            Assert.Equal("左侧排名第2", ranking.GetCurrentRanking(domains, "鲜花", ref pre, ref next));
+            Assert.Equal("www.huali-demo.example", pre);
+            Assert.Equal("www.aishang-flower.example", next);
+
+            standIns.Sogou.Store.SetKeywordPrice(90000101, 0.5);
+            Assert.Equal(RankOnPage("鲜花"), ranking.GetCurrentRanking(domains, "鲜花", ref pre, ref next));
+            Assert.Equal("右侧排名第1", RankOnPage("鲜花"));
+            Assert.Equal("", pre);
+            Assert.Equal("", next);
+
+            Assert.Equal("没有排名", ranking.GetCurrentRanking("www.other-site.example", "鲜花", ref pre, ref next));
+            Assert.Equal("没有排名", ranking.GetCurrentRanking("", "鲜花", ref pre, ref next));
+            // The group of 婚礼鲜花 is paused, so its ad is not shown.
+            Assert.Equal("没有排名", ranking.GetCurrentRanking(domains, "婚礼鲜花", ref pre, ref next));
         }
     }
 }

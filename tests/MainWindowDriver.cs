@@ -27,5 +27,25 @@ namespace TelteTor.Tests
             }
             return main;
         }
+
+        /// <summary>
+        /// Ends the window's thread pools (some 90 threads each, which the window leaves running:
+        /// in the program the process ends with it) and disposes the window.
+        /// </summary>
+        public static void Dispose(IxtaLinMain main)
+        {
+            foreach (string pool in new[] { "mainPool", "rankPool", "pricePool" })
+            {
+                SmartThreadPool.SmartThreadPool threads = Get<SmartThreadPool.SmartThreadPool>(main, pool);
+                if (threads != null)
+                {
+                    threads.Shutdown();
+                }
+            }
+            if (!main.IsDisposed)
+            {
+                main.Dispose();
+            }
+        }
     }
 }

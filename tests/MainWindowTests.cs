@@ -39,9 +39,9 @@ namespace TelteTor.Tests
 
         public void Dispose()
         {
-            if (main != null && !main.IsDisposed)
+            if (main != null)
             {
-                main.Dispose();
+                MainWindowDriver.Dispose(main);
             }
             File.Delete(iniPath);
         }
@@ -75,12 +75,6 @@ namespace TelteTor.Tests
         private static void Tick(TreeList tree, TreeListNode node)
         {
             Call(tree, "ToggleCheck", node);
-        }
-
-        private List<string> StandInWords(Func<SogouPlan, bool> plans, bool shownOnly = false)
-        {
-            return standIns.Sogou.Store.Data.Account.Plans.Where(plans).SelectMany(p => p.Groups).SelectMany(g => g.Keywords)
-                .Where(k => !shownOnly || k.IsShow == 1).Select(k => k.Cpc).OrderBy(w => w).ToList();
         }
 
         private static UCGridSougou KeywordGrid(IxtaLinMain form)
@@ -270,6 +264,11 @@ namespace TelteTor.Tests
             TickAndWait(main, group, new List<string>());
         }
 
+        private static List<object> Items(IxtaLinMain form, string item)
+        {
+            return Get<List<object>>(((RepositoryItemComboBox)Get<BarEditItem>(form, item).Edit).Items, "items");
+        }
+
         private static object Editor(IxtaLinMain form, string item)
         {
             return Get<BarEditItem>(form, item).EditValue;
@@ -314,7 +313,7 @@ namespace TelteTor.Tests
             Open();
             TickAndWait(main, "鲜花速递", PlanWords("鲜花速递"));
             TickAndWait(main, "生日鲜花", PlanWords("鲜花速递").Concat(GroupWords("生日鲜花")).OrderBy(w => w).ToList());
-            // Unticking the plan leaves the group ticked elsewhere.
+            // Unticking the plan takes only its own keywords away.
             TickAndWait(main, "鲜花速递", GroupWords("生日鲜花"));
         }
 
@@ -370,7 +369,7 @@ namespace TelteTor.Tests
         {
             Open();
             NewTask("春季", "鲜花");
-            main.Dispose();
+            MainWindowDriver.Dispose(main);
 
             // At the next start the task is listed, and a click opens its tab.
             Open();
@@ -459,13 +458,13 @@ namespace TelteTor.Tests
         {
             Open();
             // API mode reads the local result page only: no other region, both devices.
-            Assert.Equal(new object[] { "启用" }, Get<List<object>>(((RepositoryItemComboBox)Get<BarEditItem>(main, "eitemLocalMode").Edit).Items, "items"));
-            Assert.Equal(new object[] { "当前地域" }, Get<List<object>>(((RepositoryItemComboBox)Get<BarEditItem>(main, "eitemArea").Edit).Items, "items"));
-            Assert.Equal(new object[] { "计算机", "移动设备" }, Get<List<object>>(((RepositoryItemComboBox)Get<BarEditItem>(main, "eitemProEqui").Edit).Items, "items"));
+            Assert.Equal(new object[] { "启用" }, Items(main, "eitemLocalMode"));
+            Assert.Equal(new object[] { "当前地域" }, Items(main, "eitemArea"));
+            Assert.Equal(new object[] { "计算机", "移动设备" }, Items(main, "eitemProEqui"));
             NewTask("春季", "鲜花");
             SetEditors(main, "eitemProEqui", "移动设备");
             Click(Get<BarItem>(main, "btnSaveconfig"));
-            main.Dispose();
+            MainWindowDriver.Dispose(main);
 
             Open();
             OpenTask(main, "春季");
@@ -474,6 +473,30 @@ namespace TelteTor.Tests
             Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(new object[] { "移动设备", "当前区域" }, new[] { r["PromotEquipment"], r["PromotArea"] }));
             TelteTor.Entity.AdliveInfo adlive = (TelteTor.Entity.AdliveInfo)Call(main, "GetAdliveInfo");
             Assert.True(adlive.IsMobile && adlive.IsLocalMode);
+        }
+
+        [Fact]
+        public void InWebModeTheRegionAndDeviceChosenGoIntoTheOpenTask()
+        {
+            main = MainWindowDriver.OpenBehindLicenceCheck(() => standIns.Sogou.Web.Login.LastCaptcha);
+            NewTask("春季", "鲜花");
+            Assert.Equal(new object[] { "启用", "禁用" }, Items(main, "eitemLocalMode"));
+            SetEditors(main, "eitemLocalMode", "禁用");
+            Assert.Equal(32, Items(main, "eitemArea").Count);
+            Assert.Equal(new object[] { "北京", "计算机" }, new[] { Editor(main, "eitemArea"), Editor(main, "eitemProEqui") });
+            Assert.Equal(new object[] { "计算机", "移动设备" }, Items(main, "eitemProEqui"));
+
+            SetEditors(main, "eitemArea", "江苏", "eitemProEqui", "移动设备");
+            DataTable rows = (DataTable)TaskGrid(main).MainGrid.DataSource;
+            Assert.Equal(GroupWords("鲜花", true), Words(rows));
+            Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(new object[] { "移动设备", "江苏" }, new[] { r["PromotEquipment"], r["PromotArea"] }));
+            TelteTor.Entity.AdliveInfo adlive = (TelteTor.Entity.AdliveInfo)Call(main, "GetAdliveInfo");
+            Assert.Equal(new object[] { false, true, "江苏", "203.0.113.18" }, new object[] { adlive.IsLocalMode, adlive.IsMobile, adlive.Province, adlive.IP });
+
+            // Local mode again: the current region and the computer only.
+            SetEditors(main, "eitemLocalMode", "启用");
+            Assert.Equal(new object[] { "当前地域" }, Items(main, "eitemArea"));
+            Assert.Equal(new object[] { "计算机" }, Items(main, "eitemProEqui"));
         }
 
         [Fact]
@@ -613,7 +636,7 @@ namespace TelteTor.Tests
             AnswerCloseSettings(false, true);
             main.Close();
             Assert.False(main.Visible);
-            main.Dispose();
+            MainWindowDriver.Dispose(main);
 
             Open();
             int asked = 0;

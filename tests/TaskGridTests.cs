@@ -25,6 +25,7 @@ namespace TelteTor.Tests
     {
         private readonly StandIns standIns;
         private IxtaLinMain main;
+        private Action cleanUp;
 
         public TaskGridTests(StandIns standIns)
         {
@@ -35,6 +36,7 @@ namespace TelteTor.Tests
         public void Dispose()
         {
             if (main != null && !main.IsDisposed) main.Dispose();
+            if (cleanUp != null) cleanUp();
         }
 
         #region steps (after MainWindowTests)
@@ -152,6 +154,53 @@ namespace TelteTor.Tests
         {
             return Directory.GetFiles(Path.Combine(Application.StartupPath, "Account"), name, SearchOption.AllDirectories).FirstOrDefault();
         }
+        /// <summary>Clicks the task's link in the task list and waits until its tab is loaded.</summary>
+        private static void OpenTask(IxtaLinMain form, string task)
+        {
+            DevExpress.XtraNavBar.NavBarGroup group = Get<DevExpress.XtraNavBar.NavBarGroup>(form, "navBarGroup2");
+            DevExpress.XtraNavBar.NavBarItemLink link = group.ItemLinks.Cast<DevExpress.XtraNavBar.NavBarItemLink>().First(l => l.Caption == task);
+            group.SelectedLink = link;
+            Call(link.Item, "RaiseLinkClicked", link);
+            Assert.True(WaitUntil(() => TaskGrid(form).xtraTabControl1.SelectedTabPage.Text == task && Get<int>(form, "iLoadtabCount") == 0));
+        }
+
+        private static void SelectRows(GridView view, params int[] rows)
+        {
+            view.ClearSelection();
+            foreach (int row in rows) view.SelectRow(row);
+        }
+
+        private Stubs.Sogou.SogouKeyword StandInKeyword(long id)
+        {
+            return standIns.Sogou.Store.GetKeywords().First(k => k.CpcId == id);
+        }
+        /// <summary>Types the path into the next file dialog (Mono's) that shows and presses its Save or Open button.</summary>
+        private static bool fileDialogAnswered;
+
+        private static void AnswerFileDialog(string path)
+        {
+            fileDialogAnswered = false;
+            bool done = false;
+            System.Windows.Forms.Timer timer = null;
+            timer = Watch("DialogForm", form =>
+            {
+                if (done) return;
+                FileDialog dialog = null;
+                for (Type type = form.GetType(); type != null && dialog == null; type = type.BaseType)
+                {
+                    dialog = type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                        .Select(f => f.GetValue(form)).OfType<FileDialog>().FirstOrDefault();
+                }
+                if (dialog == null) return;
+                done = true;
+                timer.Dispose();
+                fileDialogAnswered = true;
+                // The fields are FileDialog's own, private to it.
+                System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+            });
+        }
         #endregion
 
         [Fact]
@@ -267,6 +316,181 @@ namespace TelteTor.Tests
             string file = AccountFile("SelectColumn" + index + ".xml");
             Assert.NotNull(file);
             Assert.Contains(hidden, File.ReadAllText(file));
+        }
+            [Fact]
+        public void KeywordsAreImportedFromATextFile()
+        {
+            main = MainWindowDriver.OpenBehindLicenceCheck();
+            int index = NewTask("春季", "鲜花");
+            List<string> roses = GroupWords("玫瑰", true);
+            string path = Path.Combine(Path.GetTempPath(), "teltetor-import.txt");
+            File.WriteAllLines(path, roses, System.Text.Encoding.GetEncoding("GB2312"));
+            List<string> messages = new List<string>();
+            bool answered = false;
+            WhenShown<IxtaLinExcelImport>(dialog =>
+            {
+                Get<TextEdit>(dialog, "txtFilePath").Text = path;
+                TreeList tree = Get<TreeList>(dialog, "treeList");
+                TreeListNode group = tree.Nodes[0].Nodes.Cast<TreeListNode>().SelectMany(p => p.Nodes.Cast<TreeListNode>()).First(g => g.GetValue(0).ToString() == "玫瑰");
+                Call(tree, "ToggleCheck", group);
+                answered = true;
+                using (Watch("MessageBoxForm", box => { messages.Add(Get<string>(box, "msgbox_text")); box.DialogResult = DialogResult.OK; }))
+                {
+                    Get<SimpleButton>(dialog, "btnImport").PerformClick();
+                }
+            });
+            Click(Get<BarItem>(TaskGrid(main), "btnItem_Import"));
+
+            Assert.True(answered);
+            Assert.Equal(new[] { "成功导入" + roses.Count + "个关键词" }, messages);
+            List<string> all = GroupWords("鲜花", true).Concat(roses).OrderBy(w => w).ToList();
+            Assert.Equal(all, Words(Query("select Words from SG_MYFILE_" + index)));
+            Assert.True(WaitUntil(() => TaskWords(main, "春季").SequenceEqual(all), 10000), string.Join(",", TaskWords(main, "春季")));
+        }
+            [Fact]
+        public void ChangingTheMatchModeOfSelectedKeywords()
+        {
+            main = MainWindowDriver.OpenBehindLicenceCheck();
+            NewTask("春季", "鲜花");
+            GridView view = TaskGrid(main).MainView;
+            SelectRows(view, 0);
+            long id = Convert.ToInt64(view.GetDataRow(0)["WordsID"]);
+            WhenShown<ChangeMode>(dialog =>
+            {
+                Get<ComboBoxEdit>(dialog, "cmbMode").SelectedIndex = 2;
+                Get<SimpleButton>(dialog, "btnOK").PerformClick();
+            });
+            Click(Get<BarItem>(TaskGrid(main), "barUpdateChkKWsMode"));
+
+            Assert.Equal(0, StandInKeyword(id).MatchType);
+            Assert.Equal("精确", view.GetDataRow(0)["MatchMode"].ToString());
+        }
+
+        [Fact]
+        public void PausingSelectedKeywords()
+        {
+            main = MainWindowDriver.OpenBehindLicenceCheck();
+            NewTask("春季", "鲜花");
+            GridView view = TaskGrid(main).MainView;
+            SelectRows(view, 0);
+            long id = Convert.ToInt64(view.GetDataRow(0)["WordsID"]);
+            WhenShown<ChangeStatus>(dialog =>
+            {
+                Get<ComboBoxEdit>(dialog, "cmbStatus").SelectedIndex = 1;
+                Get<SimpleButton>(dialog, "btnOK").PerformClick();
+            });
+            Click(Get<BarItem>(TaskGrid(main), "barStartKWs"));
+
+            Assert.True(StandInKeyword(id).Pause);
+            Assert.Equal("暂停", view.GetDataRow(0)["StatusName"].ToString());
+        }
+
+        [Fact]
+        public void RaisingTheInitialBidOfSelectedKeywordsByARatio()
+        {
+            main = MainWindowDriver.OpenBehindLicenceCheck();
+            int index = NewTask("春季", "鲜花");
+            GridView view = TaskGrid(main).MainView;
+            SelectRows(view, 0);
+            long id = Convert.ToInt64(view.GetDataRow(0)["WordsID"]);
+            double before = standIns.Sogou.Store.GetKeywordPrice(id);
+            WhenShown<InitialPrice>(dialog =>
+            {
+                Get<TextEdit>(dialog, "txtProportion").Text = "0.2";
+                Get<SimpleButton>(dialog, "btnSure").PerformClick();
+            });
+            Click(Get<BarItem>(TaskGrid(main), "barInitialPrice1"));
+
+            double after = Math.Round(before * 1.2, 2);
+            Assert.Equal(after, standIns.Sogou.Store.GetKeywordPrice(id), 2);
+            Assert.Equal(after, Convert.ToDouble(Query("select Price from SG_MYFILE_" + index + " where WordsID = " + id).Rows[0][0]), 2);
+            Assert.Equal(after, Convert.ToDouble(view.GetDataRow(0)["Price"]), 2);
+        }
+
+        [Fact]
+        public void SearchingTheAccountsKeywordsIntoTheTask()
+        {
+            main = MainWindowDriver.OpenBehindLicenceCheck();
+            int index = NewTask("春季", "鲜花");
+            List<string> found = null;
+            WhenShown<IxtaLinSearch>(dialog =>
+            {
+                Get<TextEdit>(dialog, "txtKeyword").Text = "玫瑰";
+                Get<SimpleButton>(dialog, "btnSearch").PerformClick();
+                found = Words(Get<GridControl>(dialog, "gridControlResult").DataSource as DataTable);
+                Get<SimpleButton>(dialog, "btnOK").PerformClick();
+            });
+            Click(Get<BarItem>(TaskGrid(main), "bSearch"));
+
+            Assert.NotEmpty(found);
+            Assert.All(found, w => Assert.Contains("玫瑰", w));
+            List<string> all = GroupWords("鲜花", true).Union(found).OrderBy(w => w).ToList();
+            Assert.Equal(all, Words(Query("select Words from SG_MYFILE_" + index)));
+            Assert.True(WaitUntil(() => TaskWords(main, "春季").SequenceEqual(all), 10000), string.Join(",", TaskWords(main, "春季")));
+        }
+
+        [Fact]
+        public void KeywordsCopiedFromOneTaskArePastedIntoAnother()
+        {
+            main = MainWindowDriver.OpenBehindLicenceCheck();
+            int spring = NewTask("春季", "鲜花");
+            NewTask("夏季", "玫瑰");
+            OpenTask(main, "夏季");
+            GridView view = TaskGrid(main).MainView;
+            SelectRows(view, Enumerable.Range(0, view.RowCount).ToArray());
+            Click(Get<BarItem>(TaskGrid(main), "btnCopy"));
+            OpenTask(main, "春季");
+            Click(Get<BarItem>(TaskGrid(main), "btnPast"));
+
+            List<string> all = GroupWords("鲜花", true).Concat(GroupWords("玫瑰", true)).OrderBy(w => w).ToList();
+            Assert.True(WaitUntil(() => TaskWords(main, "春季").SequenceEqual(all), 10000), string.Join(",", TaskWords(main, "春季")));
+            Assert.Equal(all, Words(Query("select Words from SG_MYFILE_" + spring)));
+            Assert.Equal(GroupWords("玫瑰", true), TaskWords(main, "夏季"));
+        }
+            [Fact]
+        public void ExportingAllKeywordsWritesTheFile()
+        {
+            main = MainWindowDriver.OpenBehindLicenceCheck();
+            NewTask("春季", "鲜花");
+            string path = Path.Combine(Path.GetTempPath(), "teltetor-export-" + Guid.NewGuid().ToString("N") + ".xls");
+            AnswerFileDialog(path);
+            Click(Get<BarItem>(TaskGrid(main), "btnItem_Excel"));
+
+            Assert.True(fileDialogAnswered);
+            Assert.True(File.Exists(path));
+            string text = File.ReadAllText(path);
+            Assert.All(GroupWords("鲜花", true), w => Assert.Contains(">" + w + "<", text));
+            File.Delete(path);
+        }
+            [Fact]
+        public void RemovingDuplicatesKeepsTheHigherBid()
+        {
+            // The account gets a second keyword of the same word in another group, at a higher bid.
+            Stubs.Sogou.SogouKeyword original = standIns.Sogou.Store.GetKeywords().First(k => k.CpcGrpId == 4200101 && k.IsShow == 1);
+            Stubs.Sogou.SogouGroup roses = standIns.Sogou.Store.Data.Account.Plans.SelectMany(p => p.Groups).First(g => g.Name == "玫瑰");
+            Stubs.Sogou.SogouKeyword twin = original.Clone();
+            twin.CpcId = 99000001;
+            twin.CpcGrpId = roses.CpcGrpId;
+            twin.Price = original.Price + 1;
+            lock (standIns.Sogou.Store.SyncRoot) roses.Keywords.Add(twin);
+            cleanUp = () => { lock (standIns.Sogou.Store.SyncRoot) roses.Keywords.Remove(twin); };
+
+            main = MainWindowDriver.OpenBehindLicenceCheck();
+            int index = NewTask("春季", "鲜花");
+            WhenShown<IxtaLinSearch>(dialog =>
+            {
+                Get<TextEdit>(dialog, "txtKeyword").Text = original.Cpc;
+                Get<ComboBoxEdit>(dialog, "cmbMatchType").Text = "全字匹配";
+                Get<SimpleButton>(dialog, "btnSearch").PerformClick();
+                Get<SimpleButton>(dialog, "btnOK").PerformClick();
+            });
+            Click(Get<BarItem>(TaskGrid(main), "bSearch"));
+            Func<List<string>> ids = () => Query("select WordsID from SG_MYFILE_" + index + " where Words = '" + original.Cpc + "'").Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(i => i).ToList();
+            Assert.Equal(new[] { original.CpcId.ToString(), twin.CpcId.ToString() }, ids());
+
+            ClickConfirmed(TaskGrid(main), "btnBar_RemoveByHigh");
+            Assert.Equal(new[] { twin.CpcId.ToString() }, ids());
+            Assert.True(WaitUntil(() => TaskWords(main, "春季").SequenceEqual(GroupWords("鲜花", true)), 10000), string.Join(",", TaskWords(main, "春季")));
         }
     }
 }

@@ -71,7 +71,8 @@ namespace TelteTor.Tests
 
         /// <summary>
         /// Ticks the group in the tree, selects the keywords in the keyword grid and adds them to
-        /// the default task (添加到任务列表, 添加); returns the task's grid once it shows them.
+        /// the default task (添加到任务列表, 是否添加未展现关键词, 添加); returns the task's grid once it
+        /// shows them.
         /// </summary>
         private GridView AddToDefaultTask(long group, params long[] ids)
         {
@@ -89,7 +90,11 @@ namespace TelteTor.Tests
                     keywords.SelectRow(i);
                 }
             }
-            WhenShown<NewMyfile>(dialog => Get<SimpleButton>(dialog, "btnAdd").PerformClick());
+            WhenShown<NewMyfile>(dialog =>
+            {
+                Get<CheckEdit>(dialog, "chkIsInsertStopWord").Checked = true;
+                Get<SimpleButton>(dialog, "btnAdd").PerformClick();
+            });
             Click(Get<UCGridSougou>(main, "ucGridSougou").barButtonItem5);
             GridView view = Get<UCGrid>(main, "ucGrid1").MainView;
             Assert.True(WaitUntil(() => view.RowCount == ids.Length && NewMyfile.bFistload), "task " + view.RowCount + " " + NewMyfile.bFistload);
@@ -108,9 +113,7 @@ namespace TelteTor.Tests
                 Get<SimpleButton>(dialog, "btnOK").PerformClick();
             });
             Click(Get<BarButtonItem>(Get<UCGrid>(main, "ucGrid1"), "barUpdateChkKWsPrice"));
-            bool closed = WaitUntil(() => result != DialogResult.None);
-            if (!closed) { System.Diagnostics.Process.Start("import", "-window root /tmp/web.png").WaitForExit(); }
-            Assert.True(closed, "ChangePrice " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)));
+            Assert.True(WaitUntil(() => result != DialogResult.None), "修改出价");
             return result;
         }
 
@@ -159,8 +162,12 @@ namespace TelteTor.Tests
             }
         }
 
+        /// <summary>
+        /// A wrong captcha shows the failure and a new captcha of the same login session, with
+        /// which the next try logs in.
+        /// </summary>
         [Fact]
-        public void WrongCaptchaShowsTheFailureAndANewCaptcha()
+        public void WrongCaptchaShowsTheFailureAndTheNextTryLogsIn()
         {
             IxtaLinLogin form = LoginTests.OpenLogin();
             try
@@ -172,6 +179,10 @@ namespace TelteTor.Tests
                 LabelControl message = Get<LabelControl>(form, "labMessage");
                 Assert.True(WaitUntil(() => message.Text == "验证搜狗账号失败" && picture.Image != first), message.Text);
                 Assert.NotEqual(DialogResult.Yes, form.DialogResult);
+                Assert.False(DBHelper.HasLoginName("demo@example.com", CommonHelper.GetAccountConnString()));
+
+                LoginTests.PassLicenceCheck(form, "demo@example.com", "secret", "", Captcha());
+                Assert.True(WaitUntil(() => form.DialogResult == DialogResult.Yes), message.Text);
             }
             finally
             {
@@ -195,8 +206,9 @@ namespace TelteTor.Tests
                 LoginTests.PassLicenceCheck(form, "demo@example.com", "5%+1&x", "", Captcha());
                 Assert.True(WaitUntil(() => form.DialogResult == DialogResult.Yes), Get<LabelControl>(form, "labMessage").Text);
                 Assert.Equal("5%+1&x", form.LoginItem.LoginPwd);
-                DataTable saved = DBHelper.getAllUserLoginInfo("demo@example.com", CommonHelper.GetAccountConnString());
-                Assert.Equal("5%+1&x", saved.Rows[0]["LoginPwd"]);
+                form.Close();
+                form = LoginTests.OpenLogin();
+                Assert.Equal("5%+1&x", Get<TextEdit>(form, "txtPassword").Text);
             }
             finally
             {
@@ -262,7 +274,8 @@ namespace TelteTor.Tests
         public void TaskStartsPausesContinuesAndStops()
         {
             main = MainWindowDriver.OpenBehindLicenceCheck(Captcha);
-            AddToDefaultTask(4200101, 90000101);
+            // 网上订花 is not shown (搜索无效): it is not bid.
+            GridView task = AddToDefaultTask(4200101, 90000101, 90000104);
             // The task link as the user right-clicks it for the task menu (开始, 暂停, 继续, 终止).
             NavBarControl bar = Get<NavBarControl>(main, "navBarControl1");
             bar.ActiveGroup = Get<NavBarGroup>(main, "navBarGroup2");
@@ -273,6 +286,8 @@ namespace TelteTor.Tests
             Click(Get<BarButtonItem>(main, "btnRTaskStart"));
             Assert.True(WaitUntil(() => Changes(90000101) > 0));
             Assert.NotEqual(1.5, standIns.Sogou.Store.GetKeywordPrice(90000101));
+            Assert.Equal("关键词状态异常", Enumerable.Range(0, task.RowCount).Select(i => task.GetDataRow(i)).First(r => r["WordsID"].ToString() == "90000104")["Rank"]);
+            Assert.Equal(0, Changes(90000104));
 
             Click(Get<BarButtonItem>(main, "btnRTaskPause"));
             Assert.Equal(2, PoolControler.CheckTask(Task));

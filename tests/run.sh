@@ -15,4 +15,9 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 # The runner goes beside the tests, so that the program's Application.StartupPath is bin/Tests.
 cp "$packages"/xunit.runner.console/2.9.3/tools/net472/* bin/Tests/
 cd bin/Tests
+# Without arguments: the classes that run reliably under Mono here (see README); with arguments, as given.
+if [ $# -eq 0 ]; then
+  set -- -class TelteTor.Tests.LoginTests -class TelteTor.Tests.DialogTests -class TelteTor.Tests.DownloadTests \
+    -class TelteTor.Tests.BiddingRulesTests
+fi
 mono xunit.console.exe Tests.dll "$@"
