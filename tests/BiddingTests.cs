@@ -39,7 +39,7 @@ namespace TelteTor.Tests
         {
             this.standIns = standIns;
             standIns.ClearAccounts();
-            RestorePrices();
+            RestoreKeywords();
             changesBefore = standIns.Sogou.Store.GetChanges().Count;
         }
 
@@ -53,18 +53,33 @@ namespace TelteTor.Tests
                 {
                     Click(Get<BarButtonItem>(main, "btnTaskStop"));
                 }
-                main.Dispose();
+                // The tasks' timers (one per task, started with it) would tick on after the window.
+                foreach (TelteTor.Model.TaskTimeInfo timed in Get<UCGrid>(main, "ucGrid1").m_tasktimeinfolist.TasktimeIntoList)
+                {
+                    timed.CurrTimer.Dispose();
+                }
+                MainWindowDriver.Dispose(main);
             }
-            RestorePrices();
+            RestoreKeywords();
         }
 
         #region steps
-        /// <summary>Every keyword back at its price in the stand-in's data file.</summary>
-        private void RestorePrices()
+        /// <summary>
+        /// Every keyword back at its price and state (paused or not, shown or not) in the
+        /// stand-in's data file: the result pages go by both.
+        /// </summary>
+        private void RestoreKeywords()
         {
+            AccountStore store = standIns.Sogou.Store;
             foreach (SogouKeyword k in SogouData.Load(SogouServer.DefaultDataFile()).Account.Plans.SelectMany(p => p.Groups).SelectMany(g => g.Keywords))
             {
-                standIns.Sogou.Store.SetKeywordPrice(k.CpcId, k.Price);
+                lock (store.SyncRoot)
+                {
+                    SogouKeyword live = store.FindKeyword(k.CpcId);
+                    live.Price = k.Price;
+                    live.Pause = k.Pause;
+                    live.IsShow = k.IsShow;
+                }
             }
         }
 
@@ -184,6 +199,22 @@ namespace TelteTor.Tests
             Call(grid, "OnMouseUp", click);
             Call(grid, "OnMouseClick", click);
             Choose(Get<PopupMenu>(Get<UCGrid>(main, "ucGrid1"), "popupMenu1"), item);
+        }
+
+        /// <summary>Answers the message boxes that show until disposed, keeping their texts.</summary>
+        private static System.Windows.Forms.Timer AnswerMessageBoxes(List<string> texts)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                {
+                    texts.Add(Get<string>(box, "msgbox_text"));
+                    box.Close();
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         /// <summary>The rows of the task-progress grid.</summary>
@@ -333,6 +364,7 @@ namespace TelteTor.Tests
             Assert.Equal("左侧排名第1", RankOnPage("鲜花店"));
         }
 
+        /// <summary>Started from the ribbon (调价, every open task with the settings on screen).</summary>
         [Fact]
         public void BannedWordsOfTheTaskAreNotBid()
         {
@@ -346,7 +378,7 @@ namespace TelteTor.Tests
             Click(Get<BarButtonItem>(Get<UCGrid>(main, "ucGrid1"), "barNoWordSet"));
             // 左侧第二 is where 鲜花店 stands, so it settles in its first round.
             Settings("eitemLeft", "第二", "eitemVitrualValue1", "5");
-            TaskMenu("禁止词", "开始任务");
+            Click(Get<BarButtonItem>(main, "btnTaskAdjustPrice"));
 
             WaitForStatus("禁止词", "已完成");
             Assert.Equal("1", Status("禁止词", "WordCount"));
@@ -383,7 +415,7 @@ namespace TelteTor.Tests
             GridView view = NewTask("定时", "鲜花", "鲜花快递");
             Settings("eitemLeft", "第一", "eitemVitrualValue1", "5");
             // The times are kept to the second.
-            DateTime begin = DateTime.Now.AddSeconds(4);
+            DateTime begin = DateTime.Now.AddSeconds(5);
             begin = begin.AddTicks(-(begin.Ticks % TimeSpan.TicksPerSecond));
             WhenShown<TaskTimeSet>(dialog =>
             {
@@ -397,7 +429,9 @@ namespace TelteTor.Tests
             });
             Click(Get<BarButtonItem>(Get<UCGrid>(main, "ucGrid1"), "barAutoPriceTimer"));
             TaskMenu("定时", "开始任务");
+            WaitUntil(() => DateTime.Now > begin.AddSeconds(-1.5), 10000);
             Assert.Null(Status("定时"));
+            Assert.Equal(0, PoolControler.CheckTask("定时"));
 
             WaitForStatus("定时", "已完成", 30000);
             Assert.True(DateTime.Parse(Status("定时", "BeginTime")) >= begin, Status("定时", "BeginTime"));
@@ -459,6 +493,33 @@ namespace TelteTor.Tests
             Assert.Equal("没有排名", ranking.GetCurrentRanking("", "鲜花", ref pre, ref next));
             // The group of 婚礼鲜花 is paused, so its ad is not shown.
             Assert.Equal("没有排名", ranking.GetCurrentRanking(domains, "婚礼鲜花", ref pre, ref next));
+        }
+
+        /// <summary>
+        /// A start with a 虚高值 outside 0.1-5, or with a 最低限价 not under the limits, is refused
+        /// with a message and nothing is bid; the refused 虚高值 is cleared for the user.
+        /// </summary>
+        [Fact]
+        public void StartWithSettingsOutOfRangeIsRefused()
+        {
+            NewTask("设置有误", "鲜花", "鲜花店");
+            List<string> messages = new List<string>();
+            using (AnswerMessageBoxes(messages))
+            {
+                Settings("eitemVitrualValue1", "6");
+                TaskMenu("设置有误", "开始任务");
+                Assert.True(WaitUntil(() => messages.Count == 1));
+                Assert.Equal("", Get<BarEditItem>(main, "eitemVitrualValue1").EditValue);
+
+                Settings("eitemVitrualValue1", "0.5", "chLeastLimprice", "启用", "eitemLeastLimprice", "3", "eitemLeftLprice", "2.0");
+                TaskMenu("设置有误", "开始任务");
+                Assert.True(WaitUntil(() => messages.Count == 2));
+            }
+            Assert.Equal(new[] { "虚高容值范围为[0.1 - 5]，请重新设置！", "最低限价应大于 0 并小于出价。" }, messages);
+            WaitUntil(() => false, 1000);
+            Assert.Null(Status("设置有误"));
+            Assert.Equal(0, PoolControler.CheckTask("设置有误"));
+            Assert.Empty(Changes());
         }
     }
 }

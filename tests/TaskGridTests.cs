@@ -113,7 +113,8 @@ namespace TelteTor.Tests
             Click(KeywordGrid(main).barButtonItem5);
             List<string> words = GroupWords(group, true);
             Assert.True(WaitUntil(() => TaskWords(main, task) != null && TaskWords(main, task).SequenceEqual(words)
-                && Get<int>(main, "iLoadtabCount") == 0 && NewMyfile.bFistload));
+                && Get<int>(main, "iLoadtabCount") == 0 && NewMyfile.bFistload),
+                string.Join(",", TaskWords(main, task) ?? new List<string>()) + " loading " + Get<int>(main, "iLoadtabCount") + " " + NewMyfile.bFistload);
             TickAndWait(main, group, new List<string>());
             TaskGrid(main).xtraTabControl1.SelectedTabPage = Tab(main, task);
             Application.DoEvents();

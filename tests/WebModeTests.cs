@@ -41,7 +41,7 @@ namespace TelteTor.Tests
         {
             if (main != null)
             {
-                main.Dispose();
+                MainWindowDriver.Dispose(main);
             }
             foreach (SogouKeyword k in SogouData.Load(SogouServer.DefaultDataFile()).Account.Plans.SelectMany(p => p.Groups).SelectMany(g => g.Keywords))
             {
@@ -276,31 +276,36 @@ namespace TelteTor.Tests
             main = MainWindowDriver.OpenBehindLicenceCheck(Captcha);
             // 网上订花 is not shown (搜索无效): it is not bid.
             GridView task = AddToDefaultTask(4200101, 90000101, 90000104);
-            // The task link as the user right-clicks it for the task menu (开始, 暂停, 继续, 终止).
+            // The task link as the user right-clicks it for the task menu (开始, 暂停, 继续, 终止),
+            // before each choice: the task list is built anew when the task catalogue is read.
             NavBarControl bar = Get<NavBarControl>(main, "navBarControl1");
             bar.ActiveGroup = Get<NavBarGroup>(main, "navBarGroup2");
-            NavBarHitInfo link = Enumerable.Range(0, bar.Height).Select(y => bar.CalcHitInfo(new Point(20, y)))
-                .First(hi => hi.InLink && hi.Link.Caption == Task);
-            main.GetType().GetField("hi", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, link);
+            Action<string> choose = item =>
+            {
+                NavBarHitInfo link = Enumerable.Range(0, bar.Height).Select(y => bar.CalcHitInfo(new Point(20, y)))
+                    .First(hi => hi.InLink && hi.Link.Caption == Task);
+                main.GetType().GetField("hi", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, link);
+                Click(Get<BarButtonItem>(main, item));
+            };
 
-            Click(Get<BarButtonItem>(main, "btnRTaskStart"));
+            choose("btnRTaskStart");
             Assert.True(WaitUntil(() => Changes(90000101) > 0));
             Assert.NotEqual(1.5, standIns.Sogou.Store.GetKeywordPrice(90000101));
             Assert.Equal("关键词状态异常", Enumerable.Range(0, task.RowCount).Select(i => task.GetDataRow(i)).First(r => r["WordsID"].ToString() == "90000104")["Rank"]);
             Assert.Equal(0, Changes(90000104));
 
-            Click(Get<BarButtonItem>(main, "btnRTaskPause"));
+            choose("btnRTaskPause");
             Assert.Equal(2, PoolControler.CheckTask(Task));
             // The keyword is parked in the web pipeline's pause queue.
             object pauseQueue = typeof(IxtaLinMain).Assembly.GetType("TelteTor.BusinessQueue.PauseQueue").GetMethod("GetInstance").Invoke(null, null);
             Assert.True(WaitUntil(() => !(bool)Call(pauseQueue, "Empty", Task)));
             int paused = Changes(90000101);
 
-            Click(Get<BarButtonItem>(main, "btnRTaskContinue"));
+            choose("btnRTaskContinue");
             Assert.Equal(1, PoolControler.CheckTask(Task));
             Assert.True(WaitUntil(() => Changes(90000101) > paused));
 
-            Click(Get<BarButtonItem>(main, "btnRTaskStop"));
+            choose("btnRTaskStop");
             Assert.Equal(3, PoolControler.CheckTask(Task));
             int stopped = Changes(90000101);
             Assert.False(WaitUntil(() => Changes(90000101) > stopped, 25000));

@@ -15,9 +15,19 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 # The runner goes beside the tests, so that the program's Application.StartupPath is bin/Tests.
 cp "$packages"/xunit.runner.console/2.9.3/tools/net472/* bin/Tests/
 cd bin/Tests
-# Without arguments: the classes that run reliably under Mono here (see README); with arguments, as given.
-if [ $# -eq 0 ]; then
-  set -- -class TelteTor.Tests.LoginTests -class TelteTor.Tests.DialogTests -class TelteTor.Tests.DownloadTests \
-    -class TelteTor.Tests.BiddingRulesTests
-fi
-mono xunit.console.exe Tests.dll "$@"
+# With arguments, as given; without, every class, each in a runner process of its own (a long run
+# of the GUI classes in one Mono process grows slow and once hung in Mono's own TextBox painting).
+if [ $# -gt 0 ]; then mono xunit.console.exe Tests.dll "$@"; exit; fi
+failed=0
+for class in LoginTests DialogTests DownloadTests BiddingRulesTests MainWindowTests TaskGridTests BiddingTests WebModeTests; do
+  for try in 1 2; do
+    timeout 600 mono xunit.console.exe Tests.dll -class TelteTor.Tests.$class > "$class.log" 2>&1 || true
+    cat "$class.log"
+    # Mono itself now and then dies of a native heap fault (in libgdiplus' fonts or libc) while
+    # the program's windows are driven: such a run has no result and is run once more.
+    if [ $try = 2 ] || ! grep -q "Native Crash Reporting" "$class.log"; then break; fi
+    echo "$class: Mono crashed, running the class again"
+  done
+  grep -q "Errors: 0, Failed: 0," "$class.log" || { echo "$class: FAILED"; failed=1; }
+done
+exit $failed

@@ -31,7 +31,12 @@ namespace DevExpress.XtraEditors
 
     public class XtraUserControl : UserControl
     {
-        public XtraUserControl() { }
+        /// <summary>
+        /// The handle is made at once, on the thread that makes the control. Mono answers
+        /// InvokeRequired with false for a control that has no handle yet (one never shown),
+        /// where .NET asks the parent; the program's work threads go by InvokeRequired.
+        /// </summary>
+        public XtraUserControl() { CreateHandle(); }
     }
 
     public class XtraMessageBox
