@@ -464,6 +464,18 @@ namespace TelteTor.Tests
             File.Delete(path);
         }
             [Fact]
+        public void DownloadingTheImportTemplateCopiesIt()
+        {
+            main = MainWindowDriver.OpenBehindLicenceCheck();
+            string path = Path.Combine(Path.GetTempPath(), "teltetor-templet-" + Guid.NewGuid().ToString("N") + ".xls");
+            AnswerFileDialog(path);
+            Click(Get<BarItem>(TaskGrid(main), "btnItem_DownTemplet"));
+
+            Assert.True(fileDialogAnswered);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(Application.StartupPath, "Templet", "keyword_templet.xls")), File.ReadAllBytes(path));
+            File.Delete(path);
+        }
+            [Fact]
         public void RemovingDuplicatesKeepsTheHigherBid()
         {
             // The account gets a second keyword of the same word in another group, at a higher bid.

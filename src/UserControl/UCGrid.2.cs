@@ -321,7 +321,7 @@ namespace TelteTor.UserControl
             try
             {
                 // The template is looked up next to the executable, not in the working directory.
-                string modelfile = System.AppDomain.CurrentDomain.BaseDirectory + "Templet\\keyword_templet.xls";
+                string modelfile = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Templet", "keyword_templet.xls");
                 if (!System.IO.File.Exists(modelfile))
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show("系统文件缺失，请重新安装修复系统!");
