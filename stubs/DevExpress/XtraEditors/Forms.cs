@@ -31,12 +31,31 @@ namespace DevExpress.XtraEditors
 
     public class XtraUserControl : UserControl
     {
+        public XtraUserControl() { }
+
         /// <summary>
-        /// The handle is made at once, on the thread that makes the control. Mono answers
-        /// InvokeRequired with false for a control that has no handle yet (one never shown),
-        /// where .NET asks the parent; the program's work threads go by InvokeRequired.
+        /// The handle is made as soon as the parent has one, shown or not. Mono answers
+        /// InvokeRequired with false for a control without a handle (one never shown), where
+        /// .NET asks the parent; the program's work threads go by InvokeRequired.
         /// </summary>
-        public XtraUserControl() { CreateHandle(); }
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            Control parent = Parent;
+            if (parent == null || IsHandleCreated) return;
+            if (parent.IsHandleCreated)
+            {
+                CreateHandle();
+                return;
+            }
+            EventHandler created = null;
+            created = (sender, args) =>
+            {
+                parent.HandleCreated -= created;
+                if (Parent == parent && !IsHandleCreated) CreateHandle();
+            };
+            parent.HandleCreated += created;
+        }
     }
 
     public class XtraMessageBox
