@@ -183,9 +183,7 @@ namespace TelteTor.Tests
         /// <summary>Right-clicks the task in the task list and chooses the item of its menu.</summary>
         private void TaskMenu(string task, string item)
         {
-            NavBarControl nav = Get<NavBarControl>(main, "navBarControl1");
-            int y = Enumerable.Range(0, nav.Height).First(at => nav.CalcHitInfo(new Point(20, at)).InLink && nav.CalcHitInfo(new Point(20, at)).Link.Caption == task);
-            Call(nav, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 20, y, 0));
+            MainWindowDriver.RightClickTask(main, task);
             Choose(Get<PopupMenu>(main, "popupMenuRightclick"), item);
         }
 

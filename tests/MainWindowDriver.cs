@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList;
 using static TelteTor.Tests.FormDriver;
 
@@ -26,6 +28,24 @@ namespace TelteTor.Tests
                 throw new TimeoutException("the account was not shown in the tree");
             }
             return main;
+        }
+
+        /// <summary>Right-clicks the task's link in the task list, as for its menu.</summary>
+        public static void RightClickTask(IxtaLinMain form, string task)
+        {
+            NavBarControl nav = Get<NavBarControl>(form, "navBarControl1");
+            nav.ActiveGroup = Get<NavBarGroup>(form, "navBarGroup2");
+            Application.DoEvents();
+            for (int y = 0; y < nav.Height; y += 4)
+            {
+                NavBarItemLink link = nav.CalcHitInfo(new Point(30, y)).Link;
+                if (link != null && link.Caption == task)
+                {
+                    Call(nav, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 30, y, 0));
+                    return;
+                }
+            }
+            throw new ArgumentException(task);
         }
 
         /// <summary>

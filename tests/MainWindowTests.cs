@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -141,24 +140,6 @@ namespace TelteTor.Tests
             Get<NavBarGroup>(form, "navBarGroup2").SelectedLink = link;
             Call(link.Item, "RaiseLinkClicked", link);
             Assert.True(WaitUntil(() => TaskGrid(form).xtraTabControl1.SelectedTabPage.Text == task && LoadingTabs(form) == 0));
-        }
-
-        /// <summary>Right-clicks the task's link, as for its menu.</summary>
-        private static void RightClick(IxtaLinMain form, string task)
-        {
-            NavBarControl nav = Get<NavBarControl>(form, "navBarControl1");
-            nav.ActiveGroup = Get<NavBarGroup>(form, "navBarGroup2");
-            Application.DoEvents();
-            for (int y = 0; y < nav.Height; y += 4)
-            {
-                NavBarItemLink link = nav.CalcHitInfo(new Point(30, y)).Link;
-                if (link != null && link.Caption == task)
-                {
-                    Call(nav, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 30, y, 0));
-                    return;
-                }
-            }
-            throw new ArgumentException(task);
         }
 
         /// <summary>Clicks an item of the task list's menu and closes the menu.</summary>
@@ -384,7 +365,7 @@ namespace TelteTor.Tests
         {
             Open();
             NewTask("春季", "鲜花");
-            RightClick(main, "春季");
+            MainWindowDriver.RightClickTask(main, "春季");
             WhenShown<ModifyMyfile>(dialog =>
             {
                 Get<TextEdit>(dialog, "txtFilename").Text = "夏季";
@@ -404,7 +385,7 @@ namespace TelteTor.Tests
             Open();
             NewTask("春季", "鲜花");
             int index = Convert.ToInt32(Link(main, "春季").Item.Tag);
-            RightClick(main, "春季");
+            MainWindowDriver.RightClickTask(main, "春季");
             MenuClick(main, "btnDeletetask");
 
             Assert.True(WaitUntil(() => Links(main).SequenceEqual(new[] { "默认任务" })), string.Join(",", Links(main)));
@@ -584,12 +565,12 @@ namespace TelteTor.Tests
             Open();
             NewTask("春季", "鲜花");
             NewTask("夏季", "玫瑰");
-            RightClick(main, "默认任务");
+            MainWindowDriver.RightClickTask(main, "默认任务");
             Assert.Equal(BarItemVisibility.Never, Get<BarItem>(main, "btnModyfytask").Visibility);
             Assert.Equal(BarItemVisibility.Never, Get<BarItem>(main, "btnDeletetask").Visibility);
             CloseMenu(main);
 
-            RightClick(main, "夏季");
+            MainWindowDriver.RightClickTask(main, "夏季");
             Assert.Equal(BarItemVisibility.Always, Get<BarItem>(main, "btnModyfytask").Visibility);
             List<string> messages = new List<string>();
             bool stayed = false;
@@ -619,7 +600,7 @@ namespace TelteTor.Tests
             int index = Convert.ToInt32(Link(main, "春季").Item.Tag);
             SetEditors(main, "eitemLeft", "第三");
             Click(Get<BarItem>(main, "btnSaveconfig"));
-            RightClick(main, "春季");
+            MainWindowDriver.RightClickTask(main, "春季");
             MenuClick(main, "btnDeletetask");
             Assert.True(WaitUntil(() => Links(main).SequenceEqual(new[] { "默认任务" })));
 

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraNavBar;
-using DevExpress.XtraNavBar.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using TelteTor.Business;
@@ -276,15 +274,11 @@ namespace TelteTor.Tests
             main = MainWindowDriver.OpenBehindLicenceCheck(Captcha);
             // 网上订花 is not shown (搜索无效): it is not bid.
             GridView task = AddToDefaultTask(4200101, 90000101, 90000104);
-            // The task link as the user right-clicks it for the task menu (开始, 暂停, 继续, 终止),
-            // before each choice: the task list is built anew when the task catalogue is read.
-            NavBarControl bar = Get<NavBarControl>(main, "navBarControl1");
-            bar.ActiveGroup = Get<NavBarGroup>(main, "navBarGroup2");
+            // The task link is right-clicked for the task menu (开始, 暂停, 继续, 终止) before each
+            // choice, as the user does: the task list is built anew when the task catalogue is read.
             Action<string> choose = item =>
             {
-                NavBarHitInfo link = Enumerable.Range(0, bar.Height).Select(y => bar.CalcHitInfo(new Point(20, y)))
-                    .First(hi => hi.InLink && hi.Link.Caption == Task);
-                main.GetType().GetField("hi", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, link);
+                MainWindowDriver.RightClickTask(main, Task);
                 Click(Get<BarButtonItem>(main, item));
             };
 
