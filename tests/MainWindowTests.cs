@@ -648,5 +648,45 @@ namespace TelteTor.Tests
             Assert.Equal(standIns.Sogou.Store.Data.Account.Plans.Count, Get<TreeList>(main, "treeList").Nodes[0].Nodes.Count);
             TickAndWait(main, "鲜花速递", PlanWords("鲜花速递"));
         }
+
+        /// <summary>
+        /// Sogou has nothing to send: the download of an account without plans ends, in API and in
+        /// web mode, with the wait form closed, the ribbon enabled and the end in the log box.
+        /// </summary>
+        [Fact]
+        public void TheDownloadOfAnAccountWithoutPlansEnds()
+        {
+            string file = Path.Combine(Application.StartupPath, "noplans.xml");
+            File.WriteAllText(file, "<sogou><account username=\"demo@example.com\" password=\"secret\" token=\"demotoken\" accountid=\"5102338\"><domain>www.flowers-demo.example</domain></account></sogou>");
+            standIns.Proxy.Stop();
+            standIns.Sogou.Stop();
+            SogouServer sogou = new SogouServer(18090, file) { Log = TextWriter.Null };
+            SogouProxy proxy = new SogouProxy(sogou, 18091, SogouCertificates.Ensure(Path.Combine(Application.StartupPath, "..", "..", "run", "ca")));
+            try
+            {
+                sogou.Start();
+                proxy.Start();
+                foreach (bool web in new[] { false, true })
+                {
+                    standIns.ClearAccounts();
+                    WhenShown<IxtaLinLogin>(login => LoginTests.PassLicenceCheck(login, "demo@example.com", "secret", "demotoken", web ? sogou.Web.Login.LastCaptcha : null));
+                    main = new IxtaLinMain();
+                    main.Show();
+                    MemoEdit log = Get<MemoEdit>(main, "memoEdit1");
+                    Assert.True(WaitUntil(() => log.Text.Contains("数据加载完成")), log.Text);
+                    Assert.Equal(web, log.Text.Contains("没有需要同步的推广计划！"));
+                    Assert.Null(DevExpress.XtraSplashScreen.SplashScreenManager.Default);
+                    Assert.True(Get<DevExpress.XtraBars.Ribbon.RibbonPageGroup>(main, "fileRibbonPageGroup").Enabled);
+                    MainWindowDriver.Dispose(main);
+                }
+            }
+            finally
+            {
+                proxy.Stop();
+                sogou.Stop();
+                standIns.Sogou.Start();
+                standIns.Proxy.Start();
+            }
+        }
     }
 }

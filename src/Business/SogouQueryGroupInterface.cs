@@ -68,7 +68,9 @@ namespace TelteTor.Business
                     if (resHeader.desc == SUCCESS_STRING)
                     {
                         List<CpcGrpService.CpcGrpType[]> grpTypeIDList = new List<CpcGrpService.CpcGrpType[]>();
-                        foreach (CpcGrpService.CpcPlanGrpId planGrpId in m_groupIds)
+                        // An account without groups gets no ids back: nothing to save, and the
+                        // keyword step ends at once.
+                        foreach (CpcGrpService.CpcPlanGrpId planGrpId in m_groupIds ?? new CpcGrpService.CpcPlanGrpId[0])
                         {
                             if (planGrpId != null && planGrpId.cpcGrpIds != null)
                             {
@@ -210,7 +212,7 @@ namespace TelteTor.Business
                     };
                     CpcService.CpcGrpCpc[] grpCpcResults = null;
                     int j = 0; long[] planIDs;
-                    foreach (CpcGrpService.CpcPlanGrpId planGrpId in m_groupIds)
+                    foreach (CpcGrpService.CpcPlanGrpId planGrpId in m_groupIds ?? new CpcGrpService.CpcPlanGrpId[0])
                     {                       
                         // j counts the campaign's groups that are in curGroupIds. It sets the size
                         // of the request array.

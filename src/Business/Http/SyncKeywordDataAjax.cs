@@ -265,11 +265,14 @@ namespace TelteTor.Business.Http
                     OnReadVisory("同步关键词数据失败！");
                 }
             }
-            // Raised after success or after a caught failure. The early returns for a null item or
-            // a zero count do not raise it.
-            if (OnReadVisoryIsEnd != null)
+            finally
             {
-                OnReadVisoryIsEnd("Words");
+                // Raised after success, after a caught failure and on the early returns for a
+                // null item or a zero count.
+                if (OnReadVisoryIsEnd != null)
+                {
+                    OnReadVisoryIsEnd("Words");
+                }
             }
             return null;
         }

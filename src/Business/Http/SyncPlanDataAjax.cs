@@ -237,6 +237,12 @@ namespace TelteTor.Business.Http
                     {
                         OnReadVisory("没有需要同步的推广计划！");
                     }
+                    // Without plans there are no groups to sync either: both parts end here.
+                    if (OnReadVisoryIsEnd != null)
+                    {
+                        OnReadVisoryIsEnd("Group");
+                        OnReadVisoryIsEnd("Plan");
+                    }
                     return null;
                 }
                 // Plans are requested 20 per page, so the page count is rounded up. For example,
@@ -281,8 +287,8 @@ namespace TelteTor.Business.Http
                     OnReadVisory("同步推广计划数据失败！");
                 }
             }
-            // OnReadVisoryIsEnd("Plan") is raised whether the sync succeeded or threw. It is not
-            // raised when the plan count is zero, because that path returns earlier.
+            // OnReadVisoryIsEnd("Plan") is raised whether the sync succeeded or threw; the count-zero
+            // path above raises it before it returns.
             if (OnReadVisoryIsEnd != null)
             {
                 OnReadVisoryIsEnd("Plan");
@@ -401,6 +407,10 @@ namespace TelteTor.Business.Http
                     {
                         OnReadVisory("没有需要同步的推广组！");
                     }
+                    if (OnReadVisoryIsEnd != null)
+                    {
+                        OnReadVisoryIsEnd("Group");
+                    }
                     return false;
                 }
                 #region  //ajax方式
@@ -426,9 +436,8 @@ namespace TelteTor.Business.Http
                     string connString = CommonHelper.GetDefaultConnString();
                     DBHelper.NewPromoteGroup(connString, list_group);
                 }
-                // OnReadVisoryIsEnd("Group") is raised on success and again in the catch block
-                // before rethrowing. Listeners get it once per UpdateGroupInfo call that reaches
-                // the page loop or fails.
+                // OnReadVisoryIsEnd("Group") is raised here, on the count-zero return above and in
+                // the catch block before rethrowing: once per UpdateGroupInfo call.
                 if (OnReadVisoryIsEnd != null)
                 {
                     OnReadVisoryIsEnd("Group");

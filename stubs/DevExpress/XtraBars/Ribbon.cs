@@ -180,7 +180,8 @@ namespace DevExpress.XtraBars.Ribbon
             expandButton.Click += delegate { Minimized = !Minimized; };
             groupArea.Dock = DockStyle.Fill;
             groupArea.WrapContents = false;
-            groupArea.AutoScroll = false;
+            // Groups wider than the window scroll sideways; the area keeps room for the scroll bar.
+            groupArea.AutoScroll = true;
             groupArea.BackColor = Color.FromArgb(223, 233, 245);
             groupArea.Padding = new Padding(2);
             Controls.Add(groupArea);
@@ -225,7 +226,7 @@ namespace DevExpress.XtraBars.Ribbon
         void ISupportInitialize.EndInit()
         {
             if (initCount > 0) initCount--;
-            if (initCount == 0) { RebuildTabs(); RebuildGroups(); }
+            if (initCount == 0) { UpdateHeight(); RebuildTabs(); RebuildGroups(); }
         }
 
         internal void OnPagesChanged()
@@ -244,7 +245,7 @@ namespace DevExpress.XtraBars.Ribbon
         private void UpdateHeight()
         {
             groupArea.Visible = !minimized;
-            Height = tabStrip.PreferredSize.Height + (minimized ? 0 : GroupAreaHeight);
+            Height = tabStrip.PreferredSize.Height + (minimized ? 0 : GroupAreaHeight + SystemInformation.HorizontalScrollBarHeight);
         }
 
         private void RebuildTabs()
