@@ -175,6 +175,26 @@ namespace TelteTor.Tests
         {
             return standIns.Sogou.Store.GetKeywords().First(k => k.CpcId == id);
         }
+
+        /// <summary>
+        /// Makes a task of group 鲜花, selects its first keyword and, through the task grid's item,
+        /// chooses the entry of the dialog's combo; returns the keyword's id.
+        /// </summary>
+        private long ChooseForTheFirstKeyword<T>(string combo, int entry, string item, out GridView view) where T : Form
+        {
+            main = MainWindowDriver.OpenBehindLicenceCheck();
+            NewTask("春季", "鲜花");
+            view = TaskGrid(main).MainView;
+            SelectRows(view, 0);
+            long id = Convert.ToInt64(view.GetDataRow(0)["WordsID"]);
+            WhenShown<T>(dialog =>
+            {
+                Get<ComboBoxEdit>(dialog, combo).SelectedIndex = entry;
+                Get<SimpleButton>(dialog, "btnOK").PerformClick();
+            });
+            Click(Get<BarItem>(TaskGrid(main), item));
+            return id;
+        }
         /// <summary>Types the path into the next file dialog (Mono's) that shows and presses its Save or Open button.</summary>
         private static bool fileDialogAnswered;
 
@@ -348,20 +368,11 @@ namespace TelteTor.Tests
             Assert.Equal(all, Words(Query("select Words from SG_MYFILE_" + index)));
             Assert.True(WaitUntil(() => TaskWords(main, "春季").SequenceEqual(all), 10000), string.Join(",", TaskWords(main, "春季")));
         }
-            [Fact]
+        [Fact]
         public void ChangingTheMatchModeOfSelectedKeywords()
         {
-            main = MainWindowDriver.OpenBehindLicenceCheck();
-            NewTask("春季", "鲜花");
-            GridView view = TaskGrid(main).MainView;
-            SelectRows(view, 0);
-            long id = Convert.ToInt64(view.GetDataRow(0)["WordsID"]);
-            WhenShown<ChangeMode>(dialog =>
-            {
-                Get<ComboBoxEdit>(dialog, "cmbMode").SelectedIndex = 2;
-                Get<SimpleButton>(dialog, "btnOK").PerformClick();
-            });
-            Click(Get<BarItem>(TaskGrid(main), "barUpdateChkKWsMode"));
+            GridView view;
+            long id = ChooseForTheFirstKeyword<ChangeMode>("cmbMode", 2, "barUpdateChkKWsMode", out view);
 
             Assert.Equal(0, StandInKeyword(id).MatchType);
             Assert.Equal("精确", view.GetDataRow(0)["MatchMode"].ToString());
@@ -370,17 +381,8 @@ namespace TelteTor.Tests
         [Fact]
         public void PausingSelectedKeywords()
         {
-            main = MainWindowDriver.OpenBehindLicenceCheck();
-            NewTask("春季", "鲜花");
-            GridView view = TaskGrid(main).MainView;
-            SelectRows(view, 0);
-            long id = Convert.ToInt64(view.GetDataRow(0)["WordsID"]);
-            WhenShown<ChangeStatus>(dialog =>
-            {
-                Get<ComboBoxEdit>(dialog, "cmbStatus").SelectedIndex = 1;
-                Get<SimpleButton>(dialog, "btnOK").PerformClick();
-            });
-            Click(Get<BarItem>(TaskGrid(main), "barStartKWs"));
+            GridView view;
+            long id = ChooseForTheFirstKeyword<ChangeStatus>("cmbStatus", 1, "barStartKWs", out view);
 
             Assert.True(StandInKeyword(id).Pause);
             Assert.Equal("暂停", view.GetDataRow(0)["StatusName"].ToString());
