@@ -661,7 +661,7 @@ namespace TelteTor.Tests
             standIns.Proxy.Stop();
             standIns.Sogou.Stop();
             SogouServer sogou = new SogouServer(18090, file) { Log = TextWriter.Null };
-            SogouProxy proxy = new SogouProxy(sogou, 18091, SogouCertificates.Ensure(Path.Combine(Application.StartupPath, "..", "..", "run", "ca")));
+            SogouProxy proxy = new SogouProxy(sogou, 18091, standIns.Certificate);
             try
             {
                 sogou.Start();

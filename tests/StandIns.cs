@@ -19,6 +19,9 @@ namespace TelteTor.Tests
         public readonly SogouServer Sogou = new SogouServer(18090, null);
         public readonly SogouProxy Proxy;
 
+        /// <summary>The proxy's certificate of the https hosts, for a proxy of another stand-in.</summary>
+        public readonly System.Security.Cryptography.X509Certificates.X509Certificate2 Certificate;
+
         /// <summary>What the licence stand-in logged: a line per request it answered.</summary>
         public readonly System.Text.StringBuilder LicenceLog = new System.Text.StringBuilder();
 
@@ -30,7 +33,8 @@ namespace TelteTor.Tests
             Licence.Start();
             Sogou.Start();
             // The certificate of the https login host, signed by the CA that start.sh makes too.
-            Proxy = new SogouProxy(Sogou, 18091, SogouCertificates.Ensure(Path.Combine(Application.StartupPath, "..", "..", "run", "ca")));
+            Certificate = SogouCertificates.Ensure(Path.Combine(Application.StartupPath, "..", "..", "run", "ca"));
+            Proxy = new SogouProxy(Sogou, 18091, Certificate);
             Proxy.Start();
         }
 
