@@ -24,6 +24,7 @@ namespace TelteTor.Business
         private SQLiteConnection m_dbConnection;
         private string sConnString = string.Empty;
         private string sqlQuetablexit = string.Empty;
+        private string sqlClearFirst = string.Empty;
         /// <summary>
         /// 构造函数
         /// </summary>
@@ -112,8 +113,7 @@ namespace TelteTor.Business
             sConnString = sbConnStr.ToString();
 
             // A connection is opened and the table created only when the file already exists. The
-            // insert methods run their delete on m_dbConnection, so they need the file to be
-            // present when this runs.
+            // insert methods empty the table in the same transaction as their inserts.
             if (File.Exists(filePathName))
             {
                 m_dbConnection = new SQLiteConnection(sConnString);
@@ -140,13 +140,11 @@ namespace TelteTor.Business
         /// </summary>
         public void InsertMyfile()
         {
-            string sqlQuetable = ""; SQLiteCommand sqlCMD;
+            string sqlQuetable = "";
             // Replace mode (bAdd false) empties the table first; add mode keeps the existing rows.
             if (!NewMyfile.bAdd)
             {
                 sqlQuetable = "delete from  SG_MYFILE";
-                sqlCMD = new SQLiteCommand(sqlQuetable, m_dbConnection);
-                sqlCMD.ExecuteNonQuery();
             }
 
             List<SG_MYFILE> list = new List<SG_MYFILE>();
@@ -165,6 +163,7 @@ namespace TelteTor.Business
                 list.Add(model);
             }
 
+            sqlClearFirst = sqlQuetable;
             NewMYFILE(list);
         }
 
@@ -173,8 +172,6 @@ namespace TelteTor.Business
             // Search data always replaces the whole table and is inserted without any duplicate
             // check.
             string sqlQuetable = "delete from  SG_MYFILE";
-            SQLiteCommand sqlCMD = new SQLiteCommand(sqlQuetable, m_dbConnection);
-            sqlCMD.ExecuteNonQuery();
             List<SG_MYFILE> list = new List<SG_MYFILE>();
             for (int i = 0; i < dMyfiledata.Rows.Count; i++)
             {
@@ -191,6 +188,7 @@ namespace TelteTor.Business
                 list.Add(model);
             }
 
+            sqlClearFirst = sqlQuetable;
             NewSearchdata(list);
 
         }
@@ -203,11 +201,17 @@ namespace TelteTor.Business
         public int NewMYFILE(List<SG_MYFILE> list)
         {
             int result = 0;
+            string sqlClear = sqlClearFirst;
+            sqlClearFirst = string.Empty;
             string CONN_STR = CommonHelper.GetDefaultConnString();
             DataTable dt = DBHelper.GetAllMyFileInfo("", "", "", "", CONN_STR, 0);
             try
             {
                 List<string> strList = new List<string>();
+                if (sqlClear.Length > 0)
+                {
+                    strList.Add(sqlClear);
+                }
                 List<SQLiteParameter[]> parmList = new List<SQLiteParameter[]>();
                 foreach (SG_MYFILE model in list)
                 {
@@ -217,7 +221,7 @@ namespace TelteTor.Business
                     DataRow[] dr = dt.Select("WordsID=" + model.WordsID + " and PlansID=" + model.PlansID + " and GroupsID=" + model.GroupsID + "");
                     if (dr.Length > 0)
                     {
-                        // When bAdd is false the table was emptied just before, so matched rows
+                        // When bAdd is false the table is emptied first in this transaction, so matched rows
                         // are inserted again. When adding without bCover, matched rows are
                         // skipped.
                         if (!NewMyfile.bAdd)
@@ -248,11 +252,17 @@ namespace TelteTor.Business
         public int NewSearchdata(List<SG_MYFILE> list)
         {
             int result = 0;
+            string sqlClear = sqlClearFirst;
+            sqlClearFirst = string.Empty;
             string CONN_STR = CommonHelper.GetDefaultConnString();
             DataTable dt = DBHelper.GetAllMyFileInfo("", "", "", "", CONN_STR, 0);
             try
             {
                 List<string> strList = new List<string>();
+                if (sqlClear.Length > 0)
+                {
+                    strList.Add(sqlClear);
+                }
                 List<SQLiteParameter[]> parmList = new List<SQLiteParameter[]>();
                 foreach (SG_MYFILE model in list)
                 {
