@@ -133,12 +133,12 @@ namespace TelteTor.Business.Http
         private void GetKeywordList(HttpItem httpItem)
         {
             HttpResult httpResult = httpHelper.GetHtml(httpItem);
-            if (httpResult.StatusCode == HttpStatusCode.Found)
+            while (httpResult.StatusCode == HttpStatusCode.Found)
             {
                 // A 302 reply makes the same request again after two seconds, with no limit on the
                 // number of tries.
                 System.Threading.Thread.Sleep(2000);
-                GetKeywordList(httpItem);
+                httpResult = httpHelper.GetHtml(httpItem);
             }
             if (httpResult.StatusCode == HttpStatusCode.OK)
             {
