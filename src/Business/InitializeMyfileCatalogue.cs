@@ -83,15 +83,17 @@ namespace TelteTor.Business
                 //文件存在时创建缺少的表
                 if (File.Exists(f))
                 {
-                    conn = new SQLiteConnection(constr);
-                    conn.Open();
-                    // "create table if not exists" makes this safe to run on every sign-in.
-                    string AccountSql = @"create table if not exists ""SG_MYFILEManager"" (""IndexID"" integer PRIMARY KEY, ""Myfilename"" VARCHAR UNIQUE )";
-                    SQLiteCommand Accountcmd = new SQLiteCommand(AccountSql, conn);
-                    Accountcmd.ExecuteNonQuery();
-                    string TaskTimeSql = @"create table if not exists ""SG_TaskTime"" (""TaskID"" INTEGER  PRIMARY KEY AUTOINCREMENT,""TaskName"" VARCHAR,""IsTiming"" INT,""IsTodayVaile"" INT,""TimingTaskType"" INT,""ISAssignBeginTime"" INT,""ISAssignEndTime"" INT,""BeginTime"" DateTime,""EndTime"" DateTime,""SpaceTime"" INT,""Times"" INT,""IsUpdateAuto"" INT)";
-                    SQLiteCommand TaskTimeCmd = new SQLiteCommand(TaskTimeSql, conn);
-                    TaskTimeCmd.ExecuteNonQuery();
+                    using (conn = new SQLiteConnection(constr))
+                    {
+                        conn.Open();
+                        // "create table if not exists" makes this safe to run on every sign-in.
+                        string AccountSql = @"create table if not exists ""SG_MYFILEManager"" (""IndexID"" integer PRIMARY KEY, ""Myfilename"" VARCHAR UNIQUE )";
+                        using (SQLiteCommand Accountcmd = new SQLiteCommand(AccountSql, conn))
+                            Accountcmd.ExecuteNonQuery();
+                        string TaskTimeSql = @"create table if not exists ""SG_TaskTime"" (""TaskID"" INTEGER  PRIMARY KEY AUTOINCREMENT,""TaskName"" VARCHAR,""IsTiming"" INT,""IsTodayVaile"" INT,""TimingTaskType"" INT,""ISAssignBeginTime"" INT,""ISAssignEndTime"" INT,""BeginTime"" DateTime,""EndTime"" DateTime,""SpaceTime"" INT,""Times"" INT,""IsUpdateAuto"" INT)";
+                        using (SQLiteCommand TaskTimeCmd = new SQLiteCommand(TaskTimeSql, conn))
+                            TaskTimeCmd.ExecuteNonQuery();
+                    }
                     
                 }
 
