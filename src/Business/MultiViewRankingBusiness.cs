@@ -55,8 +55,6 @@ namespace TelteTor.Business
 
 		private string sgtable;
 
-		private AdliveRankingAjax AdliveRankAjax;
-
 		private SogouRankingInterface sogouRanking;
 
 		private bool isRightView;
@@ -150,7 +148,10 @@ namespace TelteTor.Business
 			{
 				if (queue == null || queue.Count == 0)
 				{
-					MainTimer.Dispose();
+					if (queue == null || group.IsIdle)
+					{
+						MainTimer.Dispose();
+					}
 					return;
 				}
 				// Task state 3 stops the task for good, state 2 only skips this tick.
@@ -275,7 +276,7 @@ namespace TelteTor.Business
 		/// </summary>
 		public void Notifier_CheckCodeEvent(object obj)
 		{
-			lock (queue.SyncRoot)
+			lock (_lock)
 			{
 				if (!this.hasCheckCode)
 				{
@@ -338,7 +339,7 @@ namespace TelteTor.Business
 				info.NextInfo = nextInfo;
 				return rankinfo;
 			}
-			AdliveRankAjax = new AdliveRankingAjax(item);
+			AdliveRankingAjax AdliveRankAjax = new AdliveRankingAjax(item);
 			//注册验证码回调
 			AdliveRankAjax.Notifier.CheckCodeEvent += Notifier_CheckCodeEvent;
 			AdliveRankAjax.NotifierCallbackParam = info;
