@@ -217,7 +217,7 @@ namespace TelteTor.Business
                         // j counts the campaign's groups that are in curGroupIds. It sets the size
                         // of the request array.
                         j = 0;
-                        // With no kept group IDs, every group of each campaign is requested.
+                        // With no kept group IDs and no filter list, every group of each campaign is requested.
                         if (curGroupIds.Count != 0)
                         {
                             if (planGrpId != null && planGrpId.cpcGrpIds != null)
@@ -249,7 +249,7 @@ namespace TelteTor.Business
                         }
                         else
                         {
-                            planIDs = planGrpId.cpcGrpIds;
+                            planIDs = (SPlanIDList == null || SPlanIDList.Count == 0) && planGrpId != null && planGrpId.cpcGrpIds != null ? planGrpId.cpcGrpIds : new long[0];
                         }
 
                         if (planIDs.Length != 0)
