@@ -65,7 +65,10 @@ namespace TelteTor.BusinessQueue
                 if (m_keyWordQueue.ContainsKey(strTaskName))
                 {
                     Queue queue = (Queue)m_keyWordQueue[strTaskName];
-                    result = (SG_Keywords)queue.Dequeue();
+                    if (queue.Count > 0)
+                    {
+                        result = (SG_Keywords)queue.Dequeue();
+                    }
 
                 }
                 return result;
