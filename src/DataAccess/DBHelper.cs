@@ -364,7 +364,7 @@ namespace TelteTor.DataAccess
                     }
                     if (!String.IsNullOrEmpty(model.Status.ToString()))
                     {
-                        sbSql.AppendFormat(" AND State = {0} ", model.Status);
+                        sbSql.AppendFormat(" AND Status = {0} ", model.Status);
                     }
                 }
 
@@ -727,7 +727,7 @@ namespace TelteTor.DataAccess
                     tbName = tbName + "_" + taskIndex;
                 int result = 0;
                 var strConnString = CommonHelper.GetDefaultConnString();
-                DataTable dtnow = GetAllMyFileInfo("", "", "", "", strConnString, Convert.ToInt32(taskIndex));
+                DataTable dtnow = GetAllMyFileInfo("", "", "", "", strConnString, taskIndex == "" ? 1 : Convert.ToInt32(taskIndex));
                
                 try
                 {
@@ -1259,7 +1259,7 @@ namespace TelteTor.DataAccess
                 sbSql.Append("SELECT * FROM SG_MYFILE WHERE 1=1 ");
                 if (model != null && !String.IsNullOrEmpty(model.Status.ToString()))
                 {
-                    sbSql.AppendFormat(" AND State = {0} ", model.Status);
+                    sbSql.AppendFormat(" AND Status = {0} ", model.Status);
                 }
 
                 dsResult = SQLiteHelper.ExecuteDataSet(ConnString, sbSql.ToString(), CommandType.Text);
