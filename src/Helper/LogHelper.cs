@@ -58,8 +58,14 @@ namespace TelteTor.Helper
             try
             {
                 mtx.WaitOne();
-                WriteToFile(fileFullName, filecontent);
-                mtx.ReleaseMutex();
+                try
+                {
+                    WriteToFile(fileFullName, filecontent);
+                }
+                finally
+                {
+                    mtx.ReleaseMutex();
+                }
             }
             catch (System.Exception ex)
             {
@@ -105,8 +111,14 @@ namespace TelteTor.Helper
                 try
                 {
                     mtx.WaitOne();
-                    WriteToFile(fileFullName, filecontent);
-                    mtx.ReleaseMutex();
+                    try
+                    {
+                        WriteToFile(fileFullName, filecontent);
+                    }
+                    finally
+                    {
+                        mtx.ReleaseMutex();
+                    }
                 }
                 catch
                 {
@@ -154,6 +166,10 @@ namespace TelteTor.Helper
                 {
                     int tempIndex = 0;
                     string[] tempStr = fi.Name.Split(new char[] { '_' });
+                    if (tempStr.Length < 3)
+                    {
+                        continue;
+                    }
                     int.TryParse(tempStr[2].Split(new Char[] { '.' })[0], out tempIndex);
                     res.Add(tempIndex);
                 }
@@ -197,7 +213,10 @@ namespace TelteTor.Helper
             {
                 List<string> lstEx = new List<string>();
                 lstEx.Add(ex.ToString());
-                WriteLog("SystemException", lstEx);
+                if (nameFlag != "SystemException")
+                {
+                    WriteLog("SystemException", lstEx);
+                }
             }
 
             return fullName;
