@@ -203,6 +203,10 @@ namespace TelteTor.Helper
             int n = 0;
             string[] strs = new string[]{};
             XmlDocument doc = XMLLoad(path);
+            if (doc == null)
+            {
+                return strs;
+            }
             XmlNode root = doc.SelectSingleNode(node);
             XmlNodeList xnl = root.ChildNodes;
             if (xnl.Count > 0)
@@ -282,6 +286,10 @@ namespace TelteTor.Helper
                 }
 
                 XmlNode root = doc.SelectSingleNode("SelectColumn");
+                if (root == null)
+                {
+                    return;
+                }
                 XmlNodeList xnl = root.ChildNodes;
                 
                 foreach (XmlNode xn in xnl)
@@ -359,6 +367,10 @@ namespace TelteTor.Helper
                 }
 
                 XmlNode root = doc.SelectSingleNode("Config");
+                if (root == null)
+                {
+                    return;
+                }
                 XmlNodeList xnl = root.ChildNodes;
 
                 foreach (XmlNode xn in xnl)
