@@ -176,6 +176,7 @@ namespace TelteTor
             catch (Exception ex)
             {
                 LogHelper.Write("Exception", ex.ToString());
+                proBarLogin.Visible = false;
             }
         }
         /// <summary>
@@ -331,6 +332,10 @@ namespace TelteTor
             catch (Exception ex)
             {
                 LogHelper.Write("Exception", ex.ToString());
+                if (!this.InvokeRequired)
+                {
+                    proBarLogin.Visible = false;
+                }
             }
         }
         /// <summary>

@@ -79,6 +79,26 @@ namespace TelteTor.Tests
             Assert.Equal(DialogResult.No, form.DialogResult);
         }
 
+        [Fact]
+        public void AnUnreachableLicenceServerGivesTheInputsBack()
+        {
+            standIns.Licence.Stop();
+            try
+            {
+                IxtaLinLogin form = OpenLogin();
+                Fill(form, "demo@example.com", "secret", "demotoken");
+                Get<SimpleButton>(form, "btnLogin").PerformClick();
+
+                Assert.True(InputsEnabled(form));
+                Assert.NotEqual(DialogResult.Yes, form.DialogResult);
+                form.Close();
+            }
+            finally
+            {
+                standIns.Licence.Start();
+            }
+        }
+
         [Theory]
         [InlineData("", "secret", "tok", true, "用户名不能为空！")]
         [InlineData("demo", "", "tok", true, "密码不能为空！")]
