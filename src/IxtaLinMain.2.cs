@@ -405,6 +405,9 @@ namespace TelteTor
                     // The cookie is set for the console address before Navigate, so the first
                     // request already carries the logged-in session.
                     WindowApi.InternetSetCookie("http://xuri.p4p.sogou.com/index/init.action?http_request_head_menu_param=0", "", this.loginItem.Cookie);
+                    this.webBrowser.FileDownload -= new EventHandler(this.webBrowser_FileDownload);
+                    this.webBrowser.DocumentTitleChanged -= new EventHandler(this.webBrowser_DocumentTitleChanged);
+                    this.webBrowser.DocumentCompleted -= new WebBrowserDocumentCompletedEventHandler(this.webBrowser_DocumentCompleted);
                     this.webBrowser.FileDownload += new EventHandler(this.webBrowser_FileDownload);
                     this.webBrowser.DocumentTitleChanged += new EventHandler(this.webBrowser_DocumentTitleChanged);
                     this.webBrowser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(this.webBrowser_DocumentCompleted);
