@@ -107,7 +107,7 @@ namespace TelteTor
                 }
             }
 
-            if (m_SysCloseSetInfo.ExitType == 0)
+            if (m_SysCloseSetInfo.ExitType == 0 && e.CloseReason == CloseReason.UserClosing)
             {
                 this.Visible = false;
                 e.Cancel = true;
