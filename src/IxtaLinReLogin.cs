@@ -106,6 +106,10 @@ namespace TelteTor
             catch (Exception ex)
             {
                 LogHelper.Write("Exception", ex.ToString());
+                if (!this.InvokeRequired)
+                {
+                    this.proBarLogin.Visible = false;
+                }
                 return;
             }
 
