@@ -50,6 +50,10 @@ namespace TelteTor.Login
             m_httpItem.Header.Add("Accept-Encoding", "gzip, deflate");
             m_httpItem.Header.Add("Accept-Language", "zh-cn,zh;q=0.8,en-us;q=0.5,en;q=0.3");
             HttpResult result = m_httpHelper.GetHtml(m_httpItem);
+            if (result.StatusCode != HttpStatusCode.OK)
+            {
+                return result.StatusCode;
+            }
             m_dateServer = result.Header["Date"];
             string str = result.Cookie;//获取Cookie
 
@@ -63,9 +67,11 @@ namespace TelteTor.Login
                    m_cookie += subCookie;
                 }
             }
-            // Drops the last two characters of the joined string; needs at least one kept cookie,
-            // since Substring throws when m_cookie is empty.
-            m_cookie = m_cookie.Substring(0, m_cookie.Length - 2);
+            // Drops the last two characters of the joined string when at least one cookie was kept.
+            if (m_cookie.Length >= 2)
+            {
+                m_cookie = m_cookie.Substring(0, m_cookie.Length - 2);
+            }
             return HttpStatusCode.OK;
         }
 
