@@ -78,14 +78,19 @@ namespace TelteTor.RankAndPrice
                 System.Timers.Timer timer = (System.Timers.Timer)obj;
                 // System.Timers raises Elapsed on pool threads, so a slow ContinueTask could
                 // overlap the next tick; disabling first keeps one run per task at a time. If
-                // ContinueTask throws, Enabled stays false and that task stops ticking until it is
-                // deleted and added again.
+                // ContinueTask throws, Enabled is still set back so the task keeps ticking.
                 timer.Enabled = false;
                 // Returns "" when the timer was removed from the table while this tick was already
                 // queued.
                 string name = GetTaskName(timer);
-                m_optRanking.ContinueTask(name);
-                timer.Enabled = true;
+                try
+                {
+                    m_optRanking.ContinueTask(name);
+                }
+                finally
+                {
+                    timer.Enabled = true;
+                }
             }
             catch (System.Exception ex)
             {
