@@ -53,6 +53,7 @@ namespace TelteTor.Renew
                 }
                 else
                 {
+                    m_bUpdateResult = false;
                     if (result.Html.Contains("验证码"))
                     {
                         m_bUpdateResult = false;
