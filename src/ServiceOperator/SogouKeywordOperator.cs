@@ -67,7 +67,7 @@ namespace TelteTor.ServiceOperator
         public override void WorkingCallback(SmartThreadPool.IWorkItemResult wir)
         {
             List<SG_Keywords> retList = new List<SG_Keywords>();
-            if (CpcTypeArray == null)
+            if (CpcTypeArray == null || !(wir.Result is bool) || !(bool)wir.Result)
             {
                 return;
             }
