@@ -765,9 +765,9 @@ namespace TelteTor.UserControl
             {
                 int hitRow = e.HitInfo.RowHandle;
                 // The keyword under the cursor is stored for the row menu items. A right-click
-                // outside any data row can make GetRowCellValue return null, and then ToString
-                // throws.
-                currentRowKeyWords = view.GetRowCellValue(hitRow, view.Columns["Words"]).ToString();
+                // outside any data row can make GetRowCellValue return null, and then an empty
+                // string is stored.
+                currentRowKeyWords = Convert.ToString(view.GetRowCellValue(hitRow, view.Columns["Words"]));
             }
         }
 
