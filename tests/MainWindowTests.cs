@@ -547,6 +547,37 @@ namespace TelteTor.Tests
         }
 
         [Fact]
+        public void ACoverThatCannotBeWrittenKeepsTheTasksKeywords()
+        {
+            Open();
+            NewTask("春季", "鲜花");
+            // A keyword whose plan the window did not find comes without a PlansID, and such a
+            // row can't be written: the cover must then leave the task as it was.
+            DataTable rows = new DataTable();
+            foreach (string column in new[] { "Words", "Price", "Status", "Groups", "GroupsID", "WordsID", "PlansID", "Plans" })
+            {
+                rows.Columns.Add(column);
+            }
+            rows.Rows.Add("玫瑰", "1.5", "有效", "玫瑰", "1", "2", "", "");
+            Type type = typeof(IxtaLinMain).Assembly.GetType("TelteTor.Business.GenerateNewMyfileTable");
+            object cover = Activator.CreateInstance(type, rows, new TelteTor.Entity.MyfileManager { Myfiename = "春季" });
+            NewMyfile.bAdd = false;
+            NewMyfile.bCover = true;
+            try
+            {
+                Call(cover, "GenerateData", CommonHelper.loginItem);
+            }
+            finally
+            {
+                NewMyfile.bAdd = true;
+                NewMyfile.bCover = false;
+            }
+
+            int index = Convert.ToInt32(Link(main, "春季").Item.Tag);
+            Assert.Equal(GroupWords("鲜花", true), Words(Query("select Words from SG_MYFILE_" + index)));
+        }
+
+        [Fact]
         public void CoverReplacesATasksKeywordsAndKeywordsNotShownGoInOnlyWhenAsked()
         {
             Open();

@@ -41,6 +41,7 @@ namespace TelteTor.Business
         string sqlQueIndex = string.Empty;
 
         string sqlQuetablexit = string.Empty;
+        private string sqlClearFirst = string.Empty;
 
         /// <summary>
         /// 生成搜索用的数据表
@@ -222,8 +223,8 @@ namespace TelteTor.Business
             try
             {
                 #region 删除数据
-                // When NewMyfile.bAdd is false, the import replaces the task. The table is emptied
-                // first, so NewMYFILE inserts every row.
+                // When NewMyfile.bAdd is false, the import replaces the task. NewMYFILE empties the
+                // table in the same transaction as its inserts.
                 if (!NewMyfile.bAdd)
                 {
                     string sql;
@@ -235,8 +236,7 @@ namespace TelteTor.Business
                     {
                         sql = "delete from  SG_MYFILE";
                     }
-                    System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand(sql, m_dbConnection);
-                    cmd.ExecuteNonQuery();
+                    sqlClearFirst = sql;
                 }
                 #endregion
                 List<SG_MYFILE> list = new List<SG_MYFILE>();
@@ -278,10 +278,8 @@ namespace TelteTor.Business
                 {
                     sql = "delete from  SG_MYFILE";
                 }
-                    
-                System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand(sql, m_dbConnection);
-                cmd.ExecuteNonQuery();
-                
+                sqlClearFirst = sql;
+
                 List<SG_MYFILE> list = new List<SG_MYFILE>();
                 for (int i = 0; i < dMyfiledata.Rows.Count; i++)
                 {
@@ -385,6 +383,10 @@ namespace TelteTor.Business
             try
             {
                 list_valueSql = new List<string>();
+                if (sqlClearFirst.Length > 0)
+                {
+                    list_valueSql.Add(sqlClearFirst);
+                }
                 foreach (SG_MYFILE box in list)
                 {
                     // The IDs are put into the filter unquoted, so they must be numeric. A
@@ -392,7 +394,7 @@ namespace TelteTor.Business
                     DataRow[] r = dt.Select("WordsID=" + box.WordsID + " and PlansID=" + box.PlansID + " and GroupsID=" + box.GroupsID);
                     if (r.Length > 0)
                     {
-                        // When bAdd is false the table was already emptied by InsertMyfile, so a
+                        // When bAdd is false the table is emptied first in this transaction, so a
                         // matched row is inserted again instead of being updated.
                         if (!NewMyfile.bAdd)
                         {
@@ -511,8 +513,8 @@ namespace TelteTor.Business
         }
 
         /// <summary>
-        /// Inserts every row without checking for duplicates; the caller has already emptied the
-        /// table.
+        /// Empties the table and inserts every row without checking for duplicates, in one
+        /// transaction.
         /// </summary>
         public int NewSearchdata(List<SG_MYFILE> list)
         {
@@ -528,6 +530,7 @@ namespace TelteTor.Business
             try
             {
                 list_valueSql = new List<string>(); 
+                list_valueSql.Add(sqlClearFirst);
                 if (myfilemanag.Myfiename != "默认任务")
                 {
                     foreach (SG_MYFILE box in list)
