@@ -58,12 +58,12 @@ namespace TelteTor
         }
         private void EndLoadtab(SmartThreadPool.IWorkItemResult wir)
         {
-            if (cx != null)
+            if (_finishLoadtab != null)
             {
                 iLoadtabCount--;
                 if (iLoadtabCount == 0)
                 {
-                    cx.Invoke();
+                    _finishLoadtab.Invoke();
                 }
             }
         }

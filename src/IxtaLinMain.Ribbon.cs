@@ -353,13 +353,14 @@ namespace TelteTor
         }
 
         /// <summary>
-        /// Selecting the web page raises SelectedPageChanged, which loads the console. cw is armed
-        /// so that the first load of a login page re-shows the login dialog once.
+        /// Selecting the web page raises SelectedPageChanged, which loads the console.
+        /// _reloginSocketVisory is armed so that the first load of a login page re-shows the login
+        /// dialog once.
         /// </summary>
         private void btnWebscan_ItemClick(object sender, ItemClickEventArgs e)
         {
             this.ribbonControl.SelectedPage = this.webribbonPage;
-            cw = new ReloginSocketVisory(this.ReShowLoginDialog);
+            _reloginSocketVisory = new ReloginSocketVisory(this.ReShowLoginDialog);
         }
 
         /// <summary>
@@ -511,12 +512,12 @@ namespace TelteTor
                 HtmlElement elementById = this.webBrowser.Document.GetElementById("username");
                 if (elementById != null)
                 {
-                    // cw is cleared after one call, so later loads of the login page do not
-                    // re-prompt from here. Document_Click can still prompt.
-                    if (cw != null)
+                    // _reloginSocketVisory is cleared after one call, so later loads of the login page
+                    // do not re-prompt from here. Document_Click can still prompt.
+                    if (_reloginSocketVisory != null)
                     {
-                        cw();
-                        cw = null;
+                        _reloginSocketVisory();
+                        _reloginSocketVisory = null;
                     }
                     this.ribbonControl.SelectedPage = this.homeRibbonPage;
                 }
@@ -770,11 +771,11 @@ namespace TelteTor
                     for (int i = 0; i < rowArray.Length; i++)
                     {
                         string myfilename = rowArray[i]["Myfilename"].ToString();
-                        int num2 = Convert.ToInt32(rowArray[i]["IndexID"]);
-                        this.ucGrid1.ReadFile(num2.ToString(), myfilename.ToString());
+                        int taskIndex = Convert.ToInt32(rowArray[i]["IndexID"]);
+                        this.ucGrid1.ReadFile(taskIndex.ToString(), myfilename.ToString());
                         NavBarItem item = new NavBarItem();
                         item.Caption = myfilename;
-                        item.Tag = num2;
+                        item.Tag = taskIndex;
                         item.LinkClicked += new NavBarLinkEventHandler(this.navBarItem_LinkClicked);
                         this.navBarGroup2.ItemLinks.Add(new NavBarItemLink(item));
                     }
@@ -826,7 +827,7 @@ namespace TelteTor
             {
                 foreach (NavBarItemLink link in this.navBarGroup2.ItemLinks)
                 {
-                    if (link.Item.Tag == this.hi.Link.Item.Tag)
+                    if (link.Item.Tag == this.taskLinkHit.Link.Item.Tag)
                     {
                         MyfileManager argObj;
                         // The default task is refused by its caption.

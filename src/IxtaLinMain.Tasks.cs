@@ -34,12 +34,12 @@ namespace TelteTor
         {
             try
             {
-                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                foreach (NavBarItemLink taskLink in navBarGroup2.ItemLinks)
                 {
-                    if (NBIL.Item.Tag == this.hi.Link.Item.Tag)
+                    if (taskLink.Item.Tag == this.taskLinkHit.Link.Item.Tag)
                     {
                         // The default task can never be edited.
-                        if (NBIL.Item.Caption == "默认任务")
+                        if (taskLink.Item.Caption == "默认任务")
                         {
                             XtraMessageBox.Show("默认任务无法修改！");
                             return;
@@ -47,13 +47,13 @@ namespace TelteTor
 
                         // GetTaskCompleteStatus returns false while the task is still working, and
                         // editing is refused then.
-                        if (!RankInstance.GetTaskCompleteStatus(NBIL.Item.Caption))
+                        if (!RankInstance.GetTaskCompleteStatus(taskLink.Item.Caption))
                         {
                             XtraMessageBox.Show("任务正在调价，无法修改！");
                             return;
                         }
 
-                        if (!RankInstance.GetTaskCompleteStatus(NBIL.Item.Caption))
+                        if (!RankInstance.GetTaskCompleteStatus(taskLink.Item.Caption))
                         {
                             XtraMessageBox.Show("正在进行查排名，无法修改！");
                             return;
@@ -61,8 +61,8 @@ namespace TelteTor
                         Entity.MyfileManager Myfileoper = new MyfileManager();
                         // Tag holds the task index, so it must convert to an int or the catch
                         // below logs the error.
-                        Myfileoper.Index = Convert.ToInt32(NBIL.Item.Tag);
-                        Myfileoper.Myfiename = NBIL.Item.Caption;
+                        Myfileoper.Index = Convert.ToInt32(taskLink.Item.Tag);
+                        Myfileoper.Myfiename = taskLink.Item.Caption;
                        
                         this.oUIInit.ModifyMyfile(Myfileoper);
                         break;
@@ -135,8 +135,8 @@ namespace TelteTor
 
                 priceadjustsetup.IHighestBid_L = ((object)eitemLeftLprice.EditValue).ToString();
                 priceadjustsetup.IHighestBid_R = ((object)eitemRightLprice.EditValue).ToString();
-                priceadjustsetup.IRank_L = gettingpriceadjust.GetIBank(((object)eitemLeft.EditValue).ToString());
-                priceadjustsetup.IRank_R = gettingpriceadjust.GetIBank(((object)eitemRight.EditValue).ToString());
+                priceadjustsetup.IRank_L = gettingpriceadjust.GetIRank(((object)eitemLeft.EditValue).ToString());
+                priceadjustsetup.IRank_R = gettingpriceadjust.GetIRank(((object)eitemRight.EditValue).ToString());
 
                 // Settings are stored first; then the copy in memory for the tab with the same
                 // name is replaced. The first match wins, and with no match the list stays as it
@@ -398,16 +398,16 @@ namespace TelteTor
         {
             try
             {
-                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                foreach (NavBarItemLink taskLink in navBarGroup2.ItemLinks)
                 {
-                    if (NBIL.Item.Tag == this.hi.Link.Item.Tag)
+                    if (taskLink.Item.Tag == this.taskLinkHit.Link.Item.Tag)
                     {
                         // The same handler as a click on the link runs first, before any status
                         // check.
-                        navBarItem_LinkClicked(NBIL.Item, null);
+                        navBarItem_LinkClicked(taskLink.Item, null);
 
-                        string taskname = NBIL.Item.Caption;
-                        string taskid = NBIL.Item.Tag.ToString();
+                        string taskname = taskLink.Item.Caption;
+                        string taskid = taskLink.Item.Tag.ToString();
                         int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
                         // A running (1) or paused (2) task cannot be restarted; it must be stopped
                         // first.
@@ -515,7 +515,7 @@ namespace TelteTor
                         ucGrid1.EnabledSelect(false);
 
                         TaskInfo m_taskinfo = new TaskInfo();
-                        m_taskinfo.TaskId = NBIL.Item.Tag.ToString();
+                        m_taskinfo.TaskId = taskLink.Item.Tag.ToString();
                         m_taskinfo.TaskName = taskname;
                         RankInstance.RunNewRanking(m_taskinfo, gridView, notifier, adliveInfo, Setting);
                         break;
@@ -534,11 +534,11 @@ namespace TelteTor
         {
             try
             {
-                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                foreach (NavBarItemLink taskLink in navBarGroup2.ItemLinks)
                 {
-                    if (NBIL.Item.Tag == this.hi.Link.Item.Tag)
+                    if (taskLink.Item.Tag == this.taskLinkHit.Link.Item.Tag)
                     {
-                        string taskname = NBIL.Item.Caption;
+                        string taskname = taskLink.Item.Caption;
                         int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
                         // Pausing is only allowed from status 1 (running).
                         if (currsatus != 1)
@@ -573,11 +573,11 @@ namespace TelteTor
         {
             try
             {
-                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                foreach (NavBarItemLink taskLink in navBarGroup2.ItemLinks)
                 {
-                    if (NBIL.Item.Tag == this.hi.Link.Item.Tag)
+                    if (taskLink.Item.Tag == this.taskLinkHit.Link.Item.Tag)
                     {
-                        string taskname = NBIL.Item.Caption;
+                        string taskname = taskLink.Item.Caption;
                         int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
                         // Continuing is only allowed from status 2 (paused).
                         if (currsatus != 2)
@@ -619,11 +619,11 @@ namespace TelteTor
         {
             try
             {
-                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                foreach (NavBarItemLink taskLink in navBarGroup2.ItemLinks)
                 {
-                    if (NBIL.Item.Tag == this.hi.Link.Item.Tag)
+                    if (taskLink.Item.Tag == this.taskLinkHit.Link.Item.Tag)
                     {
-                        string taskname = NBIL.Item.Caption;
+                        string taskname = taskLink.Item.Caption;
                         int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
 
                         // Stopping is only allowed from running (1) or paused (2).
@@ -767,11 +767,11 @@ namespace TelteTor
         /// </summary>
         private string GetTaskIndexByName(string taskname)
         {
-            foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+            foreach (NavBarItemLink taskLink in navBarGroup2.ItemLinks)
             {
-                if (NBIL.Item.Caption == taskname && NBIL.Item.Tag != null)
+                if (taskLink.Item.Caption == taskname && taskLink.Item.Tag != null)
                 {
-                    return NBIL.Item.Tag.ToString();
+                    return taskLink.Item.Tag.ToString();
                 }
             }
             return "1";
@@ -831,10 +831,10 @@ namespace TelteTor
                 eitemProEqui.EditValue = setting.Promotion;
                 eitemSpeed.EditValue = TaskTimeInit.UGetSpeed(setting.Speed);
                 eitemReview.EditValue = setting.Check ? "启用" : "禁用";
-                eitemLeft.EditValue = TaskTimeInit.UGetIBank(setting.IRank_L);
+                eitemLeft.EditValue = TaskTimeInit.UGetIRank(setting.IRank_L);
                 eitemLeftLprice.EditValue = setting.IHighestBid_L;
                 eitemLeftExceed.EditValue = TaskTimeInit.UGetIAfterOver(setting.IAfterOver_L);
-                eitemRight.EditValue = TaskTimeInit.UGetIBank(setting.IRank_R);
+                eitemRight.EditValue = TaskTimeInit.UGetIRank(setting.IRank_R);
                 eitemRightLprice.EditValue = setting.IHighestBid_R;
                 eitemRightExceed.EditValue = TaskTimeInit.UGetIAfterOver(setting.IAfterOver_R);
                 eitemVitrualValue1.EditValue = setting.InflatedValue.ToString();
@@ -1235,12 +1235,12 @@ namespace TelteTor
                     this.Invoke(new Action<string>(ucGrid_OnEndSocketTabReplace), taskname);
                     return;
                 }
-                foreach (NavBarItemLink NBIL in navBarGroup2.ItemLinks)
+                foreach (NavBarItemLink taskLink in navBarGroup2.ItemLinks)
                 {
-                    if (NBIL.Item.Caption == taskname)
+                    if (taskLink.Item.Caption == taskname)
                     {
-                        navBarGroup2.SelectedLink = NBIL;
-                        iSelectIndex = NBIL.Item.Tag == null ? 1 : Convert.ToInt32(NBIL.Item.Tag);
+                        navBarGroup2.SelectedLink = taskLink;
+                        iSelectIndex = taskLink.Item.Tag == null ? 1 : Convert.ToInt32(taskLink.Item.Tag);
                         break;
                     }
                 }

@@ -39,14 +39,14 @@ namespace TelteTor
 
         public event ReloginSocketVisory OnReloginSocketVisory
         {
-            add { cw += value; }
-            remove { cw -= value; }
+            add { _reloginSocketVisory += value; }
+            remove { _reloginSocketVisory -= value; }
         }
 
         public event FinishLoadtab OnFinishLoadtab
         {
-            add { cx += value; }
-            remove { cx -= value; }
+            add { _finishLoadtab += value; }
+            remove { _finishLoadtab -= value; }
         }
 
         private TelteTor.Login.LoginItem loginItem = new Login.LoginItem();
@@ -69,11 +69,11 @@ namespace TelteTor
         /// <summary>
         /// The task link last right-clicked; the task menu acts on it.
         /// </summary>
-        private DevExpress.XtraNavBar.ViewInfo.NavBarHitInfo hi;
+        private DevExpress.XtraNavBar.ViewInfo.NavBarHitInfo taskLinkHit;
         private int iSelectIndex = 1;
         private int iLoadtabCount = 0;
-        private ReloginSocketVisory cw;
-        private FinishLoadtab cx;
+        private ReloginSocketVisory _reloginSocketVisory;
+        private FinishLoadtab _finishLoadtab;
         private System.Threading.Timer CacheTimer;
         private bool IsCompulsoryExit = false;
         private bool bAjaxWebReset = false;
@@ -503,14 +503,14 @@ namespace TelteTor
             // Any non-left button opens the task menu, not only the right button.
             if (e.Button != MouseButtons.Left)
             {
-                hi = this.navBarControl1.CalcHitInfo(new Point(e.X, e.Y));
-                if (hi.InLink)
+                taskLinkHit = this.navBarControl1.CalcHitInfo(new Point(e.X, e.Y));
+                if (taskLinkHit.InLink)
                 {
                     // Selects the clicked task first, so the menu acts on the task that was
                     // right-clicked.
-                    this.navBarItem_LinkClicked(hi.Link.Item, null);
+                    this.navBarItem_LinkClicked(taskLinkHit.Link.Item, null);
                     // The default task never offers delete or modify.
-                    if (hi.Link.Caption.ToString() != "默认任务")
+                    if (taskLinkHit.Link.Caption.ToString() != "默认任务")
                     {
                         btnDeletetask.Visibility = BarItemVisibility.Always;
                         btnModyfytask.Visibility = BarItemVisibility.Always;
@@ -523,7 +523,7 @@ namespace TelteTor
                     // For statuses 1 and 2, delete and modify are hidden as well. Statuses 0, 3
                     // and 4 offer only start. Any other value leaves the start, pause, continue
                     // and stop buttons as they were.
-                    int _taskstatus = ReturnTaskStatusByName(hi.Link.Caption.ToString());
+                    int _taskstatus = ReturnTaskStatusByName(taskLinkHit.Link.Caption.ToString());
                     switch (_taskstatus)
                     {
                         case 3:

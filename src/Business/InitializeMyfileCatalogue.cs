@@ -25,7 +25,7 @@ namespace TelteTor.Business
         /// </summary>
         private LoginItem login; //登录ID
         private SmartThreadPool.SmartThreadPool pool; //线程池
-        private ReadCatalogue es;
+        private ReadCatalogue _readCatalogue;
 
         /// <summary>
         /// 初始化
@@ -112,9 +112,9 @@ namespace TelteTor.Business
                 string connString = CommonHelper.GetDefaultConnString();
                 DataTable dt = DBHelper.GetAllMyFileManageInfo(connString);
                 // Handlers attached after InitCatalogue runs do not receive this table.
-                if (es != null)
+                if (_readCatalogue != null)
                 {
-                    es(dt);
+                    _readCatalogue(dt);
                 }
             }
             catch(Exception e)
@@ -129,11 +129,11 @@ namespace TelteTor.Business
         {
             add
             {
-                es += value;
+                _readCatalogue += value;
             }
             remove
             {
-                es -= value;
+                _readCatalogue -= value;
             }
         }
     }

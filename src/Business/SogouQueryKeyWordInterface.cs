@@ -18,7 +18,7 @@ namespace TelteTor.Business
     {
         //返回的结果声明
         public delegate void ReadSocketVisory(object messageType);
-        private ReadSocketVisory dd;
+        private ReadSocketVisory _readVisory;
 
         #region 属性区域
 
@@ -32,28 +32,28 @@ namespace TelteTor.Business
         {
             add
             {
-                ReadSocketVisory temp = dd;
-                ReadSocketVisory newtemp;
+                ReadSocketVisory current = _readVisory;
+                ReadSocketVisory expected;
                 do
                 {
-                    newtemp = temp;
-                    ReadSocketVisory temp2 = (ReadSocketVisory)Delegate.Combine(newtemp, value);
-                    temp = System.Threading.Interlocked.CompareExchange(ref dd, temp2, newtemp);
+                    expected = current;
+                    ReadSocketVisory changed = (ReadSocketVisory)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref _readVisory, changed, expected);
                 }
-                while (temp != newtemp);
+                while (current != expected);
 
             }
             remove
             {
-                ReadSocketVisory temp = dd;
-                ReadSocketVisory newtemp;
+                ReadSocketVisory current = _readVisory;
+                ReadSocketVisory expected;
                 do
                 {
-                    newtemp = temp;
-                    ReadSocketVisory temp2 = (ReadSocketVisory)Delegate.Remove(newtemp, value);
-                    temp = System.Threading.Interlocked.CompareExchange(ref dd, temp2, newtemp);
+                    expected = current;
+                    ReadSocketVisory changed = (ReadSocketVisory)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref _readVisory, changed, expected);
                 }
-                while (temp != newtemp);
+                while (current != expected);
             }
         }
         #region 账户iCafe新相关
@@ -114,11 +114,11 @@ namespace TelteTor.Business
 
                 if (flag)
                 {
-                    dd("根据指定的推广组id获取关键词成功！");
+                    _readVisory("根据指定的推广组id获取关键词成功！");
                 }
                 else
                 {
-                    dd("根据指定的推广组id获取关键词失败！");
+                    _readVisory("根据指定的推广组id获取关键词失败！");
                 }
 
                 return flag;

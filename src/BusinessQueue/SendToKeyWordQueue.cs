@@ -41,9 +41,9 @@ namespace TelteTor.BusinessQueue
                 }
                 else
                 {
-                    Queue queue2 = new Queue();
-                    queue2.Enqueue(word);
-                    this.m_keyWordQueue.Add(word.TaskName, queue2);
+                    Queue queue = new Queue();
+                    queue.Enqueue(word);
+                    this.m_keyWordQueue.Add(word.TaskName, queue);
                 }
             }
         }
@@ -63,12 +63,12 @@ namespace TelteTor.BusinessQueue
                     Queue queue = (Queue) this.m_keyWordQueue[str];
                     count += queue.Count;
                 }
-                int num3 = (count > OnceSendNumber) ? OnceSendNumber : count;
+                int target = (count > OnceSendNumber) ? OnceSendNumber : count;
                 // Each pass takes one item from every non-empty task, so a batch can exceed the
                 // limit. With a limit of 5 and three tasks holding 3 each, the first pass gives 3
                 // and the second gives 6. The loop always ends because the target never exceeds
                 // the total queued.
-                for (int i = 0; i < num3; )
+                for (int i = 0; i < target; )
                 {
                     this.AddTaskList(arrList, ref i);
                 }

@@ -30,27 +30,27 @@ namespace TelteTor.Database
         {
             add
             {
-                ReadSocketVisory visory;
-                ReadSocketVisory visory2 = this._readVisory;
+                ReadSocketVisory expected;
+                ReadSocketVisory current = this._readVisory;
                 do
                 {
-                    visory = visory2;
-                    ReadSocketVisory visory3 = (ReadSocketVisory) Delegate.Combine(visory, value);
-                    visory2 = Interlocked.CompareExchange<ReadSocketVisory>(ref this._readVisory, visory3, visory);
+                    expected = current;
+                    ReadSocketVisory changed = (ReadSocketVisory) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<ReadSocketVisory>(ref this._readVisory, changed, expected);
                 }
-                while (visory2 != visory);
+                while (current != expected);
             }
             remove
             {
-                ReadSocketVisory visory;
-                ReadSocketVisory visory2 = this._readVisory;
+                ReadSocketVisory expected;
+                ReadSocketVisory current = this._readVisory;
                 do
                 {
-                    visory = visory2;
-                    ReadSocketVisory visory3 = (ReadSocketVisory) Delegate.Remove(visory, value);
-                    visory2 = Interlocked.CompareExchange<ReadSocketVisory>(ref this._readVisory, visory3, visory);
+                    expected = current;
+                    ReadSocketVisory changed = (ReadSocketVisory) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<ReadSocketVisory>(ref this._readVisory, changed, expected);
                 }
-                while (visory2 != visory);
+                while (current != expected);
             }
         }
 
@@ -58,27 +58,27 @@ namespace TelteTor.Database
         {
             add
             {
-                ReadSocketVisory visory;
-                ReadSocketVisory visory2 = this._readVisoryIsEnd;
+                ReadSocketVisory expected;
+                ReadSocketVisory current = this._readVisoryIsEnd;
                 do
                 {
-                    visory = visory2;
-                    ReadSocketVisory visory3 = (ReadSocketVisory) Delegate.Combine(visory, value);
-                    visory2 = Interlocked.CompareExchange<ReadSocketVisory>(ref this._readVisoryIsEnd, visory3, visory);
+                    expected = current;
+                    ReadSocketVisory changed = (ReadSocketVisory) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<ReadSocketVisory>(ref this._readVisoryIsEnd, changed, expected);
                 }
-                while (visory2 != visory);
+                while (current != expected);
             }
             remove
             {
-                ReadSocketVisory visory;
-                ReadSocketVisory visory2 = this._readVisoryIsEnd;
+                ReadSocketVisory expected;
+                ReadSocketVisory current = this._readVisoryIsEnd;
                 do
                 {
-                    visory = visory2;
-                    ReadSocketVisory visory3 = (ReadSocketVisory) Delegate.Remove(visory, value);
-                    visory2 = Interlocked.CompareExchange<ReadSocketVisory>(ref this._readVisoryIsEnd, visory3, visory);
+                    expected = current;
+                    ReadSocketVisory changed = (ReadSocketVisory) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<ReadSocketVisory>(ref this._readVisoryIsEnd, changed, expected);
                 }
-                while (visory2 != visory);
+                while (current != expected);
             }
         }
 
@@ -142,27 +142,27 @@ namespace TelteTor.Database
         {
             add
             {
-                ReloginSocketVisory visory;
-                ReloginSocketVisory visory2 = this._reloginSocketVisory;
+                ReloginSocketVisory expected;
+                ReloginSocketVisory current = this._reloginSocketVisory;
                 do
                 {
-                    visory = visory2;
-                    ReloginSocketVisory visory3 = (ReloginSocketVisory) Delegate.Combine(visory, value);
-                    visory2 = Interlocked.CompareExchange<ReloginSocketVisory>(ref this._reloginSocketVisory, visory3, visory);
+                    expected = current;
+                    ReloginSocketVisory changed = (ReloginSocketVisory) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<ReloginSocketVisory>(ref this._reloginSocketVisory, changed, expected);
                 }
-                while (visory2 != visory);
+                while (current != expected);
             }
             remove
             {
-                ReloginSocketVisory visory;
-                ReloginSocketVisory visory2 = this._reloginSocketVisory;
+                ReloginSocketVisory expected;
+                ReloginSocketVisory current = this._reloginSocketVisory;
                 do
                 {
-                    visory = visory2;
-                    ReloginSocketVisory visory3 = (ReloginSocketVisory) Delegate.Remove(visory, value);
-                    visory2 = Interlocked.CompareExchange<ReloginSocketVisory>(ref this._reloginSocketVisory, visory3, visory);
+                    expected = current;
+                    ReloginSocketVisory changed = (ReloginSocketVisory) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<ReloginSocketVisory>(ref this._reloginSocketVisory, changed, expected);
                 }
-                while (visory2 != visory);
+                while (current != expected);
             }
         }
 

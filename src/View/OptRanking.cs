@@ -47,32 +47,32 @@ namespace TelteTor.View
         {
             add
             {
-                AllTaskCompleteHandler handler2;
-                AllTaskCompleteHandler allTaskCompleteHandler = this.allTaskCompleteHandler;
+                AllTaskCompleteHandler expected;
+                AllTaskCompleteHandler current = this.allTaskCompleteHandler;
                 do
                 {
-                    handler2 = allTaskCompleteHandler;
-                    AllTaskCompleteHandler handler3 = (AllTaskCompleteHandler)Delegate.Combine(handler2, value);
+                    expected = current;
+                    AllTaskCompleteHandler changed = (AllTaskCompleteHandler)Delegate.Combine(expected, value);
                     // Lock-free add. If another thread changed the field between the read and the
-                    // CompareExchange, the returned value differs from handler2 and the combine is
+                    // CompareExchange, the returned value differs from expected and the combine is
                     // retried on the new list. No subscriber is lost.
-                    allTaskCompleteHandler = System.Threading.Interlocked.CompareExchange<AllTaskCompleteHandler>(ref this.allTaskCompleteHandler, handler3, handler2);
+                    current = System.Threading.Interlocked.CompareExchange<AllTaskCompleteHandler>(ref this.allTaskCompleteHandler, changed, expected);
                 }
-                while (allTaskCompleteHandler != handler2);
+                while (current != expected);
             }
             remove
             {
-                AllTaskCompleteHandler handler2;
-                AllTaskCompleteHandler allTaskCompleteHandler = this.allTaskCompleteHandler;
+                AllTaskCompleteHandler expected;
+                AllTaskCompleteHandler current = this.allTaskCompleteHandler;
                 do
                 {
-                    handler2 = allTaskCompleteHandler;
-                    AllTaskCompleteHandler handler3 = (AllTaskCompleteHandler)Delegate.Remove(handler2, value);
+                    expected = current;
+                    AllTaskCompleteHandler changed = (AllTaskCompleteHandler)Delegate.Remove(expected, value);
                     // Same retry loop as add. Removing a handler that is not subscribed leaves the
                     // list unchanged, and the loop still ends after one pass.
-                    allTaskCompleteHandler = System.Threading.Interlocked.CompareExchange<AllTaskCompleteHandler>(ref this.allTaskCompleteHandler, handler3, handler2);
+                    current = System.Threading.Interlocked.CompareExchange<AllTaskCompleteHandler>(ref this.allTaskCompleteHandler, changed, expected);
                 }
-                while (allTaskCompleteHandler != handler2);
+                while (current != expected);
             }
         }
 
@@ -440,12 +440,12 @@ namespace TelteTor.View
                                 Group_ID = long.Parse(dv["GroupsID"].ToString())
                             };
 
-                            int flag1 = PoolControler.CheckTask(entity.TaskName);
-                            if (flag1 == 3)
+                            int taskState = PoolControler.CheckTask(entity.TaskName);
+                            if (taskState == 3)
                             {
                                 return;
                             }
-                            else if (flag1 == 2)
+                            else if (taskState == 2)
                             {
                                 // Step is 0 here, so on resume ContinueTask sends the keyword to
                                 // SendToKeyWordQueue.
@@ -587,16 +587,16 @@ namespace TelteTor.View
                     {
                         dicBase[strkey[0]] = business;
                     }
-                    TaskInfo info1 = new TaskInfo();
-                    info1.TaskId = strkey[1];
-                    info1.TaskName = strkey[0];
-                    info1.Status = 1;
-                    info1.BeginTime = starttime;
-                    info1.WordCount = queue.Count.ToString();
-                    info1.CompleteCount = 0;
-                    info1.TaskKeyID = curtaskkeyid;
-                    PoolControler.AddTask(strkey[0], info1);
-                    NewMonitorTask(info1);
+                    TaskInfo taskInfo = new TaskInfo();
+                    taskInfo.TaskId = strkey[1];
+                    taskInfo.TaskName = strkey[0];
+                    taskInfo.Status = 1;
+                    taskInfo.BeginTime = starttime;
+                    taskInfo.WordCount = queue.Count.ToString();
+                    taskInfo.CompleteCount = 0;
+                    taskInfo.TaskKeyID = curtaskkeyid;
+                    PoolControler.AddTask(strkey[0], taskInfo);
+                    NewMonitorTask(taskInfo);
                 }
             }
             catch (Exception e)
@@ -705,12 +705,12 @@ namespace TelteTor.View
                         };
                         entity.CurrentPrice = double.Parse(dv["Price"].ToString());
                         entity.Price = double.Parse(dv["Price"].ToString());
-                        int flag1 = PoolControler.CheckTask(entity.TaskName);
-                        if (flag1 == 3)
+                        int taskState = PoolControler.CheckTask(entity.TaskName);
+                        if (taskState == 3)
                         {
                             return;
                         }
-                        else if (flag1 == 2)
+                        else if (taskState == 2)
                         {
                             PauseQueue.GetInstance().Push(entity.TaskName, entity);
                         }
@@ -778,24 +778,24 @@ namespace TelteTor.View
             bool kEqualsEmpty = PauseQueue.GetInstance().Empty(taskName);
             while (!kEqualsEmpty)
             {
-                SG_Keywords etity = PauseQueue.GetInstance().Poll(taskName);
-                if (etity != null)
+                SG_Keywords word = PauseQueue.GetInstance().Poll(taskName);
+                if (word != null)
                 {
-                    if (etity.Step == 0)
+                    if (word.Step == 0)
                     {
-                        SendToKeyWordQueue.GetInstance().Push(etity);
+                        SendToKeyWordQueue.GetInstance().Push(word);
                     }
-                    else if (etity.Step == 1)
+                    else if (word.Step == 1)
                     {
-                        SendToKeyWordQueue.GetInstance().Push(etity);
+                        SendToKeyWordQueue.GetInstance().Push(word);
                     }
-                    else if (etity.Step == 4)
+                    else if (word.Step == 4)
                     {
-                        PriceUpdateQueue.GetInstance().Push(etity);
+                        PriceUpdateQueue.GetInstance().Push(word);
                     }
-                    else if (etity.Step == 2)
+                    else if (word.Step == 2)
                     {
-                        RankQueue.GetInstance().Push(etity);
+                        RankQueue.GetInstance().Push(word);
                         // Each step-2 keyword queues its own RankBusiness worker on rankPool.
                         RankBusiness bus = new RankBusiness(rankPool, pricePool);
                         bus.TokenItem = item;
@@ -806,13 +806,13 @@ namespace TelteTor.View
                         });
 
                     }
-                    else if (etity.Step == 3)
+                    else if (word.Step == 3)
                     {
-                        FinishedQueue.GetInstance().Push(etity);
+                        FinishedQueue.GetInstance().Push(word);
                     }
-                    else if (etity.Step == 5)
+                    else if (word.Step == 5)
                     {
-                        PriceQueue.GetInstance().Push(etity);
+                        PriceQueue.GetInstance().Push(word);
                         PriceAdjustBusiness priceBusiness = new PriceAdjustBusiness();
                         // Each step-5 keyword queues its own PriceAdjustBusiness worker on
                         // pricePool.
@@ -821,9 +821,9 @@ namespace TelteTor.View
                             priceBusiness.DoWork();
                         });
                     }
-                    else if (etity.Step == 6)
+                    else if (word.Step == 6)
                     {
-                        FinishedQueue.GetInstance().Push(etity);
+                        FinishedQueue.GetInstance().Push(word);
                     }
                 }
                 kEqualsEmpty = PauseQueue.GetInstance().Empty(taskName);
@@ -1421,12 +1421,12 @@ namespace TelteTor.View
                                 Group_ID = long.Parse(dv["GroupsID"].ToString())
                             };
 
-                            int flag1 = PoolControler.CheckTask(entity.TaskName);
-                            if (flag1 == 3)
+                            int taskState = PoolControler.CheckTask(entity.TaskName);
+                            if (taskState == 3)
                             {
                                 return;
                             }
-                            else if (flag1 == 2)
+                            else if (taskState == 2)
                             {
                                 PauseQueue.GetInstance().Push(entity.TaskName, entity);
                             }
@@ -1481,9 +1481,9 @@ namespace TelteTor.View
 
                 foreach (KeyValuePair<string, GridView> kv in DicView)
                 {
-                    DateTime dtme00 = DateTime.Now;
+                    DateTime now = DateTime.Now;
 
-                    string starttime = dtme00.ToString();
+                    string starttime = now.ToString();
                     string[] strkey = kv.Key.Split('&');
                     SmartThreadPool.IWorkItemsGroup wiGroup = this.CreateGroup();
                     wiGroup.Name = strkey[0];

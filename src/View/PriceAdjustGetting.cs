@@ -20,9 +20,9 @@ namespace TelteTor.View
         }
 
         /// <summary>第一…第八 → 1 to 8, 忽略 → 0.</summary>
-        public int GetIBank(string value)
+        public int GetIRank(string value)
         {
-            return TaskTimeInit.GetIBank(value);
+            return TaskTimeInit.GetIRank(value);
         }
     }
 }

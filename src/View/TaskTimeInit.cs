@@ -225,13 +225,13 @@ namespace TelteTor.View
                     m_priceadjustinfo.IHighestBid_L = dicNodeLeft["限价"];
                     if (m_priceadjustinfo.IHighestBid_L == "")
                         m_priceadjustinfo.IHighestBid_L = "0.0";
-                    m_priceadjustinfo.IRank_L = GetIBank(dicNodeLeft["左侧"]);//固定
+                    m_priceadjustinfo.IRank_L = GetIRank(dicNodeLeft["左侧"]);//固定
                     //右侧排名
                     m_priceadjustinfo.IAfterOver_R = GetIAfterOver(dicNodeRight["超过则"]);//固定
                     m_priceadjustinfo.IHighestBid_R = dicNodeRight["限价"];
                     if (m_priceadjustinfo.IHighestBid_R == "")
                         m_priceadjustinfo.IHighestBid_R = "0.0";
-                    m_priceadjustinfo.IRank_R = GetIBank(dicNodeRight["右侧"]);//固定
+                    m_priceadjustinfo.IRank_R = GetIRank(dicNodeRight["右侧"]);//固定
                     //其他
                     try
                     {
@@ -410,11 +410,11 @@ namespace TelteTor.View
                 //左侧排名
                 dicNodeLeft.Add("超过则", UGetIAfterOver(m_priceadjustinfo.IAfterOver_L));
                 dicNodeLeft.Add("限价", m_priceadjustinfo.IHighestBid_L);
-                dicNodeLeft.Add("左侧", UGetIBank(m_priceadjustinfo.IRank_L));
+                dicNodeLeft.Add("左侧", UGetIRank(m_priceadjustinfo.IRank_L));
                 //右侧排名
                 dicNodeRight.Add("超过则", UGetIAfterOver(m_priceadjustinfo.IAfterOver_R));
                 dicNodeRight.Add("限价", m_priceadjustinfo.IHighestBid_R);
-                dicNodeRight.Add("右侧", UGetIBank(m_priceadjustinfo.IRank_R));
+                dicNodeRight.Add("右侧", UGetIRank(m_priceadjustinfo.IRank_R));
                 //其他
                 dicNodeOthers.Add("虚高值", m_priceadjustinfo.InflatedValue.ToString());
                 dicNodeOthers.Add("最低限价设置", m_priceadjustinfo.UseFloorPrice ? "启用" : "禁用");
@@ -494,7 +494,7 @@ namespace TelteTor.View
         /// Rank text to a number from 1 to 8, where 0 means 忽略. Unknown text also gives 0, so it is
         /// treated as ignored.
         /// </summary>
-        public static int GetIBank(string value)
+        public static int GetIRank(string value)
         {
             int index = 0;
             try
@@ -537,9 +537,9 @@ namespace TelteTor.View
             }
         }
         /// <summary>
-        /// Inverse of GetIBank. Values outside 0 to 8 give "忽略".
+        /// Inverse of GetIRank. Values outside 0 to 8 give "忽略".
         /// </summary>
-        public static string UGetIBank(int value)
+        public static string UGetIRank(int value)
         {
             string s = "忽略";
             try
