@@ -77,7 +77,7 @@ namespace TelteTor
                     XtraMessageBox.Show("请输入数字");
                     return;
                 }
-                Double proportion = Double.Parse(this.txtProportion.Text.ToString()) + 1;
+                Double proportion = Double.Parse(this.txtProportion.Text) + 1;
                 // A value of -1 or less would make the multiplier zero or negative, so it is
                 // rejected.
                 if (iProportion <= -1)

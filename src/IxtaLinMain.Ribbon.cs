@@ -772,7 +772,7 @@ namespace TelteTor
                     {
                         string myfilename = rowArray[i]["Myfilename"].ToString();
                         int taskIndex = Convert.ToInt32(rowArray[i]["IndexID"]);
-                        this.ucGrid1.ReadFile(taskIndex.ToString(), myfilename.ToString());
+                        this.ucGrid1.ReadFile(taskIndex.ToString(), myfilename);
                         NavBarItem item = new NavBarItem();
                         item.Caption = myfilename;
                         item.Tag = taskIndex;

@@ -96,47 +96,47 @@ namespace TelteTor
 
                 priceadjustsetup = new TelteTor.SystemSetting.PriceAdjustSetting();
                 priceadjustsetup.TaskIndex = ucGrid1.xtraTabControl1.SelectedTabPage.Tag.ToString();
-                priceadjustsetup.TaskName = ucGrid1.xtraTabControl1.SelectedTabPage.Text.ToString();
+                priceadjustsetup.TaskName = ucGrid1.xtraTabControl1.SelectedTabPage.Text;
                 // A null EditValue throws here. The outer catch logs it and nothing is saved.
-                priceadjustsetup.Region = ((object)eitemArea.EditValue).ToString();
-                priceadjustsetup.Speed = gettingpriceadjust.GetSpeed(((object)eitemSpeed.EditValue).ToString());
+                priceadjustsetup.Region = eitemArea.EditValue.ToString();
+                priceadjustsetup.Speed = gettingpriceadjust.GetSpeed(eitemSpeed.EditValue.ToString());
                 // The check is on only for the exact text "启用". IsLocal and UseFloorPrice below
                 // are on for any text except "禁用".
-                priceadjustsetup.Check = ((object)eitemReview.EditValue).ToString() == "启用" ? true : false;
-                priceadjustsetup.Promotion = ((object)eitemProEqui.EditValue).ToString();
-                priceadjustsetup.IsLocal = ((object)eitemLocalMode.EditValue).ToString() == "禁用" ? false : true;
+                priceadjustsetup.Check = eitemReview.EditValue.ToString() == "启用" ? true : false;
+                priceadjustsetup.Promotion = eitemProEqui.EditValue.ToString();
+                priceadjustsetup.IsLocal = eitemLocalMode.EditValue.ToString() == "禁用" ? false : true;
 
                 try
                 {
                     // Input that is not a number falls back to 0.5.
-                    priceadjustsetup.InflatedValue = float.Parse(((object)eitemVitrualValue1.EditValue).ToString());
+                    priceadjustsetup.InflatedValue = float.Parse(eitemVitrualValue1.EditValue.ToString());
                 }
                 catch
                 {
                     priceadjustsetup.InflatedValue = 0.5f;
                 }
 
-                priceadjustsetup.UseFloorPrice = ((object)chLeastLimprice.EditValue).ToString() == "禁用" ? false : true;
+                priceadjustsetup.UseFloorPrice = chLeastLimprice.EditValue.ToString() == "禁用" ? false : true;
 
                 try
                 {
                     // Input that is not a number falls back to a floor of 0.
-                    priceadjustsetup.FloorPrice = float.Parse(((object)eitemLeastLimprice.EditValue).ToString());
+                    priceadjustsetup.FloorPrice = float.Parse(eitemLeastLimprice.EditValue.ToString());
                 }
                 catch
                 {
                     priceadjustsetup.FloorPrice = 0f;
                 }
 
-                priceadjustsetup.SkipRankSetting = ((object)eitemSkipSort.EditValue).ToString();
+                priceadjustsetup.SkipRankSetting = eitemSkipSort.EditValue.ToString();
 
-                priceadjustsetup.IAfterOver_L = gettingpriceadjust.GetIAfterOver(((object)eitemLeftExceed.EditValue).ToString());
-                priceadjustsetup.IAfterOver_R = gettingpriceadjust.GetIAfterOver(((object)eitemRightExceed.EditValue).ToString());
+                priceadjustsetup.IAfterOver_L = gettingpriceadjust.GetIAfterOver(eitemLeftExceed.EditValue.ToString());
+                priceadjustsetup.IAfterOver_R = gettingpriceadjust.GetIAfterOver(eitemRightExceed.EditValue.ToString());
 
-                priceadjustsetup.IHighestBid_L = ((object)eitemLeftLprice.EditValue).ToString();
-                priceadjustsetup.IHighestBid_R = ((object)eitemRightLprice.EditValue).ToString();
-                priceadjustsetup.IRank_L = gettingpriceadjust.GetIRank(((object)eitemLeft.EditValue).ToString());
-                priceadjustsetup.IRank_R = gettingpriceadjust.GetIRank(((object)eitemRight.EditValue).ToString());
+                priceadjustsetup.IHighestBid_L = eitemLeftLprice.EditValue.ToString();
+                priceadjustsetup.IHighestBid_R = eitemRightLprice.EditValue.ToString();
+                priceadjustsetup.IRank_L = gettingpriceadjust.GetIRank(eitemLeft.EditValue.ToString());
+                priceadjustsetup.IRank_R = gettingpriceadjust.GetIRank(eitemRight.EditValue.ToString());
 
                 // Settings are stored first; then the copy in memory for the tab with the same
                 // name is replaced. The first match wins, and with no match the list stays as it
@@ -166,8 +166,8 @@ namespace TelteTor
                 // after, so the next tick refreshes again.
                 if (!UIView.UIInit.bHasrefresh)
                 {
-                    string areaname = ((object)eitemArea.EditValue).ToString().Trim();
-                    string mtype = ((object)eitemProEqui.EditValue).ToString().Trim();
+                    string areaname = eitemArea.EditValue.ToString().Trim();
+                    string mtype = eitemProEqui.EditValue.ToString().Trim();
                     oUIInit.RefreshDgvValue(this.ucGrid1.MainGrid, areaname, mtype, iSelectIndex);
                 }
 
@@ -745,9 +745,9 @@ namespace TelteTor
             TelteTor.Entity.AdliveInfo adliveInfo = new TelteTor.Entity.AdliveInfo();
             try
             {
-                adliveInfo.IsLocalMode = ((object)eitemLocalMode.EditValue).ToString() == "启用";
-                adliveInfo.Province = ((object)eitemArea.EditValue).ToString();
-                adliveInfo.IsMobile = ((object)eitemProEqui.EditValue).ToString() == "移动设备";
+                adliveInfo.IsLocalMode = eitemLocalMode.EditValue.ToString() == "启用";
+                adliveInfo.Province = eitemArea.EditValue.ToString();
+                adliveInfo.IsMobile = eitemProEqui.EditValue.ToString() == "移动设备";
                 if (!adliveInfo.IsLocalMode)
                 {
                     adliveInfo.IP = AdlineInstance.GetIPByArea(adliveInfo.Province);

@@ -446,7 +446,7 @@ namespace TelteTor
                         // The link Tag holds the task index as a boxed int; any other type throws
                         // and is logged.
                         iSelectIndex = (int)navitem.Tag;
-                        GridControl _maingrid = ucGrid1.SelectTab(navitem.Caption.ToString(), iSelectIndex);
+                        GridControl _maingrid = ucGrid1.SelectTab(navitem.Caption, iSelectIndex);
                         string s = eitemArea.EditValue.ToString().Trim();
                         string cityinfo = eitemProEqui.EditValue.ToString().Trim();
                         OnBeginloadtab();
@@ -469,12 +469,12 @@ namespace TelteTor
                         // A link without a Tag maps to index 1 and leaves currentTaskName as the
                         // default task, so the default link gets selected below.
                         iSelectIndex = 1;
-                        ucGrid1.SelectTab(navitem.Caption.ToString(), iSelectIndex);
+                        ucGrid1.SelectTab(navitem.Caption, iSelectIndex);
                     }
 
                     foreach (NavBarItemLink item in this.navBarGroup2.ItemLinks)
                     {
-                        if (item.Caption.ToString() == currentTaskName)
+                        if (item.Caption == currentTaskName)
                         {
                             this.navBarGroup2.SelectedLink = item;
                             SetButtonStatusByActive(currentTaskName);
@@ -510,7 +510,7 @@ namespace TelteTor
                     // right-clicked.
                     this.navBarItem_LinkClicked(taskLinkHit.Link.Item, null);
                     // The default task never offers delete or modify.
-                    if (taskLinkHit.Link.Caption.ToString() != "默认任务")
+                    if (taskLinkHit.Link.Caption != "默认任务")
                     {
                         btnDeletetask.Visibility = BarItemVisibility.Always;
                         btnModyfytask.Visibility = BarItemVisibility.Always;
@@ -523,7 +523,7 @@ namespace TelteTor
                     // For statuses 1 and 2, delete and modify are hidden as well. Statuses 0, 3
                     // and 4 offer only start. Any other value leaves the start, pause, continue
                     // and stop buttons as they were.
-                    int _taskstatus = ReturnTaskStatusByName(taskLinkHit.Link.Caption.ToString());
+                    int _taskstatus = ReturnTaskStatusByName(taskLinkHit.Link.Caption);
                     switch (_taskstatus)
                     {
                         case 3:

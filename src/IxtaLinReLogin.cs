@@ -197,14 +197,14 @@ namespace TelteTor
                 this.LoginItem.IsXML = chkIsAPI.Checked;
                 // Values are checked after trimming, so input made only of spaces counts as empty.
                 // Each failed check hides the progress bar again and marks the close as exiting.
-                if (txtUserID.Text.ToString().Trim() == "")
+                if (txtUserID.Text.Trim() == "")
                 {
                     labMessage.Text = "用户名不能为空！";
                     this.b_isExisLoginFalse = true;
                     this.proBarLogin.Visible = false;
                     return;
                 }
-                if (txtPassword.Text.ToString().Trim() == "")
+                if (txtPassword.Text.Trim() == "")
                 {
                     labMessage.Text = "密码不能为空！";
                     this.b_isExisLoginFalse = true;
@@ -213,7 +213,7 @@ namespace TelteTor
                 }
                 if (LoginItem.IsXML)
                 {
-                    if (txtToken.Text.ToString().Trim() == "")
+                    if (txtToken.Text.Trim() == "")
                     {
                         labMessage.Text = "Token不能为空！";
                         this.b_isExisLoginFalse = true;
@@ -224,7 +224,7 @@ namespace TelteTor
                 else
                 {
                     // In web mode the captcha is required instead of the token.
-                    if (txtIdenCode.Text.ToString().Trim() == "")
+                    if (txtIdenCode.Text.Trim() == "")
                     {
                         labMessage.Text = "验证码不能为空！";
                         this.b_isExisLoginFalse = true;
@@ -234,10 +234,10 @@ namespace TelteTor
                 }
 
                 LoginFormOpt obj = new LoginFormOpt();
-                loginItem.LoginName = txtUserID.Text.ToString().Trim();
-                loginItem.LoginPwd = txtPassword.Text.ToString().Trim();
-                loginItem.LoginToten = txtToken.Text.ToString().Trim();
-                LoginItem.IdentyCode = txtIdenCode.Text.ToString().Trim();
+                loginItem.LoginName = txtUserID.Text.Trim();
+                loginItem.LoginPwd = txtPassword.Text.Trim();
+                loginItem.LoginToten = txtToken.Text.Trim();
+                LoginItem.IdentyCode = txtIdenCode.Text.Trim();
                 // The MAC address is stored with hyphens. For example, "00:1A:2B" becomes
                 // "00-1A-2B".
                 loginItem.LoginMacloc = obj.GetMACAddress().Replace(":", "-");

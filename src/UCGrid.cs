@@ -276,7 +276,7 @@ namespace TelteTor
                 {
                     // This reads Caption, so a renamed column caption stops the matching branch
                     // below from firing.
-                    string describe = e.Column.Caption.ToString();
+                    string describe = e.Column.Caption;
 
                     // Only a left double-click edits. Single clicks and right clicks fall through
                     // without effect.
@@ -285,7 +285,7 @@ namespace TelteTor
                         // This cast assumes the grid is bound to a DataView. Any other data source
                         // throws, and the error is logged.
                         DataTable tt = ((DataView)MainView.DataSource).Table;
-                        if (e.Column.Caption.ToString() == "匹配模式")
+                        if (e.Column.Caption == "匹配模式")
                         {
                             #region 修改匹配模式
                             // Single quotes are doubled because the values are embedded in
@@ -322,7 +322,7 @@ namespace TelteTor
                             }
                             #endregion
                         }
-                        else if (e.Column.Caption.ToString() == "状态")
+                        else if (e.Column.Caption == "状态")
                         {
                             #region 修改状态
                             string eword = MainView.GetRowCellValue(e.RowHandle, "Words").ToString().Replace("'", "''");
@@ -354,7 +354,7 @@ namespace TelteTor
                             }
                             #endregion
                         }
-                        else if (e.Column.Caption.ToString() == "原价")
+                        else if (e.Column.Caption == "原价")
                         {
                             #region 修改价格
                             string words = MainView.GetRowCellValue(e.RowHandle, "Words").ToString().Replace("'", "''");

@@ -136,7 +136,7 @@ namespace TelteTor.Business
                 {
 
                     //远程登录账号检测
-                    if (CommonHelper.CheckIsRelogin(result.Html.ToString()) && OnReloginSocketVisory != null)
+                    if (CommonHelper.CheckIsRelogin(result.Html) && OnReloginSocketVisory != null)
                     {
                         OnReloginSocketVisory();
                         return false;
@@ -168,7 +168,7 @@ namespace TelteTor.Business
                 }
                 else if (result.StatusCode == HttpStatusCode.Unauthorized)//HttpWebResponse响应返回401
                 {
-                    string str0 = result.Html.ToString();
+                    string str0 = result.Html;
                     // A 401 fires the relogin event only when the body carries this marker text
                     // and a listener is attached. In every other 401 case the result stays false.
                     if (str0.Contains("未经授权") && OnReloginSocketVisory != null)//加上判读条件，必须携带标准字符串再启动

@@ -46,9 +46,9 @@ namespace TelteTor.UserControl
                 {
                     // Mark and the keyword column are left out of the dialog's choices, so the
                     // user can never hide them.
-                    if (MainView.Columns[j].Caption.ToString() != "Mark" && MainView.Columns[j].Caption.ToString() != "关键词")
+                    if (MainView.Columns[j].Caption != "Mark" && MainView.Columns[j].Caption != "关键词")
                     {
-                        dulikeyinfo.Add(MainView.Columns[j].FieldName.ToString(), MainView.Columns[j].Caption.ToString());
+                        dulikeyinfo.Add(MainView.Columns[j].FieldName, MainView.Columns[j].Caption);
                     }
                 }
                 AdjustColumn f = new AdjustColumn(dulikeyinfo, xtraTabControl1.SelectedTabPage.Tag.ToString(), _LoginItem);
@@ -194,7 +194,7 @@ namespace TelteTor.UserControl
                 //取出当前Tab页面表格
                 DevExpress.XtraGrid.GridControl currentgridcontrol = GetCurGridControl();
                 DevExpress.XtraGrid.Views.Grid.GridView currentgridview = GetCurGridView();
-                IxtaLinSearch.frm = new IxtaLinSearch(this, LoginItem, xtraTabControl1.SelectedTabPage.Tag.ToString(), xtraTabControl1.SelectedTabPage.Text.ToString(), currentgridview, pool);
+                IxtaLinSearch.frm = new IxtaLinSearch(this, LoginItem, xtraTabControl1.SelectedTabPage.Tag.ToString(), xtraTabControl1.SelectedTabPage.Text, currentgridview, pool);
                 IxtaLinSearch.frm.OnSockReturnTaskSpeed += new IxtaLinSearch.SockReturnTaskSpeed(frm_OnSockReturnTaskSpeed);
                 IxtaLinSearch.frm.ShowDialog();
 

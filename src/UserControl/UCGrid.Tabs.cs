@@ -378,7 +378,7 @@ namespace TelteTor.UserControl
                     // The loop runs backwards because pages are removed from the same collection.
                     for (int i = xtraTabControl1.TabPages.Count - 1; i >= 0; i--)
                     {
-                        XtraTabPage xt = (XtraTabPage)xtraTabControl1.TabPages[i];
+                        XtraTabPage xt = xtraTabControl1.TabPages[i];
                         if (xt.Text == tabname)
                         {
                             foreach (Control ucgrid in xt.Controls)

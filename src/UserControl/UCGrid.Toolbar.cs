@@ -365,7 +365,7 @@ namespace TelteTor.UserControl
 
                     // The selected tab's Tag carries the task index and its Text carries the task
                     // name. A null Tag throws here, and the exception is logged.
-                    IxtaLinExcelImport.frm = new IxtaLinExcelImport(this.LoginItem, this.xtraTabControl1.SelectedTabPage.Tag.ToString(), this.xtraTabControl1.SelectedTabPage.Text.ToString(), mygridView,this.pool);
+                    IxtaLinExcelImport.frm = new IxtaLinExcelImport(this.LoginItem, this.xtraTabControl1.SelectedTabPage.Tag.ToString(), this.xtraTabControl1.SelectedTabPage.Text, mygridView,this.pool);
                     IxtaLinExcelImport.frm.OnSockReturnTaskSpeed += new IxtaLinExcelImport.SockReturnTaskSpeed(frm_OnSockReturnTaskSpeed);
                     IxtaLinExcelImport.frm.ShowDialog();
 

@@ -188,7 +188,7 @@ namespace TelteTor.View
                         // A keyword is queued only when this check returns true and its StatusName
                         // is one of the three accepted values. Banned and disabled words are left
                         // out of HtWords, so they do not count toward WordCount.
-                        if (NoWordsSearch.SearchNoWords(strkey[1].ToString(), strkey[0].ToString(), keyword))
+                        if (NoWordsSearch.SearchNoWords(strkey[1], strkey[0], keyword))
                         {
                             string status = dv["StatusName"].ToString();
                             if (status == "正常" || status == "计算机搜索无效" || status == "移动设备搜索无效")
@@ -322,7 +322,7 @@ namespace TelteTor.View
                         // Banned word. It is not sent anywhere. It is reported once with IsCurrent
                         // false and once with IsCurrent true, and gets ranking -1 and a fixed
                         // RankInfo.
-                        if (!NoWordsSearch.SearchNoWords(strkey[1].ToString(), strkey[0].ToString(), keyword))
+                        if (!NoWordsSearch.SearchNoWords(strkey[1], strkey[0], keyword))
                         {
                             SG_Keywords keyEntity = new SG_Keywords
                             {
@@ -1194,7 +1194,7 @@ namespace TelteTor.View
                     {
                         DataRowView dv = kv.Value.GetRow(i) as DataRowView;
                         var keyword = dv["Words"].ToString();
-                        if (NoWordsSearch.SearchNoWords(strkey[1].ToString(), strkey[0].ToString(), keyword))
+                        if (NoWordsSearch.SearchNoWords(strkey[1], strkey[0], keyword))
                         {
                             string status = dv["StatusName"].ToString();
                             if (status == "正常" || status == "计算机搜索无效" || status == "移动设备搜索无效")
@@ -1315,7 +1315,7 @@ namespace TelteTor.View
                     {
                         DataRowView dv = kv.Value.GetRow(i) as DataRowView;
                         var keyword = dv["Words"].ToString();
-                        if (!NoWordsSearch.SearchNoWords(strkey[1].ToString(), strkey[0].ToString(), keyword))
+                        if (!NoWordsSearch.SearchNoWords(strkey[1], strkey[0], keyword))
                         {
                             SG_Keywords keyEntity = new SG_Keywords
                             {
@@ -1497,7 +1497,7 @@ namespace TelteTor.View
                     {
                         DataRowView dv = kv.Value.GetRow(i) as DataRowView;
                         var keyword = dv["Words"].ToString();
-                        if (NoWordsSearch.SearchNoWords(strkey[1].ToString(), strkey[0].ToString(), keyword))
+                        if (NoWordsSearch.SearchNoWords(strkey[1], strkey[0], keyword))
                         {
                             string status = dv["StatusName"].ToString();
                             // Unlike the other XML loaders, this one accepts only the plain normal
@@ -1558,7 +1558,7 @@ namespace TelteTor.View
                     string[] drt = { strkey[0], business.HtWords.Count.ToString(), "", "进行中", "0%", starttime, "", "0", curtaskkeyid.ToString() };
                     // Swaps out any row with this task name for a fresh one at the end of the
                     // table. The row order therefore changes on re-run.
-                    this.RemoveTaskGridViewDataSourceRow(dtbl, strkey[0].ToString(), drt);
+                    this.RemoveTaskGridViewDataSourceRow(dtbl, strkey[0], drt);
                 }
                 // If the grid had no data source, this binds the newly created table. Otherwise it
                 // rebinds the same table.

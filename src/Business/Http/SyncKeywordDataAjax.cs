@@ -101,7 +101,7 @@ namespace TelteTor.Business.Http
             {
                 // The relogin check runs only when a handler is attached. Returning 0 makes
                 // Working skip all fetching.
-                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html.ToString()))
+                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html))
                 {
                     OnReloginSocketVisory();
                     return 0;
@@ -145,7 +145,7 @@ namespace TelteTor.Business.Http
                 string connString = CommonHelper.GetDefaultConnString();
                 // Unlike GetCount, raising relogin here does not stop the parsing of the same
                 // body.
-                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html.ToString()))
+                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html))
                 {
                     OnReloginSocketVisory();
                 }

@@ -106,7 +106,7 @@ namespace TelteTor.Business.Http
             if (httpResult.StatusCode == HttpStatusCode.OK)
             {
                 string connString = CommonHelper.GetDefaultConnString();
-                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html.ToString()))
+                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html))
                 {
                     OnReloginSocketVisory();
                 }
@@ -315,7 +315,7 @@ namespace TelteTor.Business.Http
             HttpResult httpResult = httpHelper.GetHtml(httpItem);
             if (httpResult.StatusCode == HttpStatusCode.OK)
             {
-                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html.ToString()))
+                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html))
                 {
                     OnReloginSocketVisory();
                     // A count request that needs a new login returns 0. The caller then reports
@@ -362,7 +362,7 @@ namespace TelteTor.Business.Http
             HttpResult httpResult = httpHelper.GetHtml(httpItem);
             if (httpResult.StatusCode == HttpStatusCode.OK)
             {
-                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html.ToString()))
+                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html))
                 {
                     OnReloginSocketVisory();
                     return 0;
@@ -504,13 +504,13 @@ namespace TelteTor.Business.Http
 
                 if (httpresult.StatusCode == HttpStatusCode.OK)
                 {
-                    if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpresult.Html.ToString()))
+                    if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpresult.Html))
                     {
                         OnReloginSocketVisory();
 
                     }
                     //获取搜狗统搜的状态页面
-                    string strText = httpresult.Html.ToString();
+                    string strText = httpresult.Html;
                     //{"flag":"0","msg":[],"data":[		
                     //{"cpcPlanId":8615307,"groupName":"中型车","cpcgrpid":66846470,"status":"正常","groupprice":1.56},		
                     //{"cpcPlanId":8615307,"groupName":"越野车SUV","cpcgrpid":66846578,"status":"正常","groupprice":1.32}]}
@@ -559,14 +559,14 @@ namespace TelteTor.Business.Http
             HttpResult httpResult = httpHelper.GetHtml(httpItem);
             if (httpResult.StatusCode == HttpStatusCode.OK)
             {
-                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html.ToString()))
+                if (OnReloginSocketVisory != null && CommonHelper.CheckIsRelogin(httpResult.Html))
                 {
                     OnReloginSocketVisory();
                     
                 }
                 {
                     //获取搜狗统搜的状态页面
-                    string strText = httpResult.Html.ToString();
+                    string strText = httpResult.Html;
                     //{"flag":"0","msg":[],"data":[		
                     //{"cpcPlanId":8615307,"groupName":"中型车","cpcgrpid":66846470,"status":"正常","groupprice":1.56},		
                     //{"cpcPlanId":8615307,"groupName":"越野车SUV","cpcgrpid":66846578,"status":"正常","groupprice":1.32}]}

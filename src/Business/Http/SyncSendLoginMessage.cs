@@ -109,7 +109,7 @@ namespace TelteTor.Business.Http
                 {
                     if (httpResult.ResultByte != null)
                     {
-                        int streamLength = (int)httpResult.ResultByte.Length;
+                        int streamLength = httpResult.ResultByte.Length;
                         byte[] delegateBytes = new byte[streamLength];
                         Buffer.BlockCopy(httpResult.ResultByte, 0, delegateBytes, 0, streamLength);
                         // The stream is left open because a GDI+ Image created from a stream needs
@@ -577,7 +577,7 @@ namespace TelteTor.Business.Http
                 HttpResult httpResult = m_httpHelper.GetHtml(m_httpItem);
                 if (httpResult.StatusCode == HttpStatusCode.OK)
                 {
-                    string content = httpResult.Html.ToString();
+                    string content = httpResult.Html;
                     // This slices the JSON between two keys. It starts two characters before
                     // "accountBalRemain" and ends three before "accNoticeDto", so the separator
                     // and opening quote of that key are dropped. If the keys are at 10 and 50,
@@ -706,7 +706,7 @@ namespace TelteTor.Business.Http
                 //获取账户初始化信息
                 if (httpResult.StatusCode == HttpStatusCode.OK)
                 {
-                    html = httpResult.Html.ToString();
+                    html = httpResult.Html;
                     return html;
                 }
                 else
