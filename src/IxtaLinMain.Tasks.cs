@@ -93,8 +93,6 @@ namespace TelteTor
             try
             {
                 TelteTor.SystemSetting.PriceAdjustSetting priceadjustsetup = new TelteTor.SystemSetting.PriceAdjustSetting();
-
-                priceadjustsetup = new TelteTor.SystemSetting.PriceAdjustSetting();
                 priceadjustsetup.TaskIndex = ucGrid1.xtraTabControl1.SelectedTabPage.Tag.ToString();
                 priceadjustsetup.TaskName = ucGrid1.xtraTabControl1.SelectedTabPage.Text;
                 // A null EditValue throws here. The outer catch logs it and nothing is saved.

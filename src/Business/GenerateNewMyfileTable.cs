@@ -382,7 +382,6 @@ namespace TelteTor.Business
             List<string> list_valueSql = new List<string>();
             try
             {
-                list_valueSql = new List<string>();
                 if (sqlClearFirst.Length > 0)
                 {
                     list_valueSql.Add(sqlClearFirst);
@@ -478,7 +477,6 @@ namespace TelteTor.Business
             List<string> list_valueSql = new List<string>();
             try
             {
-                list_valueSql = new List<string>();
                 foreach (MyfileManager Manaitem in list)
                 {
                     DataRow[] r = dt.Select("Myfilename= '" + EscapeSql(Manaitem.Myfiename) + "'");
@@ -529,7 +527,6 @@ namespace TelteTor.Business
             List<string> list_valueSql = new List<string>();
             try
             {
-                list_valueSql = new List<string>(); 
                 list_valueSql.Add(sqlClearFirst);
                 if (myfilemanag.Myfiename != "默认任务")
                 {
@@ -864,7 +861,6 @@ namespace TelteTor.Business
             List<string> list_valueSql = new List<string>();
             try
             {
-                list_valueSql = new List<string>();
                 foreach (MyfileManager Manaitem in list)
                 {
                     DataRow[] r = dt.Select("IndexID= " + Manaitem.Index);
@@ -984,7 +980,6 @@ namespace TelteTor.Business
             List<string> list_valueSql = new List<string>();
             try
             {
-                list_valueSql = new List<string>();
                 foreach (MyfileManager Manaitem in list)
                 {
                     DataRow[] r = dt.Select("IndexID= " + Manaitem.Index);

@@ -117,9 +117,7 @@ namespace TelteTor.Business
         {
             lock (_lock)
             {
-                bool b = false;
-                b = group.IsIdle && ht.Count == 0 && htPool.Count == 0;
-                return b;
+                return group.IsIdle && ht.Count == 0 && htPool.Count == 0;
             }
         }
 

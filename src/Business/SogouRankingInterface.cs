@@ -163,8 +163,7 @@ namespace TelteTor.Business
 
                 #region 获取当前排名
 
-                string cls = string.Empty;
-                cls = GetCurrentRanking(word.Cite, ref word);
+                string cls = GetCurrentRanking(word.Cite, ref word);
 
                 word.GetRankTimes += 1; //获取排名的次数
 

@@ -85,8 +85,7 @@ namespace TelteTor.BusinessQueue
                 if (m_keyWordQueue.ContainsKey(strTaskName))
                 {
                     Queue queue = (Queue)m_keyWordQueue[strTaskName];
-                    int length = queue.Count;
-                    if (length > 0)
+                    if (queue.Count > 0)
                     {
                         return false;
                     }

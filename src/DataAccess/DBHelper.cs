@@ -53,8 +53,7 @@ namespace TelteTor.DataAccess
                                 };
                     listParams.Add(parms);
                 }
-                int result = SQLiteHelper.ExecuteNonQuery(connString, sql, CommandType.Text, listParams);
-                return result;
+                return SQLiteHelper.ExecuteNonQuery(connString, sql, CommandType.Text, listParams);
             }
         }
 
@@ -89,8 +88,7 @@ namespace TelteTor.DataAccess
                                 };
                     listParams.Add(parms);
                 }
-                int result = SQLiteHelper.ExecuteNonQuery(ConnString, sql, CommandType.Text, listParams);
-                return result;
+                return SQLiteHelper.ExecuteNonQuery(ConnString, sql, CommandType.Text, listParams);
             }
         }
 
@@ -257,8 +255,7 @@ namespace TelteTor.DataAccess
                                     new SQLiteParameter("@AccountID", accountId)
                                     , new SQLiteParameter("@Quota", quota)
                                 };
-                int result = SQLiteHelper.ExecuteNonQuery(CommonHelper.GetAccountConnString(), sql, CommandType.Text, parms);
-                return result;
+                return SQLiteHelper.ExecuteNonQuery(CommonHelper.GetAccountConnString(), sql, CommandType.Text, parms);
             }
         }
 
@@ -278,8 +275,7 @@ namespace TelteTor.DataAccess
                                     new SQLiteParameter("@LoginName", loginName)
                                     , new SQLiteParameter("@Quota", quota)
                                 };
-                int result = SQLiteHelper.ExecuteNonQuery(CommonHelper.GetAccountConnString(), sql, CommandType.Text, parms);
-                return result;
+                return SQLiteHelper.ExecuteNonQuery(CommonHelper.GetAccountConnString(), sql, CommandType.Text, parms);
             }
         }
 
@@ -951,9 +947,7 @@ namespace TelteTor.DataAccess
                     sqlEntity.Add(parms);
                 }
 
-                int result = SQLiteHelper.ExecuteSqlTran(ConnString, sqllit, sqlEntity);
-
-                return result;
+                return SQLiteHelper.ExecuteSqlTran(ConnString, sqllit, sqlEntity);
             }
         }
 
@@ -1005,9 +999,7 @@ namespace TelteTor.DataAccess
                     sqlEntity.Add(parms);
                 }
 
-                int result = SQLiteHelper.ExecuteSqlTran(ConnString, sqllit, sqlEntity);
-
-                return result;
+                return SQLiteHelper.ExecuteSqlTran(ConnString, sqllit, sqlEntity);
             }
         }
 
@@ -1022,9 +1014,7 @@ namespace TelteTor.DataAccess
             {
                 const string sql = "delete from SG_Plan";
 
-                int result = SQLiteHelper.ExecuteNonQuery(ConnString, sql, CommandType.Text);
-
-                return result;
+                return SQLiteHelper.ExecuteNonQuery(ConnString, sql, CommandType.Text);
             }
         }
 
@@ -1039,9 +1029,7 @@ namespace TelteTor.DataAccess
             {
                 const string sql = "delete from SG_GROUP";
 
-                int result = SQLiteHelper.ExecuteNonQuery(ConnString, sql, CommandType.Text);
-
-                return result;
+                return SQLiteHelper.ExecuteNonQuery(ConnString, sql, CommandType.Text);
             }
         }
 
@@ -1057,9 +1045,7 @@ namespace TelteTor.DataAccess
 
                 const string sql = "delete from SG_Keywords";
 
-                int result = SQLiteHelper.ExecuteNonQuery(ConnString, sql, CommandType.Text);
-
-                return result;
+                return SQLiteHelper.ExecuteNonQuery(ConnString, sql, CommandType.Text);
             }
         }
 
@@ -1100,9 +1086,7 @@ namespace TelteTor.DataAccess
                 sqllit.Add(sql2);
                 sqllit.Add(sql3);
 
-                int result = SQLiteHelper.ExecuteSqlTran(ConnString, sqllit);
-
-                return result;
+                return SQLiteHelper.ExecuteSqlTran(ConnString, sqllit);
             }
         }
 
@@ -1118,9 +1102,7 @@ namespace TelteTor.DataAccess
             {
                 var sql = "delete from " + tablename;
 
-                int result = SQLiteHelper.ExecuteNonQuery(ConnString, sql, CommandType.Text);
-
-                return result;
+                return SQLiteHelper.ExecuteNonQuery(ConnString, sql, CommandType.Text);
             }
 
         }
@@ -1190,9 +1172,7 @@ namespace TelteTor.DataAccess
                     sqllist.Add(sql);
                     sqlentity.Add(parms);
 
-                    var result = SQLiteHelper.ExecuteSqlTran(strAccountConn, sqllist, sqlentity);
-
-                    return result;
+                    return SQLiteHelper.ExecuteSqlTran(strAccountConn, sqllist, sqlentity);
                 }
 
             }

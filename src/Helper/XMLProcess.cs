@@ -233,9 +233,7 @@ namespace TelteTor.Helper
 
             XmlDocument doc = XMLLoad(path);
             XmlNode root = doc.SelectSingleNode(node);
-            XmlNodeList xnl = root.ChildNodes;
-            
-            return xnl;
+            return root.ChildNodes;
         }
 
 

@@ -136,8 +136,7 @@ namespace TelteTor.RankAndPrice
 
         private void ExecXmlUpdate()
         {
-            ArrayList arraykey = new ArrayList();
-            arraykey = SendToKeyWordQueue.GetInstance().PollXml();
+            ArrayList arraykey = SendToKeyWordQueue.GetInstance().PollXml();
             XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML Exec List Count:" + arraykey.Count);
             if (arraykey.Count > 0)
             {
@@ -169,8 +168,7 @@ namespace TelteTor.RankAndPrice
         }
         private void ExecAjaxUpdate()
         {
-            ArrayList arraykey = new ArrayList();
-            arraykey = SendToKeyWordQueue.GetInstance().PollAjax();
+            ArrayList arraykey = SendToKeyWordQueue.GetInstance().PollAjax();
             if (arraykey.Count > 0)
             {
                 foreach (SG_Keywords keywords in arraykey)
@@ -204,8 +202,7 @@ namespace TelteTor.RankAndPrice
 
         private void ExecXmlSendToRankQueue()
         {
-            ArrayList arraykey = new ArrayList();
-            arraykey = SendToKeyWordQueue.GetInstance().PollXml();
+            ArrayList arraykey = SendToKeyWordQueue.GetInstance().PollXml();
             XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML ExecSendToRankQueue List Count:" + arraykey.Count);
             if (arraykey.Count > 0)
             {
@@ -238,8 +235,7 @@ namespace TelteTor.RankAndPrice
         }
         private void ExecAjaxSendToRankQueue()
         {
-            ArrayList arraykey = new ArrayList();
-            arraykey = SendToKeyWordQueue.GetInstance().PollAjax();
+            ArrayList arraykey = SendToKeyWordQueue.GetInstance().PollAjax();
             if (arraykey.Count > 0)
             {
                 foreach (SG_Keywords keywords in arraykey)

@@ -631,8 +631,7 @@ namespace TelteTor.UIView
                                 tnode = (TreeListNode)tEnum1.Current;
                                 if (tnode.Level == 2)
                                 {
-                                    string groupName = "";
-                                    groupName = tnode.GetValue(0).ToString();
+                                    string groupName = tnode.GetValue(0).ToString();
                                     dt = DBHelper.GetKeywords(0, Convert.ToInt32(tnode.Tag), connectionString);
                                     for (int j = 0; j < dt.Rows.Count; j++)
                                     {
@@ -663,8 +662,7 @@ namespace TelteTor.UIView
                                 {
                                     if (tnode.Level == 2)
                                     {
-                                        string groupName = "";
-                                        groupName = tnode.GetValue(0).ToString();
+                                        string groupName = tnode.GetValue(0).ToString();
                                         dt = DBHelper.GetKeywords(0, Convert.ToInt32(tnode.Tag), connectionString);
                                         for (int j = 0; j < dt.Rows.Count; j++)
                                         {

@@ -1584,8 +1584,7 @@ namespace TelteTor.View
             }
             else
             {
-                DataTable dtbl = (DataTable)this.taskView.GridControl.DataSource;
-                return dtbl;
+                return (DataTable)this.taskView.GridControl.DataSource;
             }
         }
         private delegate void RemoveGridViewDataSourceRow(DataTable dt, string taskname, string[] rowRange);

@@ -358,8 +358,7 @@ namespace TelteTor.Business.Http
                 m_httpItem.Header.Add("Accept-Encoding", "gzip, deflate");
                 m_httpItem.Header.Add("Accept-Language", "zh-cn,zh;q=0.8,en-us;q=0.5,en;q=0.3");
                 string html = string.Empty;
-                HttpResult httpResult = new HttpResult();
-                httpResult = m_httpHelper.GetHtml(m_httpItem);
+                HttpResult httpResult = m_httpHelper.GetHtml(m_httpItem);
                 // Only a 302 whose cookies contain both "CASTGC=" and "eunomia" counts as success.
                 // Its Location header becomes the ticket URL that GetTicketUrl requests next.
                 if (httpResult.StatusCode == HttpStatusCode.Found)
