@@ -261,7 +261,7 @@ namespace TelteTor
                 // pause and continue handlers. A tick that finds either status starts nothing, so
                 // an unfinished run is never overlapped.
                 int currsatus = TelteTor.Business.PoolControler.CheckTask(m_tasktimeinfo.TaskName);
-                if (currsatus == 1 || currsatus == 2)
+                if (currsatus == (int)TelteTor.Business.TaskStatus.Run || currsatus == TelteTor.Business.PoolControler.PoolStatus.Pause)
                 {
                     return;
                 }
@@ -409,7 +409,7 @@ namespace TelteTor
                         int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
                         // A running (1) or paused (2) task cannot be restarted; it must be stopped
                         // first.
-                        if (currsatus == 2 || currsatus == 1)
+                        if (currsatus == TelteTor.Business.PoolControler.PoolStatus.Pause || currsatus == (int)TelteTor.Business.TaskStatus.Run)
                         {
                             XtraMessageBox.Show(string.Format("任务【{0}】尚未完成，不能重新开始!", taskname));
                             return;
@@ -539,7 +539,7 @@ namespace TelteTor
                         string taskname = taskLink.Item.Caption;
                         int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
                         // Pausing is only allowed from status 1 (running).
-                        if (currsatus != 1)
+                        if (currsatus != (int)TelteTor.Business.TaskStatus.Run)
                         {
                             XtraMessageBox.Show(string.Format("任务【{0}】尚未开始，不能暂停!", taskname));
                             return;
@@ -578,7 +578,7 @@ namespace TelteTor
                         string taskname = taskLink.Item.Caption;
                         int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
                         // Continuing is only allowed from status 2 (paused).
-                        if (currsatus != 2)
+                        if (currsatus != TelteTor.Business.PoolControler.PoolStatus.Pause)
                         {
                             XtraMessageBox.Show(string.Format("任务【{0}】并未暂停，该命令无效!", taskname));
                             return;
@@ -625,7 +625,7 @@ namespace TelteTor
                         int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
 
                         // Stopping is only allowed from running (1) or paused (2).
-                        if (currsatus != 2 && currsatus != 1)
+                        if (currsatus != TelteTor.Business.PoolControler.PoolStatus.Pause && currsatus != (int)TelteTor.Business.TaskStatus.Run)
                         {
                             XtraMessageBox.Show(string.Format("任务【{0}】尚未开始，该命令无效!", taskname));
                             return;
@@ -855,11 +855,11 @@ namespace TelteTor
             try
             {
                 int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
-                bool busy = currsatus == 1 || currsatus == 2;
+                bool busy = currsatus == (int)TelteTor.Business.TaskStatus.Run || currsatus == TelteTor.Business.PoolControler.PoolStatus.Pause;
                 btnSynchronizeData.Enabled = !busy;
                 btnTaskStart.Enabled = !busy;
-                btnTaskPause.Enabled = currsatus == 1;
-                btnTaskContinue.Enabled = currsatus == 2;
+                btnTaskPause.Enabled = currsatus == (int)TelteTor.Business.TaskStatus.Run;
+                btnTaskContinue.Enabled = currsatus == TelteTor.Business.PoolControler.PoolStatus.Pause;
                 btnTaskStop.Enabled = busy;
                 ucGrid1.EnabledSelect(!busy);
             }
@@ -1197,7 +1197,7 @@ namespace TelteTor
         private bool Task_OnSockTaskIsCanDoing(string taskname)
         {
             int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
-            return currsatus != 1 && currsatus != 2;
+            return currsatus != (int)TelteTor.Business.TaskStatus.Run && currsatus != TelteTor.Business.PoolControler.PoolStatus.Pause;
         }
 
         /// <summary>
@@ -1437,7 +1437,7 @@ namespace TelteTor
                 foreach (string key in ucGrid1.GetGridViews().Keys)
                 {
                     string taskname = key.Split('&')[0];
-                    if (TelteTor.Business.PoolControler.CheckTask(taskname) == 2)
+                    if (TelteTor.Business.PoolControler.CheckTask(taskname) == TelteTor.Business.PoolControler.PoolStatus.Pause)
                     {
                         paused.Add(taskname);
                     }
@@ -1476,7 +1476,7 @@ namespace TelteTor
                 {
                     string taskname = key.Split('&')[0];
                     int currsatus = TelteTor.Business.PoolControler.CheckTask(taskname);
-                    if (currsatus == 1 || currsatus == 2)
+                    if (currsatus == (int)TelteTor.Business.TaskStatus.Run || currsatus == TelteTor.Business.PoolControler.PoolStatus.Pause)
                     {
                         busy.Add(taskname);
                     }

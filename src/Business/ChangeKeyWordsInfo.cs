@@ -49,23 +49,23 @@ namespace TelteTor.Business
             {
                 string conn = CommonHelper.GetDefaultConnString();
                 DataTable dt = DBHelper.GetAllKeyWordsInfoByIDs(ids, conn);
-                int values = 1;
+                int values = (int)MatchMode.BroadMatch;
                 // Maps 广泛 to 1, 词组 to 2 and 精确 to 0. Any other text keeps the default of 1.
                 switch (modevalue)
                 {
                     case "广泛":
                         {
-                            values = 1;
+                            values = (int)MatchMode.BroadMatch;
                             break;
                         }
                     case "词组":
                         {
-                            values = 2;
+                            values = (int)MatchMode.PhraseMatch;
                             break;
                         }
                     case "精确":
                         {
-                            values = 0;
+                            values = (int)MatchMode.ExactMatch;
                             break;
                         }
 
@@ -120,18 +120,18 @@ namespace TelteTor.Business
 
 
 
-                int values = 35;
+                int values = (int)KeyWordStatus.Normal;
                 // Maps 正常 to 35 and 暂停 to 32. Unknown text keeps 35.
                 switch (statusvalue)
                 {
                     case "正常":
                         {
-                            values = 35;
+                            values = (int)KeyWordStatus.Normal;
                             break;
                         }
                     case "暂停":
                         {
-                            values = 32;
+                            values = (int)KeyWordStatus.StopSuccess;
                             break;
                         }
 

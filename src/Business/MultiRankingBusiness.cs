@@ -299,13 +299,13 @@ namespace TelteTor.Business
                     int p = PoolControler.CheckTask(TaskName);
                     // A check result of 3 stops the job for good. A result of 2 skips only this
                     // tick.
-                    if (p == 3)
+                    if (p == PoolControler.PoolStatus.Abort)
                     {
                         MainTimer.Dispose();
                         group.Cancel();
                         return;
                     }
-                    if (p == 2)
+                    if (p == PoolControler.PoolStatus.Pause)
                     {
                         return;
                     }

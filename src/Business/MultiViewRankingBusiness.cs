@@ -157,14 +157,14 @@ namespace TelteTor.Business
 				// Task state 3 stops the task for good, state 2 only skips this tick.
 				int taskState = PoolControler.CheckTask(TaskName);
 				//取消任务
-				if (taskState == 3)
+				if (taskState == PoolControler.PoolStatus.Abort)
 				{
 					MainTimer.Dispose();
 					group.Cancel();
 					return;
 				}
 				//暂停任务
-				if (taskState == 2)
+				if (taskState == PoolControler.PoolStatus.Pause)
 				{
 					return;
 				}

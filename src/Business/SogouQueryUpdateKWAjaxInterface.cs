@@ -79,11 +79,11 @@ namespace TelteTor.Business
                     // Status 32 sends ispause "1" and 35 sends "0". Any other value sends an empty
                     // ispause.
                     int key_status = Convert.ToInt32(dt_info.Rows[0]["Status"]);
-                    if (key_status == 32)
+                    if (key_status == (int)KeyWordStatus.StopSuccess)
                     {
                         status = "1";
                     }
-                    else if (key_status == 35)
+                    else if (key_status == (int)KeyWordStatus.Normal)
                     {
                         status = "0";
                     }                       

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Timers;
 using TelteTor.BusinessQueue;
 using TelteTor.Entity;
+using TelteTor.Common;
 using TelteTor.Helper;
 using TelteTor.Login;
 using TelteTor.Business;
@@ -137,7 +138,7 @@ namespace TelteTor.RankAndPrice
             {
                 // Step 2 is set before the task check, so a paused keyword resumes at the ranking
                 // step.
-                key.Step = 2;
+                key.Step = (int)CommonString.STEP.CHECK_RANK;
                 int status = PoolControler.CheckTask(key.TaskName);
                 if (status == PoolControler.PoolStatus.Abort)
                 {

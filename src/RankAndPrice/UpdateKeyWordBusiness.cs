@@ -3,6 +3,7 @@ using System.Collections;
 using TelteTor.BusinessQueue;
 using TelteTor.Business;
 using TelteTor.Entity;
+using TelteTor.Common;
 using TelteTor.Helper;
 using TelteTor.Renew;
 using TelteTor.Login;
@@ -81,7 +82,7 @@ namespace TelteTor.RankAndPrice
                 }
                 if (status == PoolControler.PoolStatus.Pause)
                 {
-                    word.Step = 1;
+                    word.Step = (int)CommonString.STEP.UPDATE_KEY_WORD;
                     XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML Exec Pause" + " Word:" + word.Words);
                     PauseQueue.GetInstance().Push(word.TaskName, word);
                     result = UpgatedQueue.GetInstance().Empty();
@@ -148,7 +149,7 @@ namespace TelteTor.RankAndPrice
                     {
                         // Step 2 marks the update as done, so a resumed keyword skips straight to
                         // ranking.
-                        mItem.Step = 2;
+                        mItem.Step = (int)CommonString.STEP.CHECK_RANK;
                         XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML Update Pause" + " Word:" + mItem.Words);
                         PauseQueue.GetInstance().Push(mItem.TaskName, mItem);
                         continue;
@@ -162,7 +163,7 @@ namespace TelteTor.RankAndPrice
                     }
                     else
                     {
-                        mItem.Step = 6;
+                        mItem.Step = (int)CommonString.STEP.FINISHED;
                         mItem.Price = mItem.OriginalPrice;
                         mItem.CurrentPrice = mItem.Price;
                         mItem.RankInfo = "关键词状态异常";
@@ -193,7 +194,7 @@ namespace TelteTor.RankAndPrice
                     {
                         // On the failure path, pause uses Step 1, so the update is retried on
                         // resume, unlike the Step 2 used on success.
-                        mItem.Step = 1;
+                        mItem.Step = (int)CommonString.STEP.UPDATE_KEY_WORD;
                         XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML Update Failed Pause" + " Word:" + mItem.Words);
                         PauseQueue.GetInstance().Push(mItem.TaskName, mItem);
                         continue;
@@ -201,7 +202,7 @@ namespace TelteTor.RankAndPrice
 
                     if (m_upgated.FailureCpcID != null && m_upgated.FailureCpcID.Contains(item.cpcId))
                     {
-                        mItem.Step = 6;
+                        mItem.Step = (int)CommonString.STEP.FINISHED;
                         mItem.Price = mItem.OriginalPrice;
                         mItem.CurrentPrice = mItem.Price;
                         mItem.RankInfo = "更新关键词失败";
@@ -210,7 +211,7 @@ namespace TelteTor.RankAndPrice
                         XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func End Xml Failed Word:" + mItem.Words + " GroupId" + mItem.Group_ID.ToString());
                         continue;
                     }
-                    mItem.Step = 2;
+                    mItem.Step = (int)CommonString.STEP.CHECK_RANK;
                     mItem.Price = item.price;
                     mItem.Quality = item.cpcQuality;
                     mItem.Status = item.status;
@@ -247,7 +248,7 @@ namespace TelteTor.RankAndPrice
             }
             if (status == PoolControler.PoolStatus.Pause)
             {
-                word.Step = 1;
+                word.Step = (int)CommonString.STEP.UPDATE_KEY_WORD;
                 XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func Ajax Exec Pause" + " Word:" + word.Words);
                 PauseQueue.GetInstance().Push(word.TaskName, word);
                 return;
@@ -306,7 +307,7 @@ namespace TelteTor.RankAndPrice
                             }
                             if (status == PoolControler.PoolStatus.Pause)
                             {
-                                word.Step = 2;
+                                word.Step = (int)CommonString.STEP.CHECK_RANK;
                                 XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func AJAX Update Pause" + " Word:" + word.Words);
                                 PauseQueue.GetInstance().Push(word.TaskName, word);
                                 break;
@@ -320,7 +321,7 @@ namespace TelteTor.RankAndPrice
                             }
                             else
                             {
-                                word.Step = 6;
+                                word.Step = (int)CommonString.STEP.FINISHED;
                                 word.Price = word.OriginalPrice;
                                 word.CurrentPrice = word.Price;
                                 word.RankInfo = "关键词状态异常";
@@ -354,7 +355,7 @@ namespace TelteTor.RankAndPrice
                     {
                         // A pause on the failure path pushes the keyword to PauseQueue already
                         // marked finished (Step 6) with the failure text.
-                        word.Step = 6;
+                        word.Step = (int)CommonString.STEP.FINISHED;
                         word.Price = word.OriginalPrice;
                         word.CurrentPrice = word.Price;
                         word.RankInfo = "更新关键词失败";
@@ -378,7 +379,7 @@ namespace TelteTor.RankAndPrice
             int value = XmlConfigHelper.GetInstance().IAjaxKeyWordUpdateFailedNumber;
             if (word.UpdateNumber == value)
             {
-                word.Step = 6;
+                word.Step = (int)CommonString.STEP.FINISHED;
                 word.Price = word.OriginalPrice;
                 word.CurrentPrice = word.Price;
                 word.RankInfo = "更新关键词失败";

@@ -145,14 +145,14 @@ namespace TelteTor.RankAndPrice
                     if (keywords != null)
                     {
                         XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML ArrayList Fetch Word:" + keywords.Words);
-                        keywords.Step = 1;
+                        keywords.Step = (int)CommonString.STEP.UPDATE_KEY_WORD;
                         int si = PoolControler.CheckTask(keywords.TaskName);
-                        if (si == 3)
+                        if (si == PoolControler.PoolStatus.Abort)
                         {
                             XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML Exec Abort Word:" + keywords.Words);
                             continue;
                         }
-                        else if (si == 2)
+                        else if (si == PoolControler.PoolStatus.Pause)
                         {
                             XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML Exec Pause Word:" + keywords.Words);
                             PauseQueue.GetInstance().Push(keywords.TaskName, keywords);
@@ -175,14 +175,14 @@ namespace TelteTor.RankAndPrice
                 {
                     if (keywords != null)
                     {
-                        keywords.Step = 1;
+                        keywords.Step = (int)CommonString.STEP.UPDATE_KEY_WORD;
                         int si = PoolControler.CheckTask(keywords.TaskName);
-                        if (si == 3)
+                        if (si == PoolControler.PoolStatus.Abort)
                         {
                             XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func Ajax Exec Pause Word:" + keywords.Words);
                             continue;
                         }
-                        else if (si == 2)
+                        else if (si == PoolControler.PoolStatus.Pause)
                         {
                             XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func Ajax Exec Pause Word:" + keywords.Words);
                             PauseQueue.GetInstance().Push(keywords.TaskName, keywords);
@@ -211,14 +211,14 @@ namespace TelteTor.RankAndPrice
                     if (keywords != null)
                     {
                         XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML ExecSendToRankQueue ArrayList Fetch Word:" + keywords.Words);
-                        keywords.Step = 2;
+                        keywords.Step = (int)CommonString.STEP.CHECK_RANK;
                         int si = PoolControler.CheckTask(keywords.TaskName);
-                        if (si == 3)
+                        if (si == PoolControler.PoolStatus.Abort)
                         {
                             XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML ExecSendToRankQueue Abort Word:" + keywords.Words);
                             continue;
                         }
-                        else if (si == 2)
+                        else if (si == PoolControler.PoolStatus.Pause)
                         {
                             XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func XML ExecSendToRankQueue Pause Word:" + keywords.Words);
                             PauseQueue.GetInstance().Push(keywords.TaskName, keywords);
@@ -242,14 +242,14 @@ namespace TelteTor.RankAndPrice
                 {
                     if (keywords != null)
                     {
-                        keywords.Step = 2;
+                        keywords.Step = (int)CommonString.STEP.CHECK_RANK;
                         int si = PoolControler.CheckTask(keywords.TaskName);
-                        if (si == 3)
+                        if (si == PoolControler.PoolStatus.Abort)
                         {
                             XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func Ajax ExecSendToRankQueue Pause Word:" + keywords.Words);
                             continue;
                         }
-                        else if (si == 2)
+                        else if (si == PoolControler.PoolStatus.Pause)
                         {
                             XmlConfigHelper.GetInstance().WriteLog(this.GetType().ToString(), "Func Ajax ExecSendToRankQueue Pause Word:" + keywords.Words);
                             PauseQueue.GetInstance().Push(keywords.TaskName, keywords);

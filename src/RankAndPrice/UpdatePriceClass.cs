@@ -1,4 +1,5 @@
 using System;
+using TelteTor.Common;
 using TelteTor.Helper;
 using System.Xml;
 using TelteTor.Entity;
@@ -81,13 +82,13 @@ namespace TelteTor.RankAndPrice
                             // the keyword silently, 2 parks it in the pause queue, and anything
                             // else continues.
                             int temp = PoolControler.CheckTask(word.TaskName);
-                            if (temp == 3)
+                            if (temp == PoolControler.PoolStatus.Abort)
                             {
                                 XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func XML Exec Abort Word:" + word.Words);
                             }
-                            else if (temp == 2)
+                            else if (temp == PoolControler.PoolStatus.Pause)
                             {
-                                word.Step = 4;
+                                word.Step = (int)CommonString.STEP.UPDATE_PRICE;
                                 XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func XML Exec Pause Word:" + word.Words);
                                 BusinessQueue.PauseQueue.GetInstance().Push(word.TaskName, word);
                             }
@@ -130,22 +131,22 @@ namespace TelteTor.RankAndPrice
                             SG_Keywords word = (SG_Keywords)(m_hashTable[cpc.cpcId]);
                             XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func Exec Xml Failed Word:" + word.Words);
                             int temp = PoolControler.CheckTask(word.TaskName);
-                            if (temp == 3)
+                            if (temp == PoolControler.PoolStatus.Abort)
                             {
                                 XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func Xml DoWork Abort Word:" + word.Words);
                             }
-                            else if (temp == 2)
+                            else if (temp == PoolControler.PoolStatus.Pause)
                             {
                                 // A paused keyword from a failed batch is parked with step 6,
                                 // while the success path parks it with step 4. The step number is
                                 // what records which stage it should resume from.
-                                word.Step = 6;
+                                word.Step = (int)CommonString.STEP.FINISHED;
                                 XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func Xml DoWork Pause Word:" + word.Words);
                                 BusinessQueue.PauseQueue.GetInstance().Push(word.TaskName, word);
                             }
                             else
                             {
-                                word.Step = 4;
+                                word.Step = (int)CommonString.STEP.UPDATE_PRICE;
                                 word.CurrentPrice = word.OriginalPrice;
                                 word.LoopRank = -1;
                                 word.RankInfo = "修改价格失败";
@@ -170,7 +171,7 @@ namespace TelteTor.RankAndPrice
                     m_iPrice.BatchUpdatePrice();
                     if (m_iPrice.BUpdateSuccess)
                     {
-                        m_sgKeyWord.Step = 4;
+                        m_sgKeyWord.Step = (int)CommonString.STEP.UPDATE_PRICE;
                         XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Update Ajax Key Word Price Success,Word = " + m_sgKeyWord.Words + " Price = " + m_sgKeyWord.Price.ToString());
                         int sleepCnt2 = XmlConfigHelper.GetInstance().IAjaxPriceUpdateSendToRankQueueTime;
                         if (sleepCnt2 != 0)
@@ -185,7 +186,7 @@ namespace TelteTor.RankAndPrice
                     }
                     else
                     {
-                        m_sgKeyWord.Step = 4;
+                        m_sgKeyWord.Step = (int)CommonString.STEP.UPDATE_PRICE;
                         m_sgKeyWord.CurrentPrice = m_sgKeyWord.OriginalPrice;
                         m_sgKeyWord.LoopRank = -1;
                         m_sgKeyWord.RankInfo = "修改价格失败";
@@ -372,14 +373,14 @@ namespace TelteTor.RankAndPrice
                         XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func Xml Exec Poll Word:" + word.Words);
                         // Step is set before the task check, so paused words go to the pause queue
                         // already marked with step 4.
-                        word.Step = 4;
+                        word.Step = (int)CommonString.STEP.UPDATE_PRICE;
                         int temp = PoolControler.CheckTask(word.TaskName);                        
-                        if (temp == 3)
+                        if (temp == PoolControler.PoolStatus.Abort)
                         {
                             XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func Exec Abort Word:" + word.Words);
                             empty = BusinessQueue.PriceUpdateQueue.GetInstance().Empty(); 
                         }
-                        else if (temp == 2)
+                        else if (temp == PoolControler.PoolStatus.Pause)
                         {
                             XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func Exec Pause Word:" + word.Words);
                             BusinessQueue.PauseQueue.GetInstance().Push(word.TaskName, word);
@@ -422,14 +423,14 @@ namespace TelteTor.RankAndPrice
                         if (word != null)
                         {
                             XmlConfigHelper.GetInstance().WriteLog(GetType().ToString(), "Func Ajax Exec Poll Word:" + word.Words);
-                            word.Step = 4;
+                            word.Step = (int)CommonString.STEP.UPDATE_PRICE;
                             int temp = PoolControler.CheckTask(word.TaskName);
-                            if (temp == 3)
+                            if (temp == PoolControler.PoolStatus.Abort)
                             {                               
                                 empty = BusinessQueue.PriceUpdateQueue.GetInstance().Empty();
                                 continue;
                             }
-                            else if (temp == 2)
+                            else if (temp == PoolControler.PoolStatus.Pause)
                             {                                
                                 BusinessQueue.PauseQueue.GetInstance().Push(word.TaskName, word);
                                 empty = BusinessQueue.PriceUpdateQueue.GetInstance().Empty();

@@ -349,15 +349,15 @@ namespace TelteTor.View
                             int flag = PoolControler.CheckTask(keyEntity.TaskName);
                             // CheckTask results as used here: 3 stops loading (return leaves every
                             // remaining task too), 2 means paused, and anything else proceeds.
-                            if (flag == 3)
+                            if (flag == PoolControler.PoolStatus.Abort)
                             {
                                 return;
                             }
-                            else if (flag == 2)
+                            else if (flag == PoolControler.PoolStatus.Pause)
                             {
                                 // Step 6 marks an already-finished keyword. ContinueTask sends it
                                 // straight to FinishedQueue on resume.
-                                keyEntity.Step = 6;
+                                keyEntity.Step = (int)CommonString.STEP.FINISHED;
                                 PauseQueue.GetInstance().Push(keyEntity.TaskName, keyEntity);
                             }
                             else
@@ -397,13 +397,13 @@ namespace TelteTor.View
                                 keyEntity.CurrentPrice = double.Parse(dv["Price"].ToString());
                                 keyEntity.Price = double.Parse(dv["Price"].ToString());
                                 int flag = PoolControler.CheckTask(keyEntity.TaskName);
-                                if (flag == 3)
+                                if (flag == PoolControler.PoolStatus.Abort)
                                 {
                                     return;
                                 }
-                                else if (flag == 2)
+                                else if (flag == PoolControler.PoolStatus.Pause)
                                 {
-                                    keyEntity.Step = 6;
+                                    keyEntity.Step = (int)CommonString.STEP.FINISHED;
                                     PauseQueue.GetInstance().Push(keyEntity.TaskName, keyEntity);
                                 }
                                 else
@@ -432,7 +432,7 @@ namespace TelteTor.View
                                 Cite = item.WebLinkPath,
                                 Curtaskkeyid = curtaskkeyid,
                                 Target = 1,
-                                Step = 0,
+                                Step = (int)CommonString.STEP.INIT,
                                 PlanName = dv["PromotPlan"].ToString(),
                                 SgTable = strkey[1] == "1" ? "SG_MyFile" : string.Format("SG_MyFile_{0}", strkey[1]),
                                 GetRankTimes = 1,
@@ -441,11 +441,11 @@ namespace TelteTor.View
                             };
 
                             int taskState = PoolControler.CheckTask(entity.TaskName);
-                            if (taskState == 3)
+                            if (taskState == PoolControler.PoolStatus.Abort)
                             {
                                 return;
                             }
-                            else if (taskState == 2)
+                            else if (taskState == PoolControler.PoolStatus.Pause)
                             {
                                 // Step is 0 here, so on resume ContinueTask sends the keyword to
                                 // SendToKeyWordQueue.
@@ -668,13 +668,13 @@ namespace TelteTor.View
                             keyEntity.CurrentPrice = double.Parse(dv["Price"].ToString());
                             keyEntity.Price = double.Parse(dv["Price"].ToString());
                             int flag = PoolControler.CheckTask(keyEntity.TaskName);
-                            if (flag == 3)
+                            if (flag == PoolControler.PoolStatus.Abort)
                             {
                                 return;
                             }
-                            else if (flag == 2)
+                            else if (flag == PoolControler.PoolStatus.Pause)
                             {
-                                keyEntity.Step = 6;
+                                keyEntity.Step = (int)CommonString.STEP.FINISHED;
                                 PauseQueue.GetInstance().Push(keyEntity.TaskName, keyEntity);
                             }
                             else
@@ -706,11 +706,11 @@ namespace TelteTor.View
                         entity.CurrentPrice = double.Parse(dv["Price"].ToString());
                         entity.Price = double.Parse(dv["Price"].ToString());
                         int taskState = PoolControler.CheckTask(entity.TaskName);
-                        if (taskState == 3)
+                        if (taskState == PoolControler.PoolStatus.Abort)
                         {
                             return;
                         }
-                        else if (taskState == 2)
+                        else if (taskState == PoolControler.PoolStatus.Pause)
                         {
                             PauseQueue.GetInstance().Push(entity.TaskName, entity);
                         }
@@ -781,19 +781,19 @@ namespace TelteTor.View
                 SG_Keywords word = PauseQueue.GetInstance().Poll(taskName);
                 if (word != null)
                 {
-                    if (word.Step == 0)
+                    if (word.Step == (int)CommonString.STEP.INIT)
                     {
                         SendToKeyWordQueue.GetInstance().Push(word);
                     }
-                    else if (word.Step == 1)
+                    else if (word.Step == (int)CommonString.STEP.UPDATE_KEY_WORD)
                     {
                         SendToKeyWordQueue.GetInstance().Push(word);
                     }
-                    else if (word.Step == 4)
+                    else if (word.Step == (int)CommonString.STEP.UPDATE_PRICE)
                     {
                         PriceUpdateQueue.GetInstance().Push(word);
                     }
-                    else if (word.Step == 2)
+                    else if (word.Step == (int)CommonString.STEP.CHECK_RANK)
                     {
                         RankQueue.GetInstance().Push(word);
                         // Each step-2 keyword queues its own RankBusiness worker on rankPool.
@@ -806,11 +806,11 @@ namespace TelteTor.View
                         });
 
                     }
-                    else if (word.Step == 3)
+                    else if (word.Step == (int)CommonString.STEP.SKIP_RANK)
                     {
                         FinishedQueue.GetInstance().Push(word);
                     }
-                    else if (word.Step == 5)
+                    else if (word.Step == (int)CommonString.STEP.ADJUST_PRICE)
                     {
                         PriceQueue.GetInstance().Push(word);
                         PriceAdjustBusiness priceBusiness = new PriceAdjustBusiness();
@@ -821,7 +821,7 @@ namespace TelteTor.View
                             priceBusiness.DoWork();
                         });
                     }
-                    else if (word.Step == 6)
+                    else if (word.Step == (int)CommonString.STEP.FINISHED)
                     {
                         FinishedQueue.GetInstance().Push(word);
                     }
@@ -859,7 +859,7 @@ namespace TelteTor.View
                 int flag = PoolControler.CheckTask(group.Name);
                 // A task that is running (1) or paused (2) is not treated as done, even when its
                 // group is idle.
-                if (flag == 1 || flag == 2)
+                if (flag == (int)TelteTor.Business.TaskStatus.Run || flag == PoolControler.PoolStatus.Pause)
                 {
                     return;
                 }
@@ -1334,13 +1334,13 @@ namespace TelteTor.View
                             keyEntity.CurrentPrice = double.Parse(dv["Price"].ToString());
                             keyEntity.Price = double.Parse(dv["Price"].ToString());
                             int flag = PoolControler.CheckTask(keyEntity.TaskName);
-                            if (flag == 3)
+                            if (flag == PoolControler.PoolStatus.Abort)
                             {
                                 return;
                             }
-                            else if (flag == 2)
+                            else if (flag == PoolControler.PoolStatus.Pause)
                             {
-                                keyEntity.Step = 6;
+                                keyEntity.Step = (int)CommonString.STEP.FINISHED;
                                 PauseQueue.GetInstance().Push(keyEntity.TaskName, keyEntity);
                             }
                             else
@@ -1377,13 +1377,13 @@ namespace TelteTor.View
                                 keyEntity.CurrentPrice = double.Parse(dv["Price"].ToString());
                                 keyEntity.Price = double.Parse(dv["Price"].ToString());
                                 int flag = PoolControler.CheckTask(keyEntity.TaskName);
-                                if (flag == 3)
+                                if (flag == PoolControler.PoolStatus.Abort)
                                 {
                                     return;
                                 }
-                                else if (flag == 2)
+                                else if (flag == PoolControler.PoolStatus.Pause)
                                 {
-                                    keyEntity.Step = 6;
+                                    keyEntity.Step = (int)CommonString.STEP.FINISHED;
                                     PauseQueue.GetInstance().Push(keyEntity.TaskName, keyEntity);
                                 }
                                 else
@@ -1413,7 +1413,7 @@ namespace TelteTor.View
                                 Cite = item.WebLinkPath,
                                 Curtaskkeyid = curtaskkeyid,
                                 Target = 1,
-                                Step = 0,
+                                Step = (int)CommonString.STEP.INIT,
                                 PlanName = dv["PromotPlan"].ToString(),
                                 SgTable = strkey[1] == "1" ? "SG_MyFile" : string.Format("SG_MyFile_{0}", strkey[1]),
                                 GetRankTimes = 1,
@@ -1422,11 +1422,11 @@ namespace TelteTor.View
                             };
 
                             int taskState = PoolControler.CheckTask(entity.TaskName);
-                            if (taskState == 3)
+                            if (taskState == PoolControler.PoolStatus.Abort)
                             {
                                 return;
                             }
-                            else if (taskState == 2)
+                            else if (taskState == PoolControler.PoolStatus.Pause)
                             {
                                 PauseQueue.GetInstance().Push(entity.TaskName, entity);
                             }
@@ -1795,13 +1795,13 @@ namespace TelteTor.View
                         keyEntity.CurrentPrice = double.Parse(dv["Price"].ToString());
                         keyEntity.Price = double.Parse(dv["Price"].ToString());
                         int flag = PoolControler.CheckTask(keyEntity.TaskName);
-                        if (flag == 3)
+                        if (flag == PoolControler.PoolStatus.Abort)
                         {
                             return;
                         }
-                        else if (flag == 2)
+                        else if (flag == PoolControler.PoolStatus.Pause)
                         {
-                            keyEntity.Step = 6;
+                            keyEntity.Step = (int)CommonString.STEP.FINISHED;
                             PauseQueue.GetInstance().Push(keyEntity.TaskName, keyEntity);
                         }
                         else
@@ -1838,13 +1838,13 @@ namespace TelteTor.View
                             keyEntity.CurrentPrice = double.Parse(dv["Price"].ToString());
                             keyEntity.Price = double.Parse(dv["Price"].ToString());
                             int flag = PoolControler.CheckTask(keyEntity.TaskName);
-                            if (flag == 3)
+                            if (flag == PoolControler.PoolStatus.Abort)
                             {
                                 return;
                             }
-                            else if (flag == 2)
+                            else if (flag == PoolControler.PoolStatus.Pause)
                             {
-                                keyEntity.Step = 6;
+                                keyEntity.Step = (int)CommonString.STEP.FINISHED;
                                 PauseQueue.GetInstance().Push(keyEntity.TaskName, keyEntity);
                             }
                             else
@@ -1874,7 +1874,7 @@ namespace TelteTor.View
                             Cite = item.WebLinkPath,
                             Curtaskkeyid = curtaskkeyid,
                             Target = 1,
-                            Step = 0,
+                            Step = (int)CommonString.STEP.INIT,
                             SgTable = info.TaskId == "1" ? "SG_MyFile" : string.Format("SG_MyFile_{0}", info.TaskId),
                             GetRankTimes = 1,
                             OriginalPrice = double.Parse(dv["Price"].ToString())
