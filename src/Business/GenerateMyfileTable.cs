@@ -201,16 +201,14 @@ namespace TelteTor.Business
         public int NewMYFILE(List<SG_MYFILE> list)
         {
             int result = 0;
-            string sqlClear = sqlClearFirst;
-            sqlClearFirst = string.Empty;
             string CONN_STR = CommonHelper.GetDefaultConnString();
             DataTable dt = DBHelper.GetAllMyFileInfo("", "", "", "", CONN_STR, 0);
             try
             {
                 List<string> strList = new List<string>();
-                if (sqlClear.Length > 0)
+                if (sqlClearFirst.Length > 0)
                 {
-                    strList.Add(sqlClear);
+                    strList.Add(sqlClearFirst);
                 }
                 List<SQLiteParameter[]> parmList = new List<SQLiteParameter[]>();
                 foreach (SG_MYFILE model in list)
@@ -221,9 +219,9 @@ namespace TelteTor.Business
                     DataRow[] dr = dt.Select("WordsID=" + model.WordsID + " and PlansID=" + model.PlansID + " and GroupsID=" + model.GroupsID + "");
                     if (dr.Length > 0)
                     {
-                        // When bAdd is false the table is emptied first in this transaction, so matched rows
-                        // are inserted again. When adding without bCover, matched rows are
-                        // skipped.
+                        // When bAdd is false the table is emptied first in this transaction, so
+                        // matched rows are inserted again. When adding without bCover, matched
+                        // rows are skipped.
                         if (!NewMyfile.bAdd)
                         {
                             strList.Add("insert into SG_MYFILE (Words,WordsID,Plans,PlansID,Groups,GroupsID,Status,Price) values ('" + EscapeSql(model.Words) + "'," + model.WordsID + ",'" + EscapeSql(model.Plans) + "'," + model.PlansID + ",'" + EscapeSql(model.Groups) + "'," + model.GroupsID + "," + model.Status + "," + model.Price + ")");
@@ -252,16 +250,14 @@ namespace TelteTor.Business
         public int NewSearchdata(List<SG_MYFILE> list)
         {
             int result = 0;
-            string sqlClear = sqlClearFirst;
-            sqlClearFirst = string.Empty;
             string CONN_STR = CommonHelper.GetDefaultConnString();
             DataTable dt = DBHelper.GetAllMyFileInfo("", "", "", "", CONN_STR, 0);
             try
             {
                 List<string> strList = new List<string>();
-                if (sqlClear.Length > 0)
+                if (sqlClearFirst.Length > 0)
                 {
-                    strList.Add(sqlClear);
+                    strList.Add(sqlClearFirst);
                 }
                 List<SQLiteParameter[]> parmList = new List<SQLiteParameter[]>();
                 foreach (SG_MYFILE model in list)
