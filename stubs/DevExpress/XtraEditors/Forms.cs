@@ -31,8 +31,6 @@ namespace DevExpress.XtraEditors
 
     public class XtraUserControl : UserControl
     {
-        public XtraUserControl() { }
-
         /// <summary>
         /// The handle is made as soon as the parent has one, shown or not. Mono answers
         /// InvokeRequired with false for a control without a handle (one never shown), where
