@@ -54,7 +54,6 @@ namespace TelteTor.Business
         /// while a captcha is pending.
         /// </summary>
         private bool hasCheckCode;
-        private Http.AdliveRankingAjax AdliveRankAjax;
         /// <summary>
         /// Number of keywords not yet ranked; TaskBegin lowers it by one for each finished result.
         /// </summary>
@@ -135,11 +134,10 @@ namespace TelteTor.Business
             }
             try
             {
-                // Nothing left to hand out, so the timer stops itself. Items already queued in the
-                // group still run to the end.
+                // Nothing left to hand out. The timer keeps running, because a captcha may still put
+                // an item back; workGroup_OnIdle stops it once the group is idle and the queue empty.
                 if (queue == null || queue.Count == 0)
                 {
-                    MainTimer.Dispose();
                     return;
                 }
                 if (!m_Pause)
@@ -287,7 +285,7 @@ namespace TelteTor.Business
             t1.Start();
             t1.ContinueWith(p =>
             {
-                if (!isSuccess)
+                if (!isSuccess || p.IsFaulted)
                 {
                     Notifier.InvokeException(string.Format("同步数据异常！\r\n"));
                     return;
@@ -396,7 +394,7 @@ namespace TelteTor.Business
             {
                 // A new client is made for every query, and its captcha event is bound to this
                 // instance so the item can be requeued.
-                AdliveRankAjax = new Http.AdliveRankingAjax(item);
+                Http.AdliveRankingAjax AdliveRankAjax = new Http.AdliveRankingAjax(item);
 
                 AdliveRankAjax.Notifier.CheckCodeEvent += new SogouNotifier.CheckCodeCallback(Notifier_CheckCodeEvent);
                 AdliveRankAjax.NotifierCallbackParam = info;
