@@ -240,26 +240,30 @@ namespace TelteTor.Business
         /// </summary>
         private void RevertPrice()
         {
-            foreach (object obj in ht.Keys)
+            // The background fetch may still be adding words to ht, so ht is walked under its lock.
+            lock (ht.SyncRoot)
             {
-                object o = ht[obj];
-                SG_Keywords word = o as SG_Keywords;
-                // An OriginalPrice of -1 means no original bid was recorded, so that word is left
-                // as it is. A word whose bid never changed is also skipped.
-                if (word.OriginalPrice != -1 && word.OriginalPrice != word.Price)
+                foreach (object obj in ht.Keys)
                 {
-                    // Each restore runs on its own task, so Cancel returns without waiting for any
-                    // of the updates to finish.
-                    Task t = new Task(()=>
-                        {
-                            SogouRankingInterface sg = new SogouRankingInterface(item);
-                            word.Price = word.OriginalPrice;
-                            sg.UpdatePrice(word);
-                        });
+                    object o = ht[obj];
+                    SG_Keywords word = o as SG_Keywords;
+                    // An OriginalPrice of -1 means no original bid was recorded, so that word is left
+                    // as it is. A word whose bid never changed is also skipped.
+                    if (word.OriginalPrice != -1 && word.OriginalPrice != word.Price)
+                    {
+                        // Each restore runs on its own task, so Cancel returns without waiting for any
+                        // of the updates to finish.
+                        Task t = new Task(()=>
+                            {
+                                SogouRankingInterface sg = new SogouRankingInterface(item);
+                                word.Price = word.OriginalPrice;
+                                sg.UpdatePrice(word);
+                            });
 
-                    t.Start();
-                }
+                        t.Start();
+                    }
                     
+                }
             }
 
         }
