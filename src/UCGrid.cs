@@ -183,25 +183,29 @@ namespace TelteTor
                     // file is created.
                     if (System.IO.File.Exists(DbPath))
                     {
-                        SQLiteConnection sconn = new SQLiteConnection(sConnString);
-                        sconn.Open();
-                        // Parameters keep the price and ID out of the SQL text. Only rows whose
-                        // WordsID matches are changed, and zero matches is not an error.
-                        string sSql = "update SG_MYFILE set Price = @Price where WordsID = @WordsID";
-                        SQLiteCommand smd = new SQLiteCommand(sSql, sconn);
-                        smd.Parameters.Add(new SQLiteParameter("@Price", dPrice));
-                        smd.Parameters.Add(new SQLiteParameter("@WordsID", lcpcId));
-
-                        // The inner catch logs SQL errors under the same type name as the outer
-                        // one, so a failed update never reaches the caller.
-                        try
+                        using (SQLiteConnection sconn = new SQLiteConnection(sConnString))
                         {
-                            smd.ExecuteNonQuery();
-                        }
-                        catch (Exception ex)
-                        {
-                            LogHelper.Write(this.GetType().ToString(), ex.ToString());
+                            sconn.Open();
+                            // Parameters keep the price and ID out of the SQL text. Only rows whose
+                            // WordsID matches are changed, and zero matches is not an error.
+                            string sSql = "update SG_MYFILE set Price = @Price where WordsID = @WordsID";
+                            using (SQLiteCommand smd = new SQLiteCommand(sSql, sconn))
+                            {
+                                smd.Parameters.Add(new SQLiteParameter("@Price", dPrice));
+                                smd.Parameters.Add(new SQLiteParameter("@WordsID", lcpcId));
 
+                                // The inner catch logs SQL errors under the same type name as the outer
+                                // one, so a failed update never reaches the caller.
+                                try
+                                {
+                                    smd.ExecuteNonQuery();
+                                }
+                                catch (Exception ex)
+                                {
+                                    LogHelper.Write(this.GetType().ToString(), ex.ToString());
+
+                                }
+                            }
                         }
                     }
 
@@ -242,21 +246,24 @@ namespace TelteTor
                     sConnString = CommonHelper.GetDataBaseConnString(_LoginItem, "TelteTor.sqlite", ""); ; //SQLite链接字符串
                     if (System.IO.File.Exists(DbPath))
                     {
-                        SQLiteConnection sconn = new SQLiteConnection(sConnString);
-                        sconn.Open();
-                        // There is no WHERE clause, so the whole table is emptied. The table
-                        // itself stays for later inserts.
-                        string sSql = "delete from " + GetSgTableByName(xtraTabControl1.SelectedTabPage.Text);
-                        SQLiteCommand smd = new SQLiteCommand(sSql, sconn);
-
-                        try
+                        using (SQLiteConnection sconn = new SQLiteConnection(sConnString))
                         {
-                            smd.ExecuteNonQuery();
-                        }
-                        catch (Exception ex)
-                        {
-                            LogHelper.Write(this.GetType().ToString(), ex.ToString());
+                            sconn.Open();
+                            // There is no WHERE clause, so the whole table is emptied. The table
+                            // itself stays for later inserts.
+                            string sSql = "delete from " + GetSgTableByName(xtraTabControl1.SelectedTabPage.Text);
+                            using (SQLiteCommand smd = new SQLiteCommand(sSql, sconn))
+                            {
+                                try
+                                {
+                                    smd.ExecuteNonQuery();
+                                }
+                                catch (Exception ex)
+                                {
+                                    LogHelper.Write(this.GetType().ToString(), ex.ToString());
 
+                                }
+                            }
                         }
                     }
 
