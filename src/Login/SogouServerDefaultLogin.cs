@@ -152,8 +152,8 @@ namespace TelteTor.Login
                 return HttpStatusCode.NotFound;
             }
 
-            // Reaching this point means both earlier steps returned OK, so m_dateServer and bytes
-            // are set.
+            // Reaching this point means both earlier steps returned OK, so m_dateServer is set and
+            // the captcha picture has been fetched.
             HttpStatusCode tag = HttpStatusCode.NotFound;
             //post参数--->build
             //登录
@@ -167,14 +167,13 @@ namespace TelteTor.Login
             str_ += "&nonce=";
             str_ += totalms;
 
-            string SUID = "sampleuser@mail.example";
-            string ad = "sampleuser";
+            string SUID = m_loginItem.LoginName;
+            string ad = SUID.Split('@')[0];
             
             Dictionary<string,string> paras = new Dictionary<string,string>();
             paras.Add("SUID",SUID);
             paras.Add("ad",ad);
-            UTF8Encoding utf8 = new UTF8Encoding();
-            paras.Add("CXID",utf8.GetString(bytes));
+            paras.Add("CXID",m_loginItem.IdentyCode);
             paras.Add("sgsa_id", "sogou.com|1378889026516880");
 
             string par = quoteParas(paras);
