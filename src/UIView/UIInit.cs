@@ -339,7 +339,7 @@ namespace TelteTor.UIView
                     {
                         DataTable dt = null;
                         // At account level, keywords are loaded once for each group under each
-                        // plan, but the query uses the root's own Tag every time.
+                        // plan, by that group's Tag.
                         if (node.Level == 0)
                         {
                             TreeListNodes Nodes = node.Nodes;
@@ -352,7 +352,7 @@ namespace TelteTor.UIView
                                     for (int m = 0; m < Nodes2.Count; m++)
                                     {
                                         sGroupID = Nodes2[m].GetValue(0).ToString();
-                                        dt = DBHelper.GetKeywords(0, Convert.ToInt32(node.Tag), connectionString);
+                                        dt = DBHelper.GetKeywords(0, Convert.ToInt32(Nodes2[m].Tag), connectionString);
                                         for (int j = 0; j < dt.Rows.Count; j++)
                                         {
                                             DataRow currentRow = dKeywordsSelect.NewRow();
@@ -384,7 +384,7 @@ namespace TelteTor.UIView
                             for (int i = 0; i < Nodes.Count; i++)
                             {
                                 sGroup = Nodes[i].GetValue(0).ToString();
-                                dt = DBHelper.GetKeywords(0, Convert.ToInt32(node.Tag), connectionString);
+                                dt = DBHelper.GetKeywords(0, Convert.ToInt32(Nodes[i].Tag), connectionString);
                                 for (int j = 0; j < dt.Rows.Count; j++)
                                 {
                                     DataRow currentRow = dKeywordsSelect.NewRow();
