@@ -282,11 +282,16 @@ namespace TelteTor.Tests
                 Click(Get<BarButtonItem>(main, item));
             };
 
+            // 复查 is switched on for the task; the keyword of abnormal status must not switch it off.
+            Get<BarEditItem>(main, "eitemReview").EditValue = "启用";
+            Click(Get<BarButtonItem>(main, "btnSaveconfig"));
+
             choose("btnRTaskStart");
             Assert.True(WaitUntil(() => Changes(90000101) > 0));
             Assert.NotEqual(1.5, standIns.Sogou.Store.GetKeywordPrice(90000101));
             Assert.Equal("关键词状态异常", Enumerable.Range(0, task.RowCount).Select(i => task.GetDataRow(i)).First(r => r["WordsID"].ToString() == "90000104")["Rank"]);
             Assert.Equal(0, Changes(90000104));
+            Assert.True(((TelteTor.SystemSetting.PriceAdjustSetting)Call(main, "InitGetSystemSetValue", Task)).Check);
 
             choose("btnRTaskPause");
             Assert.Equal(2, PoolControler.CheckTask(Task));

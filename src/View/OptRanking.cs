@@ -329,7 +329,7 @@ namespace TelteTor.View
                                 Words = keyword,
                                 TaskId = strkey[1],
                                 TaskName = strkey[0],
-                                AdjustSetting = settingpriceadjust,
+                                AdjustSetting = settingpriceadjust.Clone(),
                                 RankInfo = "禁止词",
                                 CurrentRanking = -1,
                                 Curtaskkeyid = curtaskkeyid,
@@ -337,9 +337,8 @@ namespace TelteTor.View
                                 BeginTaskTime = starttime,
                                 ID = long.Parse(dv["WordsID"].ToString())
                             };
-                            // AdjustSetting is the same object for every keyword of the run.
-                            // Setting Check to false here changes it for all keywords that share
-                            // that setting, including ones queued earlier.
+                            // AdjustSetting is this keyword's own copy of the run's setting, so
+                            // Check is turned off for this word only.
                             keyEntity.AdjustSetting.Check = false;
                             // double.Parse throws on an empty or non-numeric Price. The catch
                             // below then ends the whole load, and the remaining rows and tasks are
@@ -385,7 +384,7 @@ namespace TelteTor.View
                                     Words = keyword,
                                     TaskId = strkey[1],
                                     TaskName = strkey[0],
-                                    AdjustSetting = settingpriceadjust,
+                                    AdjustSetting = settingpriceadjust.Clone(),
                                     RankInfo = "关键词状态异常",
                                     CurrentRanking = -1,
                                     Curtaskkeyid = curtaskkeyid,
@@ -420,7 +419,7 @@ namespace TelteTor.View
                             float.TryParse(dv["MobilePriceRate"].ToString(), out rate);
                             var entity = new SG_Keywords
                             {
-                                AdjustSetting = settingpriceadjust,
+                                AdjustSetting = settingpriceadjust.Clone(),
                                 AdliveInfo = liveInfo,
                                 Words = keyword,
                                 TaskId = strkey[1],
@@ -1322,7 +1321,7 @@ namespace TelteTor.View
                                 Words = keyword,
                                 TaskId = strkey[1],
                                 TaskName = strkey[0],
-                                AdjustSetting = settingpriceadjust,
+                                AdjustSetting = settingpriceadjust.Clone(),
                                 RankInfo = "禁止词",
                                 Ranking = -1,
                                 Curtaskkeyid = curtaskkeyid,
@@ -1365,7 +1364,7 @@ namespace TelteTor.View
                                     Words = keyword,
                                     TaskId = strkey[1],
                                     TaskName = strkey[0],
-                                    AdjustSetting = settingpriceadjust,
+                                    AdjustSetting = settingpriceadjust.Clone(),
                                     RankInfo = "关键词状态异常",
                                     CurrentRanking = -1,
                                     Curtaskkeyid = curtaskkeyid,
@@ -1402,7 +1401,7 @@ namespace TelteTor.View
                             float.TryParse(dv["MobilePriceRate"].ToString(), out rate);
                             var entity = new SG_Keywords
                             {
-                                AdjustSetting = settingpriceadjust,
+                                AdjustSetting = settingpriceadjust.Clone(),
                                 AdliveInfo = liveInfo,
                                 Words = keyword,
                                 TaskId = strkey[1],
@@ -1783,7 +1782,7 @@ namespace TelteTor.View
                             Words = keyword,
                             TaskId = info.TaskId,
                             TaskName = info.TaskName,
-                            AdjustSetting = settingpriceadjust,
+                            AdjustSetting = settingpriceadjust.Clone(),
                             RankInfo = "禁止词",
                             CurrentRanking = -1,
                             Curtaskkeyid = curtaskkeyid,
@@ -1826,7 +1825,7 @@ namespace TelteTor.View
                                 Words = keyword,
                                 TaskId = info.TaskId,
                                 TaskName = info.TaskName,
-                                AdjustSetting = settingpriceadjust,
+                                AdjustSetting = settingpriceadjust.Clone(),
                                 RankInfo = "关键词状态异常",
                                 CurrentRanking = -1,
                                 Curtaskkeyid = curtaskkeyid,
@@ -1863,7 +1862,7 @@ namespace TelteTor.View
                         float.TryParse(dv["MobilePriceRate"].ToString(), out rate);
                         var entity = new SG_Keywords
                         {
-                            AdjustSetting = settingpriceadjust,
+                            AdjustSetting = settingpriceadjust.Clone(),
                             AdliveInfo = liveInfo,
                             Words = keyword,
                             TaskId = info.TaskId,
