@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using TelteTor.Helper;
 using System.Net;
 using System.IO;
@@ -75,11 +74,6 @@ namespace TelteTor.Login
             return HttpStatusCode.OK;
         }
 
-        /// <summary>
-        /// Captcha image from the last successful GetCodePage; stays null until such a call
-        /// succeeds.
-        /// </summary>
-        byte[] bytes;
         public HttpStatusCode GetCodePage()
         {
             HttpStatusCode tag = HttpStatusCode.NotFound;
@@ -124,7 +118,6 @@ namespace TelteTor.Login
                     fs.Write(tByte, 0, length);
                     fs.Flush();
                     fs.Close();
-                    bytes = tByte;
                     tag = HttpStatusCode.OK;
                 }
             }
